@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Garverio.Sockets;
+using Garverio.ECR;
+using Garverio.Utils;
+using System.Net.Sockets;
+
+namespace ECRHost
+{
+  public class ECREpsonFiscalPrintServer : ECRBaseServer {
+    private ECREpsonFPWS _ecrEpsonFPWS;
+
+    public ECREpsonFiscalPrintServer(string localIP, int localPort, bool start, string ecrIP, int ecrPort, string username, string password)
+      : base(localIP, localPort, start) {
+        _ecrEpsonFPWS = new ECREpsonFPWS(ecrIP, ecrPort, username, password);
+    }
+
+    public override void SendCommandQueue(string queueId, string ecrIP, int ecrPort) {
+      lock (_ecrEpsonFPWS) {
+        ECRCommandQueue remCommand = new ECRCommandQueue();
+        try {
+          for (int i = 0; i < _commandQueue.Count; i++) {
+            KeyValuePair<string, string> kvp = _commandQueue.ElementAt(i);
+            if (kvp.Key == queueId) {
+              DoOnLog("EcrHost --> Printer: " + kvp.Value);
+              LastReply = _ecrEpsonFPWS.Send(kvp.Value, ecrIP);
+              remCommand.Add(kvp);
+              string reply = LastReply.TrimEnd('\0');
+              DoOnLog("Printer --> EcrHost: " + reply);
+              string ecrHost2 = StringsUtils.ByteArrayToHexString(Convertions.StringToByteArray(reply));
+              DoOnLog("Printer --> EcrHost (DUMP): " + ecrHost2);
+            }
+          }
+          foreach (KeyValuePair<string, string> kvp in remCommand) {
+            _commandQueue.Remove(kvp);
+          }
+        }
+        catch (ECRException ex) {
+          LastError = ex.ErrorCode;
+          LastReply = ex.Message;
+          DoOnError(ex.Message);
+        }
+        catch (Exception ex) {
+          LastError = 0;
+          LastReply = "[" + LastError.ToString() + "] " + ex.Message;
+          DoOnError(ex.Message);
+        }
+      }
+    }
+
+    protected override void DoDataSend(System.Net.Sockets.Socket handler, ref string data) {
+      data = LastReply;
+      base.DoDataSend(handler, ref data);
+    }
+
+  }
+}

@@ -1,0 +1,10 @@
+namespace GALVONIA.WelraNor.Devices.Rubicon
+{
+	/// <summary>
+	/// Device responds to emulation mode.
+	/// </summary>
+	internal interface IRubiconEmulable
+	{
+		bool IsEmulation {get;}
+	}
+}

@@ -1,0 +1,8 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum CheckBoxMode
+	{
+		NORMAL,
+		TRISTATE
+	};
+}

@@ -1,0 +1,9 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum CheckBoxState
+	{
+		UNCHECKED,
+		CHECKED,
+		INDETERMINATE
+	};
+}

@@ -1,0 +1,9 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum HorizontalAlignment : byte
+	{
+		LEFT,
+		CENTER,
+		RIGHT
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public interface IWidget
+	{
+		IWidgetContainer Parent
+		{
+			get;
+		}
+	}
+}

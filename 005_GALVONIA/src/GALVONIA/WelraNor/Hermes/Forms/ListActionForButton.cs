@@ -1,0 +1,9 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum ListActionForButton
+	{
+		ClearList		= 0,
+		SendData		= 1,
+		SendDataReset	= 2
+	}
+}

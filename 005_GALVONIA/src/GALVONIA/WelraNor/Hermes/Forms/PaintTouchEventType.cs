@@ -1,0 +1,8 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum PaintTouchEventType
+	{
+		CLICK				= 0,
+		GESTURES			= 1
+	}
+}

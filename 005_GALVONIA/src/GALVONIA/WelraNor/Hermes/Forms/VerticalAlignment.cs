@@ -1,0 +1,9 @@
+namespace GALVONIA.WelraNor.Hermes.Forms
+{
+	public enum VerticalAlignment : byte
+	{
+		TOP,
+		CENTER,
+		BOTTOM
+	}
+}

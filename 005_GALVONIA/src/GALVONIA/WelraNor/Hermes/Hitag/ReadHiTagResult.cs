@@ -1,0 +1,10 @@
+namespace GALVONIA.WelraNor.Hermes.Hitag
+{
+	public enum ReadHitagResult
+	{
+		Successfull,
+		Timeout,
+		Cancelled,
+		IoError
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GALVONIA.WelraNor.Hermes.Logging
+{
+	internal interface ILogging
+	{		
+		event EventHandler<LogDataFromHermesLoggingReceivedEventArgs> LogDataFromHermesLoggingReceived;
+	}
+}

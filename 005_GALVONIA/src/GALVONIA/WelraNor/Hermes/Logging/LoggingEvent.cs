@@ -1,0 +1,7 @@
+namespace GALVONIA.WelraNor.Hermes.Logging
+{
+	internal enum LoggingEvent : byte
+	{
+		LOG_ENTRY_FROM_HERMES_LOGGING			= 0x01
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALVONIA.WelraNor.Hermes.Perform
+{
+	internal interface IScripting
+	{		
+		HermesLua Lua
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using GALVONIA.WelraNor.Serialization;
+using GALVONIA.WelraNor.Utils;
+
+namespace GALVONIA.WelraNor.OMCmdSequences.Classic.Legic
+{
+	public interface ILegicReadCash : ICommand, ISerialization
+	{
+		SearchSegmentProperties SearchProperties { get; set; }
+		int Timeout { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Garverio.Mobile.Card
+{
+    /// <summary>
+    /// Tipologia di lettore di carte
+    /// </summary>
+    public enum CardReaderType
+    {
+        EZ100 = 1,
+        ACS = 2,
+        IN4U = 3
+    }
+}

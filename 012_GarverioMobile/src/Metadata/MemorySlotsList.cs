@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Garverio.Mobile.Metadata
+{
+    public class MemorySlotsList : List<MemorySlot>
+    {
+        
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Garverio.Mobile.Metadata
+{
+    public class SellersList : List<Seller>
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Linq;
+using System.Drawing;
+
+namespace Garverio.Mobile.Utilities
+{
+    public static class ImageUtils
+    {
+        //taken from http://support.microsoft.com/kb/942934
+        public static Bitmap MakeTransparentBitmap()
+        {
+            Bitmap bitmap = new Bitmap(1, 1);
+            Graphics g = Graphics.FromImage(bitmap);
+            g.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, bitmap.Width, bitmap.Height);
+            g.Dispose();
+            return bitmap;
+        }
+    }
+}

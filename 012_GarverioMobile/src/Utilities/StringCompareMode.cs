@@ -1,0 +1,8 @@
+namespace Garverio.Mobile.Utilities
+{
+    public enum StringCompareMode
+    {
+        scmMatch,
+        scmContains
+    }
+}

@@ -1,0 +1,82 @@
+namespace Garverio.OLE.Properties {
+    /// <summary>
+    ///   Classe di risorse fortemente tipizzata per la ricerca di stringhe localizzate e così via.
+    /// </summary>
+    // Questa classe è stata generata automaticamente dalla classe StronglyTypedResourceBuilder
+    // tramite uno strumento quale ResGen o Visual Studio.
+    // Per aggiungere o rimuovere un membro, modificare il file con estensione ResX ed eseguire nuovamente ResGen
+    // con l'opzione /str oppure ricompilare il progetto VS.
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class ResourcesData {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal ResourcesData() {
+        }
+        /// <summary>
+        ///   Visualizza la classe ResourceManager nella cache utilizzata da questa classe.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Garverio.OLE.Properties.ResourcesData", typeof(ResourcesData).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Esegue l'override della proprietà CurrentUICulture del thread corrente per tutte le
+        ///   ricerche di risorse eseguite utilizzando questa classe di risorse fortemente tipizzata.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string ERR_DB_OPERATION_NOTALLOWED {
+            get {
+                return ResourceManager.GetString("ERR_DB_OPERATION_NOTALLOWED", resourceCulture);
+            }
+        }
+
+        internal static string ERR_FREE_TABLE {
+            get {
+                return ResourceManager.GetString("ERR_FREE_TABLE", resourceCulture);
+            }
+        }
+
+        internal static string ERR_LINK_TABLES {
+            get {
+                return ResourceManager.GetString("ERR_LINK_TABLES", resourceCulture);
+            }
+        }
+
+        internal static string ERR_MOVE_ORDER {
+            get {
+                return ResourceManager.GetString("ERR_MOVE_ORDER", resourceCulture);
+            }
+        }
+        
+        internal static string ERR_MOVE_TABLE {
+            get {
+                return ResourceManager.GetString("ERR_MOVE_TABLE", resourceCulture);
+            }
+        }
+        
+        internal static string ERR_UNLINK_TABLES {
+            get {
+                return ResourceManager.GetString("ERR_UNLINK_TABLES", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lantavia.fo
+{
+	public interface ILogger
+	{
+		void Log(string mensaje);	
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALVONIA.VO.BusinessLayer {
+    public interface IMapeableObjectFromLantaviaObject<TipoLANTAVIA> {
+        TipoLANTAVIA LantaviaObject {
+            get;
+            set;
+        }
+    }
+
+   
+}

@@ -1,0 +1,8 @@
+namespace GALVONIA.VO.BusinessLayer.Objects
+{
+    public interface IItemOrGroup
+    {
+        int ID { get; set; }
+        string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GALVONIA.POS.BusinessLayer.Commands
+{
+    public interface IHasOrder
+    {
+        IOrder Order {get;set;}
+    }
+}

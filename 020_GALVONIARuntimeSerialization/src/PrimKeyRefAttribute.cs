@@ -1,0 +1,11 @@
+using System;
+
+namespace GALVONIA.Runtime.Serialization
+{
+	public class PrimKeyRefAttribute : Attribute
+	{
+		public PrimKeyRefAttribute()
+		{
+		}
+	}
+}
