@@ -12,7 +12,7 @@ using GALVONIA.Runtime.Serialization;
 using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace GALVONIA.POS.BusinessLayer.BonPersistor
 {

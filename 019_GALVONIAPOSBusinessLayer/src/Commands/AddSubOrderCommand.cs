@@ -9,6 +9,7 @@ namespace GALVONIA.POS.BusinessLayer.Commands
 {
 public interface IAddSubOrderCmd : ICommand, IHasOrder
 {
+  [PrimKeyRef]
   IOrder Receiver
   {
     get; set;
