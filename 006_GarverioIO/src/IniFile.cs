@@ -176,7 +176,7 @@ namespace Garverio.IO
         {
             try
             {
-                string[] parts = sLine.Split('=');
+                string[] parts = sLine.Split(new[] { '=' }, 2);
                 var kvp = new KeyValuePair<string, string>(parts[0], parts[1]);
                 return kvp;
             }
@@ -205,7 +205,7 @@ namespace Garverio.IO
                     {
                         if (!_fileContent[i].Contains('\0'))
                         {
-                            if (_fileContent[i].Substring(0, _fileContent[i].IndexOf('=')) == parameter)
+                            if (_fileContent[i].Substring(0, _fileContent[i].IndexOf('=')).Trim() == parameter.Trim())
                             {
                                 _fileContent[i] = data;
                                 exists = true;

@@ -104,6 +104,7 @@ namespace Garverio.IO
                 stream.Flush();
                 stream.Close();
             }
+            _content.Clear();
         }
 
         private void Add(string sData, bool logTime, bool saveLog, bool fireEvent)
@@ -132,7 +133,7 @@ namespace Garverio.IO
         /// <param name="sData">La frase da aggiungere.</param>
         public void Add(string sData)
         {
-            Add(sData, true, true, true);
+            Add(sData, _printTimestamp, true, true);
         }
 
         /// <summary>

@@ -132,6 +132,7 @@ public class DefaultOrderImpl : IOrder
     set { _orders = value; }
   }
 
+  [Ignore]
   public ReadOnlyCollection<IOrder> Orders
   {
     get

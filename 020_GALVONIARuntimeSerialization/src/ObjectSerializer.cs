@@ -458,6 +458,9 @@ namespace GALVONIA.Runtime.Serialization
 			object retObj = null;
 
 			IList iList = listToFill as IList;
+			IDictionary iDict = listToFill as IDictionary;
+			if(iDict != null)
+				return this.DeSerializeObjectDictionary(reader, iDict, instanceBuilder, primKeyBuilder);
 
 			do
 			{
@@ -474,6 +477,30 @@ namespace GALVONIA.Runtime.Serialization
 
 			_logger.Debug("ObjectSerializer.DeSerializeObjectList <-return=" + listToFill.ToString());
 			return listToFill;
+		}
+
+		protected object DeSerializeObjectDictionary(XmlTextReader reader, IDictionary dictToFill, InstanceBuilderDelegate instanceBuilder, PrimKeyInstanceBuilderDelegate primKeyBuilder)
+		{
+			_logger.Debug("ObjectSerializer.DeSerializeObjectDictionary - reader=" + reader.ToString() + "; dictToFill=" + dictToFill.ToString());
+			object key = null;
+
+			// every entry is a KeyValuePair object with the properties Key and Value
+			while(reader.Read())
+			{
+				if(reader.NodeType == XmlNodeType.Element && reader.Name == "property" && !reader.IsEmptyElement)
+				{
+					string propName = reader.GetAttribute("name");
+					reader.Read();
+					object dataObj = this.DeSerializeElementData(reader, instanceBuilder, primKeyBuilder);
+					if(propName == "Key")
+						key = dataObj;
+					else
+						dictToFill[key] = dataObj;
+				}
+				else if(reader.NodeType == XmlNodeType.EndElement && reader.Name == "list")
+					break;
+			}
+			return dictToFill;
 		}
 
 		public static object DefaultInstanceBuilder(Type t, StringDictionary attributes)
