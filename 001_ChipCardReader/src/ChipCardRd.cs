@@ -72,7 +72,7 @@ namespace ChipCardReader
                 }
 
                 // Recupero l'elenco dei lettori
-                _iBufferLen = 256;
+                _iBufferLen = _Buffer.Length / 2;
                 _iResponseCode = ModWinsCard.SCardListReaders(_iContext, null, _Buffer, ref _iBufferLen);
                 if (_iResponseCode != ModWinsCard.SCARD_S_SUCCESS)
                 {
@@ -562,7 +562,14 @@ namespace ChipCardReader
                         cresponse = WriteBytesACS(Start, Length, Data);
                         break;
                     case ChipCardReaderType.EZ100:
-                        cresponse = WriteBytesEZ100(Start, Length, Data);
+                        if (Cardtype == Utils.SmartCardType.GEMCLUB_MEMO)
+                        {
+                            cresponse = WriteWordGemClubMemo(Start, Data);
+                        }
+                        else
+                        {
+                            cresponse = WriteBytesEZ100(Start, Length, Data);
+                        }
                         break;
                     default:
                         cresponse = new Utils.CommandResponse(Utils.CommandResponseType.Error, 0, "Tipo di lettore non riconosciuto.");
@@ -901,7 +908,7 @@ namespace ChipCardReader
                 }
 
                 // Release the Context
-                _iResponseCode = ModWinsCard.SCardReleaseContext(_ulCard);
+                _iResponseCode = ModWinsCard.SCardReleaseContext(_iContext);
                 
                 return cresponse;
             }
