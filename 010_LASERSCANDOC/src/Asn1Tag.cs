@@ -67,6 +67,7 @@ namespace LASERSCANDOC
             else
             {
                 this.childs = new List<Asn1Tag>();
+                s = Utils.Consume(ref s, calculatedLen); // the children lie within this tag's length
                 while (!string.IsNullOrEmpty(s))
                 {
                     Asn1Tag next = new Asn1Tag(s);
