@@ -248,13 +248,12 @@ namespace SmsTool
                 throw new Exception("Numero di telefono non impostato");
             }
 
+            this._MessageSent = false;
             _Comm.SendMessage(pdu);
 
             // Both the success and failure handlers set the flag, so the wait ends when the phone
             // finishes, whatever the result. The loop checks it at most 10 times, 300 ms apart, so
-            // the longest wait is about 3 seconds. Only ButtonSendSMS_Click attaches the handlers;
-            // when called from Send, the wait runs the full 3 seconds.
-            this._MessageSent = false;
+            // the longest wait is about 3 seconds. ButtonSendSMS_Click and Send attach the handlers.
             int count = 10;
             while (_MessageSent == false && count > 0)
             {
@@ -286,10 +285,10 @@ namespace SmsTool
                 }
 
                 _Comm = null;
-                _Comm = new GsmComm.GsmCommunication.GsmCommMain(Convert.ToInt32(com), Convert.ToInt32(TextBaudRate.Text), Convert.ToInt32(TextTimeOut.Text));
 
                 try
                 {
+                    _Comm = new GsmComm.GsmCommunication.GsmCommMain(Convert.ToInt32(com), Convert.ToInt32(TextBaudRate.Text), Convert.ToInt32(TextTimeOut.Text));
                     _Comm.Open();
                     // The user may retry as often as they like; Cancel closes the port and stops
                     // the send.
@@ -375,6 +374,8 @@ namespace SmsTool
                 {
                     return false;
                 }
+                _Comm.MessageSendFailed += new GsmComm.GsmCommunication.GsmCommMain.MessageErrorEventHandler(_Comm_MessageSendFailed);
+                _Comm.MessageSendComplete += new GsmComm.GsmCommunication.GsmCommMain.MessageEventHandler(_Comm_MessageSendComplete);
 
                 if (telefoni.Length == 0)
                 {
