@@ -170,7 +170,7 @@ namespace SmsTool.Tests
 
             ClickSend("3331234567");
 
-            Assert.That(_Dialogs.Count, Is.EqualTo(1));
+            Assert.That(_Dialogs.Single(), Does.Contain("Connection refused"));
             Assert.That(Outbox(), Is.Empty);
         }
 
