@@ -599,5 +599,36 @@ namespace Hotel
             [In()] [MarshalAs(UnmanagedType.BStr)] string Surname,
             [In()] [MarshalAs(UnmanagedType.BStr)] string Name);
 
+		[DispIdAttribute(2)]
+		string Azienda { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		[DispIdAttribute(3)]
+		string Utente { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		[DispIdAttribute(5)]
+		System.DateTime DataCorrente { [MethodImplAttribute(MethodImplOptions.InternalCall)] get; }
+
+		[DispIdAttribute(8)]
+		int CopertoCorrente { [MethodImplAttribute(MethodImplOptions.InternalCall)] get; }
+
+		[DispIdAttribute(10)]
+		Mappa Mappa { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispIdAttribute(11)]
+		string MappaToStr { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+		[DispIdAttribute(12)]
+		Destinazioni Destinazioni { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispIdAttribute(13)]
+		Conto Conto { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispIdAttribute(15)]
+		[SpecialNameAttribute()]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		[MethodImplAttribute(MethodImplOptions.InternalCall)]
+		Tavolo get_Tavolo(
+			[In()] int Codice);
+
     }
 }

@@ -535,6 +535,8 @@ namespace Hotel
         
         tppDefault = 0,
         
+        TPP_Tutto = 0,
+        
         tppNoPay = 1,
         
         tppPayPal = 2,

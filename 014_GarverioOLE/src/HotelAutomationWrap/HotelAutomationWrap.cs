@@ -3,8 +3,9 @@ using Garverio.OLE.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
-using Hotel = global::Hotel;
+using Microsoft.Win32;
 
 namespace Garverio.OLE.HotelAutomationWrap
 {
@@ -160,13 +161,58 @@ namespace Garverio.OLE.HotelAutomationWrap
             OnConnect = null;
             OnQuit = null;
 
-            if (_haInstance != null)
+            if (_haInstance != null && Marshal.IsComObject(_haInstance))
             {
                 Marshal.ReleaseComObject(_haInstance);
             }
 
             _haInstance = null;
 
+        }
+
+        public const string HOTEL_PROGID = "Hotel.HotelAutomation";
+
+        /// <summary>
+        /// Crea il server Hotel automation dal suo ProgId, aggancia OnQuit e notifica OnConnect
+        /// </summary>
+        public bool Connect()
+        {
+            Type haType;
+
+            try
+            {
+                haType = Type.GetTypeFromProgID(HOTEL_PROGID, true);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono non ha COM: la classe del server si legge dalla registrazione (regasm) del ProgId
+                haType = GetRegisteredServerType(HOTEL_PROGID);
+            }
+
+            _haInstance = (Hotel.HotelAutomation)Activator.CreateInstance(haType);
+            _haInstance.OnQuit += _haInstance_OnQuit;
+            _connected = true;
+
+            if (OnConnect != null)
+            {
+                OnConnect(this);
+            }
+
+            return _connected;
+        }
+
+        private static Type GetRegisteredServerType(string progId)
+        {
+            using (RegistryKey clsidKey = Registry.ClassesRoot.OpenSubKey(progId + "\\CLSID"))
+            using (RegistryKey serverKey = clsidKey == null ? null : Registry.ClassesRoot.OpenSubKey("CLSID\\" + clsidKey.GetValue("") + "\\InprocServer32"))
+            {
+                if (serverKey == null)
+                {
+                    throw new COMException(String.Format("Classe non registrata: {0}", progId), unchecked((int)0x80040154));
+                }
+
+                return Assembly.LoadFrom((string)serverKey.GetValue("CodeBase")).GetType((string)serverKey.GetValue("Class"), true);
+            }
         }
 
         private void _haInstance_OnQuit()
@@ -194,7 +240,7 @@ namespace Garverio.OLE.HotelAutomationWrap
             try
             {
 
-                string[] palms = _haInstance.Palmari[termType.ToString()].Split(new Char[1]);
+                string[] palms = _haInstance.get_Palmari(termType.ToString()).Split(new Char[1]);
                 var palmsList = new List<string>();
 
                 for (int i = 0; i < palms.Count(); i++)
@@ -221,7 +267,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void SendMessage(GeriDestinationType destType, int id, int idFrom, string messageContent, bool isFax)
         {
-            _haInstance.SendMessage(destType, id, idFrom, messageContent, isFax, false);
+            _haInstance.SendMessage((Hotel.TipoDestMessaggio)destType, id, idFrom, messageContent, isFax, false);
         }
 
         #region Environment getters
@@ -248,7 +294,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public int GetDefaultPriceList(int tableId)
         {
-            return _haInstance.ListinoDefault[tableId];
+            return _haInstance.get_ListinoDefault(tableId);
         }
         #endregion
 
@@ -351,7 +397,7 @@ namespace Garverio.OLE.HotelAutomationWrap
             try
             {
 
-                var table = _haInstance.Tavolo[tableId];
+                var table = _haInstance.get_Tavolo(tableId);
                 var currentGeneration = GC.GetGeneration(table);
 
                 table.Apri();
@@ -422,7 +468,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
             try
             {
-                _haInstance.SpostaPiatto(orderId, destination, destSequence, moveToBillRef, billRef);
+                _haInstance.SpostaPiatto(orderId, destination, destSequence, 0, moveToBillRef, billRef);
             }
             catch (Exception ex)
             {
@@ -435,7 +481,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
             try
             {
-                _haInstance.SpostaPiatto(orderId, destination, destSequence, false, "");
+                _haInstance.SpostaPiatto(orderId, destination, destSequence, 0, false, "");
             }
             catch (Exception ex)
             {
@@ -503,7 +549,7 @@ namespace Garverio.OLE.HotelAutomationWrap
             try
             {
 
-                return _haInstance.ValParametro[paramName].Trim().ToUpper() == "SI";
+                return _haInstance.get_ValParametro(paramName).Trim().ToUpper() == "SI";
             }
             catch
             {
@@ -523,7 +569,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
             try
             {
-                string value = _haInstance.ValParametro[paramName];
+                string value = _haInstance.get_ValParametro(paramName);
 
                 if (value != null)
                 {
@@ -618,13 +664,13 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public GeriDestinationType GetDestinationType()
         {
-            return _haDestination.Tipo;
+            return (GeriDestinationType)_haDestination.Tipo;
         }
 
         ~DestinationObj()
         {
 
-            if (_haDestination != null)
+            if (_haDestination != null && Marshal.IsComObject(_haDestination))
             {
                 Marshal.ReleaseComObject(_haDestination);
             }
@@ -658,7 +704,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~MapZoneObj()
         {
 
-            if (_haZona != null)
+            if (_haZona != null && Marshal.IsComObject(_haZona))
             {
                 Marshal.ReleaseComObject(_haZona);
             }
@@ -686,7 +732,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
             for (int i = 0; i < count; i++)
             {
-                ret.Add(new MapZoneObj(_haMappa.Zona[i]));
+                ret.Add(new MapZoneObj(_haMappa[i]));
             }
 
             return ret;
@@ -695,7 +741,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~MapObj()
         {
 
-            if (_haMappa != null)
+            if (_haMappa != null && Marshal.IsComObject(_haMappa))
             {
                 Marshal.ReleaseComObject(_haMappa);
             }
@@ -728,7 +774,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~DestinationsObj()
         {
 
-            if (_haDestinations != null)
+            if (_haDestinations != null && Marshal.IsComObject(_haDestinations))
             {
                 Marshal.ReleaseComObject(_haDestinations);
             }
@@ -745,7 +791,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public TableObj(HotelAutomationObj hotelAutomationObj, int tableId)
         {
-            _haTable = hotelAutomationObj.HotelAutomationInstance.Tavolo[tableId];
+            _haTable = hotelAutomationObj.HotelAutomationInstance.get_Tavolo(tableId);
         }
 
         public void Open()
@@ -755,7 +801,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void AddPlate(int Id, int Piatto, string Descr,Double Quant, int Seq, decimal Prezzo, PrintLineType TipoStampa, string Card, int IdPoolMenu, Boolean IsCompPMix, string RifConto, string ImgData)
         {
-            _haTable.AggiungiPiatto(Id, Piatto, Descr, Quant, Seq, Prezzo, TipoStampa, Card, IdPoolMenu, IsCompPMix, RifConto, ImgData,0,0,0,"");
+            _haTable.AggiungiPiatto(Id, Piatto, Descr, Quant, Seq, Prezzo, (Hotel.TipoStampaComanda)TipoStampa, Card, IdPoolMenu, IsCompPMix, RifConto, ImgData,0,0,0,"",0,0,0);
         }
 
         public void AddReservation(int idTavolo)
@@ -790,7 +836,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public int AddTableMov(int Piatto, string Descr, Double Quant, int Seq, decimal Prezzo, PrintLineType TipoStampa, string Card, int IdPoolMenu)
         {
-            return _haTable.AggiungiMovTav[Piatto, Descr, Quant, Seq, Prezzo, TipoStampa, Card, IdPoolMenu,0,0,0,""];
+            return _haTable[Piatto, Descr, Quant, Seq, Prezzo, (Hotel.TipoStampaComanda)TipoStampa, Card, IdPoolMenu,0,0,0,"",0];
         }
 
         public void ImportMovCard(string tCode)
@@ -800,7 +846,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void ReprintLines(int daSeq, int aSeq, int idDest)
         {
-            _haTable.RistampaComande(daSeq, aSeq, idDest);
+            _haTable.RistampaComande(daSeq, aSeq, idDest, true);
         }
 
         public bool IsOpen() {
@@ -885,8 +931,8 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public GeriReservationType Tipo
         {
-            get { return _haTable.Tipo; }
-            set { _haTable.Tipo = value; }
+            get { return (GeriReservationType)_haTable.Tipo; }
+            set { _haTable.Tipo = (Hotel.TipoPrenotaz)value; }
         }
 
         public Boolean AvanzaSeq
@@ -898,7 +944,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~TableObj()
         {
 
-            if (_haTable != null)
+            if (_haTable != null && Marshal.IsComObject(_haTable))
             {
                 Marshal.ReleaseComObject(_haTable);
             }
@@ -981,7 +1027,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~OrderLine()
         {
 
-            if (_haLineaConto != null)
+            if (_haLineaConto != null && Marshal.IsComObject(_haLineaConto))
             {
                 Marshal.ReleaseComObject(_haLineaConto);
             }
@@ -1003,12 +1049,12 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void AddMealVoucher(int Id, int Quant)
         {
-            _haConto.AddBuoniPasto(Id, Quant, 0);
+            _haConto.AddBuoniPasto(Id, Quant, 0, false);
         }
 
         public int AddLine(int Id, int Piatto, string descrizione, Double Quant, decimal Prezzo, int IdMovColleg, Boolean IsCompPMix,  string RifConto)
         {
-            return _haConto.AddLinea(Id, Piatto, descrizione, Quant, Prezzo, IdMovColleg, IsCompPMix, RifConto, 0, 0, "");
+            return _haConto.AddLinea(Id, Piatto, descrizione, Quant, Prezzo, IdMovColleg, IsCompPMix, RifConto, 0, 0, 0, "", 0);
         }
 
         public int AddLineDescription(string descrizione)
@@ -1043,7 +1089,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public OrderLine GetLineAt(int Index)
         {
-            return new OrderLine(_haConto.Linea[Index]);
+            return new OrderLine(_haConto[Index]);
         }
 
         public void RemoveLineAt(int Index)
@@ -1063,12 +1109,12 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void SetCustomer(int Id, string Cognome, string nome, string Indirizzo, string Cap, string Citta, string Provincia, string Nazione, string PartIva, string CodFisc, string Telefono, string Cellulare, int Tessera, string Sesso)
         {
-            _haConto.SetCliente(Id, Cognome, nome, Indirizzo, Cap, Citta, Provincia, Nazione, PartIva, CodFisc, Telefono, Cellulare, Tessera, Sesso);
+            _haConto.SetCliente(Id, Cognome, nome, Indirizzo, Cap, Citta, Provincia, Nazione, PartIva, CodFisc, Telefono, Cellulare, Tessera, Sesso, false, false, false, "");
         }
 
         public void TrasfRoom(int CodPre, int CodCam, int CentroRic)
         {
-            _haConto.TrasfCam(CodPre, CodCam, CentroRic,0);
+            _haConto.TrasfCam(CodPre, CodCam, CentroRic,0, "");
         }
 
         public void TrasfLounge(int CodPre, int CodSala, int CentroRic, int VoceAddeb)
@@ -1259,8 +1305,8 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public GeriDocumentType DocType
         {
-            get { return _haConto.TipoDoc; }
-            set { _haConto.TipoDoc = value; }
+            get { return (GeriDocumentType)_haConto.TipoDoc; }
+            set { _haConto.TipoDoc = (Hotel.TipoDocumento)value; }
         }
 
         public decimal MealVoucherTotalAmount
@@ -1290,7 +1336,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         ~ContoObj()
         {
 
-            if (_haConto != null)
+            if (_haConto != null && Marshal.IsComObject(_haConto))
             {
                 Marshal.ReleaseComObject(_haConto);
             }

@@ -40,7 +40,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         ~QueryOLEObj()
         {
-            if (_qry != null)
+            if (_qry != null && Marshal.IsComObject(_qry))
                 Marshal.ReleaseComObject(_qry);
             _qry = null;
         }
@@ -66,10 +66,10 @@ namespace Garverio.OLE.HotelAutomationWrap
             switch (_dbType)
             {
                 case HotelDBType.Azienda:
-                    _qry =  _haInstance.QuerySQL[_sql];                    
+                    _qry =  _haInstance.get_QuerySQL(_sql);                    
                     break;
                 case HotelDBType.Config:
-                    _qry =  _haInstance.CfgQuerySQL[_sql];
+                    _qry =  _haInstance.get_CfgQuerySQL(_sql);
                     break;
                 default:
                     throw new Exception(ResourcesData.ERR_DB_OPERATION_NOTALLOWED + " - QueryObj.Execute() - " + _dbType);
@@ -110,7 +110,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         //----------------------------------------------------------------
         public string GetFieldValue(string fieldName, string defValue)
         {
-            object val = _qry.Field[fieldName];
+            object val = _qry[fieldName];
             if (val != null)
                 return Convert.ToString(val);
             else
@@ -120,7 +120,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         //----------------------------------------------------------------
         public int GetFieldValue(string fieldName, int defValue)
         {
-            object val = _qry.Field[fieldName];
+            object val = _qry[fieldName];
             if (val != null && (Convert.ToString(val)).Trim() != "")
                 return Convert.ToInt32(val);
             else
@@ -130,7 +130,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         //----------------------------------------------------------------
         public double GetFieldValue(string fieldName, double defValue)
         {
-            object val = _qry.Field[fieldName];
+            object val = _qry[fieldName];
             if (val != null && (Convert.ToString(val)).Trim() != "")
                 return Convert.ToDouble(val);
             else
@@ -148,7 +148,7 @@ namespace Garverio.OLE.HotelAutomationWrap
         //----------------------------------------------------------------
         public decimal GetFieldValue(string fieldName, decimal defValue)
         {
-            object val = _qry.Field[fieldName];
+            object val = _qry[fieldName];
             if (val != null && (Convert.ToString(val)).Trim() != "")
                 return Convert.ToDecimal(val);
             else
