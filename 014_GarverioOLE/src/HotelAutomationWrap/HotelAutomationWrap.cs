@@ -245,7 +245,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
                 for (int i = 0; i < palms.Count(); i++)
                 {
-                    if (palms[i].Trim() != "" && !palms[i].StartsWith("\0"))
+                    if (palms[i].Trim() != "" && !palms[i].StartsWith("\0", StringComparison.Ordinal))
                     {
                         palmsList.Add(palms[i]);
                     }
