@@ -521,7 +521,6 @@ namespace MenuBrowserHost
                         }
                         tableObj.AvanzaSeq = false;
                         tableObj.Confirm();
-                        tableObj.Close();
                     }
                     catch (Exception ex)
                     {

@@ -6,6 +6,7 @@ namespace Garverio.OLE.HotelAutomationWrap
     public enum HotelDBType
     {
         Azienda = 0,
+        HOTEL = 0,
         Config = 1,
         Global = 2
     }
@@ -47,6 +48,7 @@ namespace Garverio.OLE.HotelAutomationWrap
 
     public enum PrintLineType
     {
+        Standard = 0,
         NoPrint = 1,
         Bold = 2,
         Italic = 4,

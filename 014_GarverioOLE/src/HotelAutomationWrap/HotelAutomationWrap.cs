@@ -340,6 +340,11 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         #region Tables section
 
+        public void UnlockTable(int tableId)
+        {
+            UnlockTable(tableId, false);
+        }
+
         public void UnlockTable(int tableId, bool unlink)
         {
 
@@ -556,6 +561,11 @@ namespace Garverio.OLE.HotelAutomationWrap
 
                 return defValue;
             }
+        }
+
+        public string GetParameter(string paramName, string defValue)
+        {
+            return GetHAStringParameter(paramName, defValue);
         }
 
         public string GetHAStringParameter(string paramName)
@@ -802,6 +812,11 @@ namespace Garverio.OLE.HotelAutomationWrap
         public void AddPlate(int Id, int Piatto, string Descr,Double Quant, int Seq, decimal Prezzo, PrintLineType TipoStampa, string Card, int IdPoolMenu, Boolean IsCompPMix, string RifConto, string ImgData)
         {
             _haTable.AggiungiPiatto(Id, Piatto, Descr, Quant, Seq, Prezzo, (Hotel.TipoStampaComanda)TipoStampa, Card, IdPoolMenu, IsCompPMix, RifConto, ImgData,0,0,0,"",0,0,0);
+        }
+
+        public void AddPlate(int Id, int Piatto, string Descr, Double Quant, int Seq, decimal Prezzo, PrintLineType TipoStampa, int Card, int IdPoolMenu, Boolean IsCompPMix, string RifConto, string ImgData)
+        {
+            AddPlate(Id, Piatto, Descr, Quant, Seq, Prezzo, TipoStampa, Card > 0 ? Card.ToString() : "", IdPoolMenu, IsCompPMix, RifConto, ImgData);
         }
 
         public void AddReservation(int idTavolo)

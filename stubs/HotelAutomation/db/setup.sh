@@ -13,15 +13,16 @@ ver=$(ls /usr/lib/postgresql | sort -n | tail -1)
 if ! pg_lsclusters -h | grep -q "^$ver main"; then
     pg_createcluster "$ver" main >/dev/null
 fi
-pg_ctlcluster "$ver" main start 2>/dev/null || true
+pg_ctlcluster "$ver" main start >/dev/null 2>&1 || true
 for i in $(seq 60); do
     su postgres -c "psql -qAtc 'select 1'" >/dev/null 2>&1 && break
     sleep 1
 done
 psql_su() { su postgres -c "psql -v ON_ERROR_STOP=1 -qAt $*"; }
 if [ "$(psql_su "-c \"select 1 from pg_roles where rolname='hotel'\"")" != "1" ]; then
-    psql_su "-c \"create role hotel login password 'hotel'\""
+    psql_su "-c \"create role hotel\""
 fi
+psql_su "-c \"alter role hotel login createdb password 'hotel'\""
 if [ "$(psql_su "-c \"select 1 from pg_database where datname='hotel'\"")" != "1" ]; then
     psql_su "-c \"create database hotel owner hotel\""
 fi
