@@ -160,7 +160,7 @@ namespace Lantavia.fo
         /// </summary>
         public bool hayInstanciasActivas()
         {
-            foreach (var SocketVB6 in VB6.SocketsVB6)
+            foreach (SocketsVB6 SocketVB6 in VB6.SocketsVB6)
             {
                 if (!SocketVB6._zombie)
                 {
@@ -568,6 +568,11 @@ namespace System
             }
             return strTexto;
         }
+
+        public static int ToInt(this object valor, int valorDefecto = 0) { return Lantavia.fo.AccesoDatos.ToInt(valor, valorDefecto); }
+        public static decimal ToDecimal(this object valor, decimal valorDefecto = 0) { return Lantavia.fo.AccesoDatos.ToDecimal(valor, valorDefecto); }
+        public static bool ToBoolean(this object valor, bool valorDefecto = false) { return Lantavia.fo.AccesoDatos.ToBoolean(valor, valorDefecto); }
+        public static decimal ToNumber(this object valor, bool entero = false) { return Lantavia.fo.AccesoDatos.ToNumber(valor, entero); }
 
     }
 }

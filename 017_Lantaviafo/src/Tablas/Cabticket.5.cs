@@ -128,11 +128,11 @@ namespace Lantavia.fo.Tablas
         /// </summary>
         /// <param name="idTPV">Punto de Venta</param>
         /// <param name="idTicket">Número de Ticket</param>
-        public void ExportarTicket(int idTPV, int idTicket, int deviceSerialNumber, bool async = false, bool restar_stock = false, bool liberar_mesa = true, bool exporta_aunque_este_cerrado = false)
+        public void ExportarTicket(int idTPV, int idTicket, int deviceSerialNumber, bool async = false, bool restar_stock = false, bool liberar_mesa = true, bool exporta_aunque_este_cerrado = false, bool forzar = false, bool export_recetas = false, bool export_tablaschicas = true, bool dbBackOffice = true)
         {
             string strTicket = idTPV.ToString("000") + "-" + idTicket.ToString("00000000");
 
-            if (!exporta_aunque_este_cerrado)
+            if (!exporta_aunque_este_cerrado && !forzar)
             {
                 //la mesa ya estaba cerrada y no había nada que cobrar
                 //el cobrarTicket devuelve el ticket original cerrado por el servidor, 
@@ -159,6 +159,9 @@ namespace Lantavia.fo.Tablas
             //este parámetro no lo usa VB, pero C# lo necesita
             ps["GalvoniaSnr"] = deviceSerialNumber;
             ps["liberar_mesa"] = liberar_mesa ? "S" : "N";
+            ps["export_recetas"] = export_recetas ? "S" : "N";
+            ps["export_tablaschicas"] = export_tablaschicas ? "S" : "N";
+            ps["dbBackOffice"] = dbBackOffice ? "S" : "N";
             //-------------------
 
             LANTAVIASingleton.Instance.Log("Exportando ticket " + strTicket);
@@ -168,7 +171,7 @@ namespace Lantavia.fo.Tablas
             LANTAVIASingleton.Instance.Log("Fin Exportando ticket " + strTicket);
         }
 
-        public bool VerifTicketLock(int idSala, int idMesa, out string mensaje, int deviceSerialNumber, int idCamarero)
+        public bool VerifTicketLock(int idSala, int idMesa, out string mensaje, int deviceSerialNumber, int idCamarero = 0)
         {
             Dictionary<string, object> ps = new Dictionary<string, object>();
 
@@ -188,7 +191,7 @@ namespace Lantavia.fo.Tablas
             if (dicts.Contains("mensaje"))
                 mensaje = dicts["mensaje"].ToString();
 
-            if  (dicts.Contains("mensaje"))
+            if  (dicts.Contains("ok"))
             if (AccesoDatos.ToBoolean( dicts["ok"],false) )
                 return true;
 

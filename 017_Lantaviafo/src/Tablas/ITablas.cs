@@ -1,4 +1,4 @@
-using LANTAVIASingleton;
+using static Lantavia.fo.LANTAVIASingleton;
 
 namespace Lantavia.fo.Tablas
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Castle.ActiveRecord;
-using LANTAVIASingleton;
+using static Lantavia.fo.LANTAVIASingleton;
 
 namespace Lantavia.fo.Tablas
 {

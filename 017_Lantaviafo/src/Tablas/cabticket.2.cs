@@ -54,14 +54,14 @@ namespace Lantavia.fo.Tablas
 
             if (LANTAVIASingleton.Instance.Parametros.GalvoniaTodasMesas == "0")
             {
-                int idPV = Tablas.AccesoDatos.QueryScalar<int>("select idPV from mesas where idMesa = " + ticket.idMesa);
+                int idPV = AccesoDatos.QueryScalar<int>("select idPV from mesas where idMesa = " + ticket.idMesa);
                 if (idPV == 0)
                 {
                     mensaje_usuario = "La mesa seleccionada no existe";
                     return false;
                 }
                 ticket.idPV = idPV;
-                ticket.idSala = Tablas.AccesoDatos.QueryScalar<int>("select sala from tb_pv where idPV=" + ticket.idPV);
+                ticket.idSala = AccesoDatos.QueryScalar<int>("select sala from tb_pv where idPV=" + ticket.idPV);
                 if (ticket.idSala == 0)
                 {
                     mensaje_usuario = "No se encuentra la sala del Punto de Venta seleccionado";
@@ -71,7 +71,7 @@ namespace Lantavia.fo.Tablas
             }
             else
             {
-                dynamic resultado_busqueda = Tablas.AccesoDatos.QueryDynamic("select idPV, idSala from mesas where idMesa = " + ticket.idMesa);
+                dynamic resultado_busqueda = AccesoDatos.QueryDynamic("select idPV, idSala from mesas where idMesa = " + ticket.idMesa);
                 if (resultado_busqueda.ok)
                 {
                     ticket.idPV = resultado_busqueda.idPV;
@@ -131,7 +131,7 @@ namespace Lantavia.fo.Tablas
                 }
                 catch (Exception err)
                 {
-                    Funciones.LANTAVIASingleton.Instance._log("Error al comprobar si el ticket estaba cerrado en el servidor: " + err.Message);
+                    LANTAVIASingleton.Instance._log("Error al comprobar si el ticket estaba cerrado en el servidor: " + err.Message);
                 }
             }
 

@@ -10,228 +10,9 @@ using NHibernate;
 
 namespace Lantavia.fo.Tablas
 {
-	[ActiveRecord( "cabticket" )]
 	public partial class cabticket : ActiveRecordBase<cabticket>
 	{
 		IList<Tablas.linticket> _lineasTicket;
-
-		cabticketPk _ID;
-
-		[Property( "TipoTicket" )]
-		int? _intTipoTicket;
-
-		int? _idCliente;
-
-		[Property( "Fecha" )]
-		DateTime? _Fecha;
-
-		int _idMesa;
-
-		[Property( "Estado" )]
-		int? _Estado;
-
-		[Property( "idEmpresa" )]
-		int? _idEmpresa;
-
-		[Property( "idRestaurante" )]
-		int? _idRestaurante;
-
-		int _idSala;
-
-		int? _idPV;
-
-		[Property( "idDivisa" )]
-		int? _idDivisa;
-
-		[Property( "Cerrado" )]
-		int? _Cerrado;
-
-		int? _idFormaPago;
-
-		[Property( "idTipoPago" )]
-		int? _idTipoPago;
-
-		int? _idCamarero;
-
-		[Property( "Sesion" )]
-		int? _Sesion;
-
-		int? _IVA;
-
-		int? _Tarifa;
-
-		[Property( "Hora" )]
-		DateTime? _Hora;
-
-		[Property( "idCamareroCobro" )]
-		int? _idCamareroCobro;
-
-		[Property( "BasIva1" )]
-		decimal? _BasIva1;
-
-		[Property( "BasIva2" )]
-		decimal? _BasIva2;
-
-		[Property( "BasIva3" )]
-		decimal? _BasIva3;
-
-		[Property( "Paxs" )]
-		int? _Paxs;
-
-		[Property( "Dto" )]
-		decimal? _Dto;
-
-		[Property( "Prueba" )]
-		int? _Prueba;
-
-		[Property( "idHabitacion" )]
-		int? _idHabitacion;
-
-		int? _TickImpreso;
-
-		[Property( "idUnTicket" )]
-		int? _idUnTicket;
-
-		[Property( "idUnTPV" )]
-		int? _idUnTPV;
-
-		[Property( "idUnCerrado" )]
-		int? _idUnCerrado;
-
-		[Property( "StockRestado" )]
-		int? _StockRestado;
-
-		[Property( "NumIVA" )]
-		int? _NumIVA;
-
-		[Property( "RepIVA" )]
-		int? _RepIVA;
-
-		[Property( "Repet" )]
-		int? _Repet;
-
-		[Property( "tarjeta" )]
-		string _tarjeta;
-
-		[Property( "actPuntos" )]
-		int? _actPuntos;
-
-		[Property( "Entrada" )]
-		int? _Entrada;
-
-		[Property( "ImpDto" )]
-		int? _ImpDto;
-
-		[Property( "idSesionReal" )]
-		int? _idSesionReal;
-
-		[Property( "idFechaReal" )]
-		string _idFechaReal;
-
-		[Property( "idSubSesionReal" )]
-		int? _idSubSesionReal;
-
-		[Property( "idCamareroBloq" )]
-		int? _idCamareroBloq;
-
-		[Property( "DescTicket" )]
-		string _DescTicket;
-
-		[Property( "Anulado" )]
-		int? _Anulado;
-
-		[Property( "idTicketElim" )]
-		int? _idTicketElim;
-
-		[Property( "idTPVElim" )]
-		int? _idTPVElim;
-
-		[Property( "idTPVCobro" )]
-		int? _idTPVCobro;
-
-		int? _idCajon;
-
-		[Property( "oficina" )]
-		int? _oficina;
-
-		[Property( "ImpresoCierre" )]
-		int? _ImpresoCierre;
-
-		[Property( "ImpresoTotal" )]
-		int? _ImpresoTotal;
-
-		[Property( "idioma" )]
-		int? _idioma;
-
-		[Property( "idMesaOriginal" )]
-		int? _idMesaOriginal;
-
-		[Property( "HoraSeleccion" )]
-		string _HoraSeleccion;
-
-		[Property( "NumFactura" )]
-		int? _NumFactura;
-
-		[Property( "PromTarjChip" )]
-		decimal? _PromTarjChip;
-
-		[Property( "idVendedor" )]
-		int? _idVendedor;
-
-		[Property( "dtoPersonal" )]
-		int? _dtoPersonal;
-
-		[Property( "idCamareroAnul" )]
-		int? _idCamareroAnul;
-
-		[Property( "GtoPersonal" )]
-		int? _GtoPersonal;
-
-		[Property( "idTipoVIP" )]
-		int? _idTipoVIP;
-
-		[Property( "idFactResumen" )]
-		int? _idFactResumen;
-
-		[Property( "TieneEntregas" )]
-		int? _TieneEntregas;
-
-		[Property( "idCamareroImprimir" )]
-		int? _idCamareroImprimir;
-
-		[Property( "idPresupuesto" )]
-		int? _idPresupuesto;
-
-		[Property( "idPersonal" )]
-		int? _idPersonal;
-
-		[Property( "NoCobrarIva" )]
-		int? _NoCobrarIva;
-
-		[Property( "TextoTicket" )]
-		string _TextoTicket;
-
-		string _TipoDocumento;
-
-		int? _numTicketFiscal;
-
-		[Property( "ExportadoAENA" )]
-		string _ExportadoAENA;
-
-		[Property( "fecha_reserva" )]
-		DateTime? _fecha_reserva;
-
-		[Property( "Hash" )]
-		string _Hash;
-
-		[Property( "VersionFirma" )]
-		int? _VersionFirma;
-
-		[Property( "dto_general_linea_sin_oferta" )]
-		decimal? _dto_general_linea_sin_oferta;
-
-		[Property( "SerieFactura" )]
-		int? _SerieFactura;
 
 		public int	GrupoTarifas	{ get { return Tarifa.GetValueOrDefault( 0 ); } set { Tarifa = value; } }
 
@@ -374,7 +155,7 @@ namespace Lantavia.fo.Tablas
 			else
 			{
 				bool imprimirAutomaticoTicket = false;
-				string strImprimirTicket = AccesoDatos.QueryScalar<string>( "select ImprimirTicket from tb_pv where idPV=" + _idPV );
+				string strImprimirTicket = AccesoDatos.QueryScalar<string>( "select ImprimirTicket from tb_pv where idPV=" + idPV );
 
 				if( strImprimirTicket == "S" || strImprimirTicket == "P" )
 				{
@@ -663,7 +444,7 @@ namespace Lantavia.fo.Tablas
 				string sqlUpdateMesa = " update maemes set idTPV={0}, idTicket={1} \r\n" +
 				" WHERE empresa={2} AND restaurante={3} AND sala={4} AND mesa={5}";
 
-				AccesoDatos.ExecuteNonQuery( string.Format( sqlUpdateMesa, 0, 0, LANTAVIASingleton.Instance.Empresa, LANTAVIASingleton.Instance.Restaurante, _idSala, _idMesa ), AccesoDatos.ConnectionStringBackOffice );
+				AccesoDatos.ExecuteNonQuery( string.Format( sqlUpdateMesa, 0, 0, LANTAVIASingleton.Instance.Empresa, LANTAVIASingleton.Instance.Restaurante, idSala, idMesa ), AccesoDatos.ConnectionStringBackOffice );
 				AccesoDatos.ExecuteNonQuery( string.Format( sqlUpdateMesa, ID.idTPV, ID.idTicket, LANTAVIASingleton.Instance.Empresa, LANTAVIASingleton.Instance.Restaurante, idSalaNueva, idMesaNueva ), AccesoDatos.ConnectionStringBackOffice );
 			}
 

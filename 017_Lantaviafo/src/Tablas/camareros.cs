@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
-using LANTAVIASingleton;
+using static Lantavia.fo.LANTAVIASingleton;
 
 namespace Lantavia.fo.Tablas
 {

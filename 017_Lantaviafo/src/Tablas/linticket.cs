@@ -229,11 +229,11 @@ namespace Lantavia.fo.Tablas
                 idTicket: this.ID.idTicket,
                 idTPV: this.ID.idTPV,
                 idArticuloGenerico: idArticuloCombinado,
-                aumentoPrecio: aumentoPrecio,
-                tarifa: 0,
+                AumentoPrecio: aumentoPrecio,
+                TipoArticulo: 0,
                 idTipoPlato: null,
-                orden: 0,
-                cantidad: 1);
+                ArtRefMenu: 0,
+                Cantidad: 1);
         }
 
         public void AddSubLinTicket(
@@ -294,13 +294,13 @@ namespace Lantavia.fo.Tablas
             int? _orden = null)
         {
             linsubticket_Desglose linD = linsubticket_Desglose.GetLinSubTicket_Desglose(
-                idLinea: this.ID.idLinea,
-                idTicket: this.ID.idTicket,
-                idTPV: this.ID.idTPV,
-                idArticuloGenerico: _idArticuloGenerico,
-                ArtRefMenu: 0,
-                tipoPlato: _tipoPlato,
-                idGrupo: _idGrupo);
+                _idLinea: this.ID.idLinea,
+                _idTicket: this.ID.idTicket,
+                _idTPV: this.ID.idTPV,
+                _idArticuloGenerico: _idArticuloGenerico,
+                _artRefMenu: 0,
+                _tipoPlato: _tipoPlato,
+                _idGrupo: _idGrupo);
             if (linD != null) linD.Delete();
 
             StoredProcedures.sp_AddSubLinTicket_Desglose(
@@ -309,11 +309,11 @@ namespace Lantavia.fo.Tablas
                 idTPV: this.ID.idTPV,
                 idArticuloGenerico: _idArticuloGenerico,
                 ArtRefMenu:0,
-                Tipo_Plato:_tipoPlato,
+                idTipoPlato:_tipoPlato,
                 Cantidad:cant,
                 idGrupo:_idGrupo,
                 GrupoCocina: _GrupoCocina,
-                Orden: _orden);
+                orden: _orden);
         }
 
         public void BorraPlatoMenu(escandallos escandallo, decimal cantidad)
