@@ -178,7 +178,7 @@ namespace Lantavia.fo
             try
             {
                 var traduccion = QueryScalar<string>("select traduccion from idiomes where idioma=" + LANTAVIASingleton.Instance.Parametros.Idioma
-                    + " and texto='" + (texto ?? "").Replace("'", "''") + "'", null);
+                    + " and text='" + (texto ?? "").Replace("'", "''") + "'", null);
                 return String.IsNullOrEmpty(traduccion) ? texto : traduccion;
             }
             catch (Exception)

@@ -11,7 +11,8 @@ namespace Lantavia.fo
         [STAThread]
         static void Main()
         {
-            LANTAVIASingleton lantavia = new LANTAVIASingleton();
+            LANTAVIASingleton lantavia = LANTAVIASingleton.Instance;
+            lantavia.InicializarActiveRecord();
 
      
             Console.WriteLine("\n Desglose");
@@ -41,7 +42,7 @@ namespace Lantavia.fo
                 Console.WriteLine("{0} {1}", camarero.idCamarero, camarero.Descripcion);
             
             Console.WriteLine("Pulsa tecla");
-            Console.ReadKey();
+            if (!Console.IsInputRedirected) Console.ReadKey();
         }
     }
 }
