@@ -133,7 +133,7 @@ namespace GALVONIA.VO.BusinessLayer
 					for (int j=0; j < openbons.Count;j++)
 					{
 						IBon tmp = openbons[j];
-						if ((int)tmp.ID == bonNr)
+						if (((Objects.Bon)tmp).Ticket.ID.idTicket == bonNr)
 							return tmp;
 					} 
 				}

@@ -40,7 +40,9 @@ namespace GALVONIA.POS.BusinessLayer
     public enum ActionState
     {
       OK,
-      FAILED
+      FAILED,
+      Ok = OK, SUCCESSFUL = OK, Success = OK,
+      Failed = FAILED, Fail = FAILED, Error = FAILED, ERROR = FAILED, NotOK = FAILED, Cancel = FAILED
     }
 
     public ActionResult.ActionState State

@@ -10,6 +10,10 @@ namespace GALVONIA.POS.BusinessLayer
   {
     bool IsOpen { get;}
 
+    void Open();
+
+    void Close();
+
     [PrimaryKey]
     object ID
     {

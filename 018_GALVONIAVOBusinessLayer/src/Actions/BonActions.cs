@@ -195,7 +195,7 @@ namespace GALVONIA.VO.BusinessLayer.Actions
         public GALVONIA.POS.BusinessLayer.ActionResult MoveTo(GALVONIA.POS.BusinessLayer.IClerk clerk, IAccount target)
         {
             string mensaje = "";
-            if (_bon.Ticket.CambiarMesa(Lantavia.fo.AccesoDatos.ToInt(target.Number, 0), ref mensaje, 0))
+            if (_bon.Ticket.CambiarMesa(Lantavia.fo.AccesoDatos.ToInt(target.Number, 0), out mensaje, 0))
             {
                 if ((object)_bon.Account != (object)target)
                     _bon.Account = target;

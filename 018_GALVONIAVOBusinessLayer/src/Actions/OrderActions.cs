@@ -344,6 +344,41 @@ namespace GALVONIA.VO.BusinessLayer.Actions
         }
 
 
+        /// <summary>
+        /// Añade una sublínea (formato) a la línea con el comando de la factoría; se graba en el CommitOrder.
+        /// </summary>
+        public ActionResult AddOrder(ISideOrder order)
+        {
+            IAddSubOrderCmd cmd = _cmdFactory.CreateAddSubOrderCmd();
+            cmd.Order = order;
+            cmd.Receiver = _order;
+            if (cmd is IAddSubLineaCommand)
+                ((IAddSubLineaCommand)cmd).bon = _order.Parent as Bon;
+
+            lock (_currentCommands)
+            {
+                _currentCommands.Add(cmd);
+            }
+
+            return ActionResult.OK;
+        }
+
+        /// <summary>
+        /// Quita una sublínea añadida con AddOrder y aún no grabada.
+        /// </summary>
+        public ActionResult RemoveOrder(ISideOrder order)
+        {
+            lock (_currentCommands)
+            {
+                var cmd = _currentCommands.OfType<IAddSubOrderCmd>().FirstOrDefault(c => c.Order == order);
+                if (cmd == null)
+                    return new ActionResult(ActionResult.ActionState.NotOK);
+                _currentCommands.Remove(cmd);
+            }
+
+            return ActionResult.OK;
+        }
+
         public List<ICommand> Commands { get { return _currentCommands; } }
 
         public virtual ActionResult<IList<ISideOrder>> GetCurrentOrders()

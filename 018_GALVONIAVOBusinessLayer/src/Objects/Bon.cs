@@ -11,7 +11,7 @@ using GALVONIA.VO.BusinessLayer.Actions;
 
 namespace GALVONIA.VO.BusinessLayer.Objects
 {
-    public class Bon : BonImplementationLANTAVIA
+    public class Bon : BonImplementationLANTAVIA, IBon
     {
         IMasterData _masterData;
 

@@ -5,7 +5,7 @@ using Lantavia.fo.Tablas;
 
 namespace GALVONIA.VO.BusinessLayer.Objects
 {
-    public class BonPayment : IBonPayment
+    public class BonPayment : IBonPayment, IMoney
     {
         #region ctor + methods
 
