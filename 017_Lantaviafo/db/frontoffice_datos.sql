@@ -1,6 +1,6 @@
 -- Seed data of the FrontOffice database: one restaurant with one point of sale (TPV 1) in room 1.
-insert into tb_pv (idpv, descripcion, tarifa, sala, vapormesa, imprimirticket) values
-    (1, 'Comedor', 1, 1, 1, 'S');
+insert into tb_pv (idpv, descripcion, tarifa, sala, vapormesa, imprimirticket, tarifafestivos, pvsecundario, almacen, numtickets) values
+    (1, 'Comedor', 1, 1, 1, 'S', 0, 0, 1, 1);
 
 insert into camareros (idcamarero, descripcion, password, idpv, comandero, snr, autorizacion, idioma) values
     (1, 'Ana', '1234', 1, 'N', 0, 9, 1),
@@ -21,9 +21,9 @@ insert into grupotarifas (grupo, pordefecto, descripcion, iva, tipo_tarifa) valu
     (1, 1, 'Sala', 10, 'N'), (2, 2, 'Terraza', 10, 'N');
 
 insert into tipoplatos (idtipoplato, descripcion, orden, descripcioncocina, grupococina) values
-    (1, 'Primeros', 1, 'PRIMEROS', 1), (2, 'Segundos', 2, 'SEGUNDOS', 2), (3, 'Postres', 3, 'POSTRES', 3);
+    (0, 'Sin tipo', 0, '', 0), (1, 'Primeros', 1, 'PRIMEROS', 1), (2, 'Segundos', 2, 'SEGUNDOS', 2), (3, 'Postres', 3, 'POSTRES', 3);
 
--- Tipo_Articulo: V sold, CV sold and combined, M set menu. TipoCombinado M: asks for combinations.
+-- Tipo_Articulo: V sold, CV sold and combined, C only in combinations. TipoCombinado: M set menu, C asks for combinations.
 insert into articulo_generico (idarticulogenerico, idarticulogalvoniasol, descripcion, desglose, tipocombinado, minimo, iva, tipo, tipo_plato,
         tipo_articulo, solprecio, familia, subfamilia, solicitarcombinaciones, obligatoriomodificador, permitirborrarsiempre) values
     (100, 1, 'Agua', 0, 'N', 0, 10, 0, 0, 'V', 0, 1, 1, '', 'N', 'N'),
@@ -33,10 +33,11 @@ insert into articulo_generico (idarticulogenerico, idarticulogalvoniasol, descri
     (200, 5, 'Ensalada', 0, 'N', 0, 10, 0, 1, 'V', 0, 2, 3, '', 'N', 'N'),
     (201, 6, 'Filete', 0, 'N', 0, 10, 0, 2, 'V', 0, 2, 4, '', 'N', 'N'),
     (202, 7, 'Flan', 0, 'N', 0, 10, 0, 3, 'V', 0, 2, 5, '', 'N', 'N'),
-    (300, 8, 'Menu del dia', 1, 'N', 0, 10, 0, 0, 'M', 0, 3, 6, '', 'N', 'N'),
-    (400, 9, 'Gin tonic', 0, 'M', 0, 10, 0, 0, 'CV', 0, 1, 1, 'S', 'N', 'N'),
+    (300, 8, 'Menu del dia', 1, 'M', 0, 10, 0, 0, 'V', 0, 3, 6, '', 'N', 'N'),
+    (400, 9, 'Gin tonic', 0, 'C', 0, 10, 0, 0, 'CV', 0, 1, 1, 'S', 'N', 'N'),
     (401, 10, 'Tonica', 0, 'N', 0, 10, 0, 0, 'C', 0, 1, 1, '', 'N', 'N'),
-    (402, 11, 'Limon', 0, 'N', 0, 10, 0, 0, 'C', 0, 1, 1, '', 'N', 'N');
+    (402, 11, 'Limon', 0, 'N', 0, 10, 0, 0, 'C', 0, 1, 1, '', 'N', 'N'),
+    (99999999, 12, 'Modificadores genericos', 0, 'N', 0, 10, 0, 0, 'N', 0, 0, 99, '', 'N', 'N');
 
 insert into desglose (idgrupo, idarticulo, orden, scancode) values
     (0, 100, 1, 0), (0, 101, 2, 0), (0, 200, 3, 0),
@@ -58,7 +59,7 @@ insert into escandallos (idarticulo, idarticulogenerico, aumentoprecio, tipo_pla
     (400, 401, 0, 0, 0, 1, 0, 1, 0, 1, 0),
     (400, 402, 0.50, 0, 0, 2, 0, 1, 0, 1, 0);
 
-insert into limitemenus (idarticulo, idtipoplato, minarticulos, maxarticulos) select 300, idtipoplato, 1, 1 from tipoplatos;
+insert into limitemenus (idarticulo, idtipoplato, minarticulos, maxarticulos, automatico) select 300, idtipoplato, 1, 1, 'N' from tipoplatos where idtipoplato > 0;
 
 insert into formatos (idarticulo, idformato, descripcion, capacidad, cantidadbase, puedecombinarse, formatodefecto) values
     (101, 1, 'Cana', 0.2, 1, 'N', 'S'), (101, 2, 'Jarra', 0.5, 1, 'N', 'N');
@@ -66,7 +67,9 @@ insert into formatos (idarticulo, idformato, descripcion, capacidad, cantidadbas
 insert into modificador (idarticulo, idsubfamilia, idmodificador, idgrupo, descripcion, minimo, maximo, idartasociado, incprecio, incprecio2, nombregrupo, textolibre) values
     (201, 0, 1, 1, 'Poco hecho', 0, 1, 0, 0, 0, 'Punto', 'N'),
     (201, 0, 2, 1, 'Al punto', 0, 1, 0, 0, 0, 'Punto', 'N'),
-    (201, 0, 3, 1, 'Muy hecho', 0, 1, 0, 0, 0, 'Punto', 'N');
+    (201, 0, 3, 1, 'Muy hecho', 0, 1, 0, 0, 0, 'Punto', 'N'),
+    (0, 99, 1, 2, 'Para llevar', 0, 1, 0, 0, 0, 'Generico', 'N'),
+    (0, 99, 2, 2, 'Sin sal', 0, 1, 0, 0, 0, 'Generico', 'N');
 
 insert into maesub (empresa, codigo, obligatorio_modificador) values (1, 4, 'N');
 
