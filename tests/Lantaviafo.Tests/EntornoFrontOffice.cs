@@ -8,7 +8,7 @@ namespace Lantavia.fo.Tests
 {
     /// <summary>
     /// The front office as the tests run it: the registry settings shipped in 017_Lantaviafo/registry
-    /// (copied, as the code may write them), the databases made by 017_Lantaviafo/db/setup.sh, and the
+    /// (copied to MONO_REGISTRY_PATH, as the code may write them), the databases made by 017_Lantaviafo/db/setup.sh, and the
     /// FrontOffice stand-in on an ephemeral port of 127.0.0.1 registered with the VB6 bridge.
     /// </summary>
     public static class EntornoFrontOffice
@@ -31,9 +31,10 @@ namespace Lantavia.fo.Tests
         public static void Iniciar()
         {
             if (FrontOffice != null) return;
-            _registro = Path.Combine(Path.GetTempPath(), "lantavia-registro-" + Guid.NewGuid().ToString("N"));
+            // test.runsettings points MONO_REGISTRY_PATH at a folder of its own for each test project
+            _registro = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            if (Directory.Exists(_registro)) Directory.Delete(_registro, true);
             Copiar(new DirectoryInfo(Path.Combine(Carpeta017, "registry")), _registro);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", _registro);
 
             FrontOffice = new ServidorFrontOffice(0, CadenaBackOffice);
             Vb6 = new VB6();
