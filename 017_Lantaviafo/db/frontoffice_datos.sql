@@ -10,7 +10,7 @@ insert into camareros (idcamarero, descripcion, password, idpv, comandero, snr, 
 
 insert into mesas (idmesa, idsala, descripcion, idpv, capacidad) values
     (1, 1, 'Mesa 1', 1, 4), (2, 1, 'Mesa 2', 1, 4), (3, 1, 'Mesa 3', 1, 6), (4, 1, 'Mesa 4', 1, 4),
-    (5, 1, 'Mesa 5', 1, 4), (6, 1, 'Mesa 6', 1, 2), (7, 1, 'Terraza 7', 1, 2), (8, 1, 'Terraza 8', 1, 2);
+    (5, 1, 'Mesa 5', 1, 4), (6, 1, 'Mesa 6', 1, 2), (7, 1, 'Terraza 7', 1, 2), (8, 1, 'Terraza 8', 1, 2), (9, 1, 'Terraza 9', 1, 2);
 
 insert into grupos (idgrupo, idcamarero, idsala, descripcion, scancode, ordengrupos, idgrupopadre, idposicion, tipogrupo) values
     (0, 0, 1, 'Carta', 0, 0, 0, 0, 0),

@@ -353,9 +353,9 @@ namespace Lantavia.fo
 
             try
             {
-                socket.Send(System.Text.Encoding.ASCII.GetBytes(sendRawData));
+                socket.Send(System.Text.Encoding.UTF8.GetBytes(sendRawData));
                 int nRecibidos = socket.Receive(bytesReceived);
-                recvRawData = System.Text.Encoding.ASCII.GetString(bytesReceived, 0, nRecibidos);
+                recvRawData = System.Text.Encoding.UTF8.GetString(bytesReceived, 0, nRecibidos);
             }
             catch (Exception ex)
             {

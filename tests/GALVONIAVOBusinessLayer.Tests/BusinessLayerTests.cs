@@ -73,7 +73,7 @@ namespace GALVONIA.VO.BusinessLayer.Tests
         {
             var md = _facade.MasterData;
             CollectionAssert.IsSubsetOf(new[] { "Ana", "Luis", "Marta" }, md.GetClerk().Select(c => c.Name).ToList());
-            Assert.AreEqual(8, md.GetAccount().Count());
+            Assert.AreEqual(9, md.GetAccount().Count());
             var grupos = md.GetObjects<ItemGroup>().Values.ToList();
             CollectionAssert.IsSubsetOf(new[] { "Bebidas", "Entrantes", "Menus", "Varios" }, grupos.Select(g => g.Name).ToList());
             Assert.IsNotNull(grupos.OfType<ItemGroupMenu>().Single(g => g.Name == "Menu del dia"));
@@ -179,6 +179,24 @@ namespace GALVONIA.VO.BusinessLayer.Tests
         }
 
         [Test]
+        public void OrderActions_AddOrderYRemoveOrderDeSublineas()
+        {
+            var bon = AbrirBon(9);
+            var cerveza = (BonOrder)Articulo("Cerveza").Actions.CreateOrder(_ana).Data;
+            cerveza.Parent = bon;
+            var cana = Articulo("Cana").Actions.CreateSideOrder(_ana).Data;
+            var jarra = Articulo("Jarra").Actions.CreateSideOrder(_ana).Data;
+            Assert.AreEqual(ActionResult.ActionState.OK, cerveza.Actions.AddOrder(cana).State);
+            Assert.AreEqual(ActionResult.ActionState.OK, cerveza.Actions.AddOrder(jarra).State);
+            Assert.AreEqual(ActionResult.ActionState.OK, cerveza.Actions.RemoveOrder(cana).State);
+            Assert.AreEqual(ActionResult.ActionState.Failed, cerveza.Actions.RemoveOrder(cana).State, "already removed");
+            bon.Actions.AddOrder(cerveza);
+            bon.Actions.CommitOrder();
+
+            Assert.AreEqual(2, Lineas(bon).Single().formato, "Jarra");
+        }
+
+        [Test]
         public void RemoveOrder_RechazaLaLineaImpresaYSinCamarero()
         {
             var bon = AbrirBon(5);
@@ -189,7 +207,7 @@ namespace GALVONIA.VO.BusinessLayer.Tests
             ((Account)bon.Account).CamareroActual = 0;
             var r = ((BonActions)bon.Actions).RemoveOrder(_ana, vino, false, true);
             Assert.AreEqual(ActionResult.ActionState.Error, r.State);
-            StringAssert.StartsWith("Debe identificarse", r.ErrorMessage, "the FrontOffice refuses");
+            Assert.AreEqual("Debe identificarse un camarero para borrar la línea", r.ErrorMessage, "the FrontOffice refuses");
 
             ((Account)bon.Account).CamareroActual = 1;
             AccesoDatos.ExecuteNonQuery("update linticket set Impreso=1 where idTPV=" + bon.Ticket.ID.idTPV + " and idTicket=" + bon.Ticket.ID.idTicket);

@@ -1,5 +1,5 @@
 // Stand-in for the VB6 FrontOffice program: a TCP server on 127.0.0.1 that takes the bridge's requests
-// ("conexion_persistente" followed by a JSON object whose "accion" names the action) and answers each
+// (UTF-8 text: "conexion_persistente" followed by a JSON object whose "accion" names the action) and answers each
 // with a JSON object computed from the request and its own state: the log it keeps, table locks,
 // fiscal and invoice numbering, exported tickets and whether the back-office server can be reached.
 using System;
@@ -60,20 +60,21 @@ namespace FrontOfficeVB6
             {
                 var s = cliente.GetStream();
                 var buffer = new byte[8192];
-                var texto = new StringBuilder();
+                var recibido = new System.IO.MemoryStream();
                 try
                 {
                     int n;
                     while ((n = s.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        texto.Append(Encoding.ASCII.GetString(buffer, 0, n));
-                        var t = texto.ToString();
-                        if (!t.StartsWith(PREFIJO)) { texto.Clear(); continue; }
+                        recibido.Write(buffer, 0, n);
+                        var t = Encoding.UTF8.GetString(recibido.ToArray());
+                        if (t.Length < PREFIJO.Length) continue;
+                        if (!t.StartsWith(PREFIJO)) { recibido.SetLength(0); continue; }
                         JObject peticion;
                         try { peticion = JObject.Parse(t.Substring(PREFIJO.Length)); }
                         catch (JsonReaderException) { continue; }
-                        texto.Clear();
-                        var respuesta = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(Responder(peticion)));
+                        recibido.SetLength(0);
+                        var respuesta = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Responder(peticion)));
                         s.Write(respuesta, 0, respuesta.Length);
                     }
                 }
