@@ -100,6 +100,6 @@ create table fo_imppantalla (
 
 insert into config (clave, valor) values ('NombreRestaurante', 'Restaurante Lantavia');
 insert into maecam (empresa, restaurante, codigo, usuario, Snr) values (1, 1, 1, 'Ana', ''), (1, 1, 2, 'Luis', ''), (1, 1, 3, 'Marta', '');
-insert into maemes (empresa, restaurante, sala, mesa) select 1, 1, 1, n from (select 1 n union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9) m;
+insert into maemes (empresa, restaurante, sala, mesa) select 1, 1, 1, n from (select 1 n union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10) m;
 insert into maetpt (empresa, codigo, orden) values (1, 1, 1), (1, 2, 2), (1, 3, 3);
 insert into destpt (empresa, codigo, idioma, nombre) values (1, 1, 1, 'Primeros'), (1, 2, 1, 'Segundos'), (1, 3, 1, 'Postres');

@@ -10,7 +10,7 @@ insert into camareros (idcamarero, descripcion, password, idpv, comandero, snr, 
 
 insert into mesas (idmesa, idsala, descripcion, idpv, capacidad) values
     (1, 1, 'Mesa 1', 1, 4), (2, 1, 'Mesa 2', 1, 4), (3, 1, 'Mesa 3', 1, 6), (4, 1, 'Mesa 4', 1, 4),
-    (5, 1, 'Mesa 5', 1, 4), (6, 1, 'Mesa 6', 1, 2), (7, 1, 'Terraza 7', 1, 2), (8, 1, 'Terraza 8', 1, 2), (9, 1, 'Terraza 9', 1, 2);
+    (5, 1, 'Mesa 5', 1, 4), (6, 1, 'Mesa 6', 1, 2), (7, 1, 'Terraza 7', 1, 2), (8, 1, 'Terraza 8', 1, 2), (9, 1, 'Terraza 9', 1, 2), (10, 1, 'Terraza 10', 1, 2);
 
 insert into grupos (idgrupo, idcamarero, idsala, descripcion, scancode, ordengrupos, idgrupopadre, idposicion, tipogrupo) values
     (0, 0, 1, 'Carta', 0, 0, 0, 0, 0),
@@ -46,11 +46,12 @@ insert into desglose (idgrupo, idarticulo, orden, scancode) values
     (2, 200, 1, 0), (2, 201, 2, 0), (2, 202, 3, 0),
     (3, 300, 1, 0);
 
+-- Tariff 2 (terrace) is priced without VAT.
 insert into tarifas (idarticulo, tarifa, precio, iva, porcentaje, escandallo, oferta) values
     (100, 1, 1.50, 'S', 10, 0, 0), (101, 1, 2.50, 'S', 10, 0, 0), (102, 1, 3.00, 'S', 10, 0, 0), (103, 1, 1.20, 'S', 10, 0, 0),
     (200, 1, 6.00, 'S', 10, 0, 0), (201, 1, 12.00, 'S', 10, 0, 0), (202, 1, 3.50, 'S', 10, 0, 0), (300, 1, 15.00, 'S', 10, 0, 0),
     (400, 1, 7.00, 'S', 10, 0, 0), (401, 1, 0, 'S', 10, 0, 0), (402, 1, 0, 'S', 10, 0, 0),
-    (100, 2, 2.00, 'S', 10, 0, 0), (101, 2, 3.00, 'S', 10, 0, 0);
+    (100, 2, 2.00, 'N', 10, 0, 0), (101, 2, 3.00, 'N', 10, 0, 0);
 
 -- The dishes of the set menu by course, and the combinations of the gin tonic.
 insert into escandallos (idarticulo, idarticulogenerico, aumentoprecio, tipo_plato, aumprec2, posicion, sumarbocadillo, cantidad, idfamilia, mostrar, grupo_comandero) values

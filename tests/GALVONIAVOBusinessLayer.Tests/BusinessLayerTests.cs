@@ -73,7 +73,7 @@ namespace GALVONIA.VO.BusinessLayer.Tests
         {
             var md = _facade.MasterData;
             CollectionAssert.IsSubsetOf(new[] { "Ana", "Luis", "Marta" }, md.GetClerk().Select(c => c.Name).ToList());
-            Assert.AreEqual(9, md.GetAccount().Count());
+            Assert.AreEqual(10, md.GetAccount().Count());
             var grupos = md.GetObjects<ItemGroup>().Values.ToList();
             CollectionAssert.IsSubsetOf(new[] { "Bebidas", "Entrantes", "Menus", "Varios" }, grupos.Select(g => g.Name).ToList());
             Assert.IsNotNull(grupos.OfType<ItemGroupMenu>().Single(g => g.Name == "Menu del dia"));
@@ -263,6 +263,22 @@ namespace GALVONIA.VO.BusinessLayer.Tests
                 _facade.ProcessBonPrice -= precio;
                 _facade.ProcessBill -= cobro;
             }
+        }
+
+        [Test]
+        public void TarifaSinIva_SumaElIvaDeTodasLasUnidades()
+        {
+            var account = Mesa(10);
+            var r = ((AccountActions)account.Actions).OpenBon(_ana, 0, Snr, 2, "", 2);
+            Assert.AreEqual(ActionResult.ActionState.OK, r.State, r.ErrorMessage);
+            var bon = (Bon)r.Data;
+            Assert.IsFalse(bon.Ticket.IVAIncluido);
+            Pedir(bon, "Agua", 2);
+            bon.Actions.CommitOrder();
+
+            var linea = Lineas(bon).Single();
+            Assert.AreEqual(2m, linea.precio);
+            Assert.AreEqual(4.4m, linea.importeconiva, "2 x 2.00 + 10 % of both");
         }
 
         [Test]

@@ -276,7 +276,7 @@ namespace Lantavia.fo.Tablas
                 consulta = consulta.Replace("{idTicket}", ticket.ID.idTicket.ToString());
                 consulta = consulta.Replace("{idArticulo}", item.idArticulo.ToString());
                 consulta = consulta.Replace("{idTipoPlato}", item.idTipoPlato.ToString());
-                consulta = consulta.Replace("{HoraServido}", AccesoDatos.ToStringDateSQLFormat(DateTime.Now) + " " + AccesoDatos.ToStringHourSQLFormat(DateTime.Now));
+                consulta = consulta.Replace("{HoraServido}", AccesoDatos.ToStringDateSQLFormat(DateTime.Now, false, "-") + " " + AccesoDatos.ToStringHourSQLFormat(DateTime.Now, false));
                 consulta = consulta.Replace("{idCamareroServido}", idCamarero.ToString());
 
                 AccesoDatos.ExecuteNonQuery(consulta, AccesoDatos.ConnectionStringBackOffice);

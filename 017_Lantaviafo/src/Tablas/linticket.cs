@@ -391,7 +391,7 @@ namespace Lantavia.fo.Tablas
             }
             else
             {
-                this.ImporteConIva = this.Precio * this.Cantidad + (this.Precio * this.IVA) / numDecimales;
+                this.ImporteConIva = this.Precio * this.Cantidad + (this.Precio * this.Cantidad * this.IVA) / numDecimales;
             }
 
             this.PrBasCombi = this.ImporteConIva;
