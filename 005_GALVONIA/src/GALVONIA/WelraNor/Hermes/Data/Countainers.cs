@@ -23,6 +23,7 @@ namespace GALVONIA.WelraNor.Hermes.Data
   internal enum CellType
   {
     Rawtext = 0,
+    _RawText = Rawtext,
     Image,
     Word,
     TextOrId,

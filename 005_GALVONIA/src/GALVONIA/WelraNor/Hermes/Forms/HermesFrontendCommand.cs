@@ -19,6 +19,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 		CLEAR_ICON								= 0x24,
 		
 		SET_BUTTONS								= 0x31,
+		ADD_BUTTONS								= SET_BUTTONS,
 		
 		SET_TEXT								= 0x41,
 		SET_TEXT_BY_ID							= 0x42,
@@ -121,6 +122,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 		TABWIDGET_SET_TABSIZE					= 0xe6,
 		TABWIDGET_CREATE_WIDGET_IN_TABPAGE		= 0xe7,
 		TABWIDGET_SET_TAB_AREA_SIZE				= 0xe8,
+		TABWIDGET_SET_TABAREASIZE				= TABWIDGET_SET_TAB_AREA_SIZE,
 		TABWIDGET_SET_TABICON					= 0xe9,
 		TABWIDGET_CLEAR_TABICON					= 0xea,
 		

@@ -3,6 +3,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 	public enum MessageBoxButtons : byte
 	{
 		OKAY			= 0x01,
+		OK				= OKAY,
 		OKAY_CANCEL		= 0x03,
 		YES_NO			= 0x0c
 	}

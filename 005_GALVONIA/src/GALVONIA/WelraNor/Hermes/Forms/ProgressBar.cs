@@ -5,6 +5,7 @@ using GALVONIA.WelraNor.Utils;
 using GALVONIA.Utils;
 using System.Drawing;
 using GALVONIA.WelraNor.ProtocolLayer;
+using GALVONIA.WelraNor.Hermes.Commands;
 
 namespace GALVONIA.WelraNor.Hermes.Forms
 {
