@@ -710,7 +710,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 				Boolean isAnyAckedTele = false;
 				foreach (KeyValuePair<int, ICompressibleTelegram> teleQueuePair in sentTelegrams)
 				{
-					if (teleQueuePair.Key == header.OpcodeParam - 1)
+					if (teleQueuePair.Key == (header.OpcodeParam + 255) % 256)
 					{
 						isAnyAckedTele = true;
 						break;
@@ -761,7 +761,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 						}
 
 
-						if (teleQueuePair.Key == header.OpcodeParam - 1)
+						if (teleQueuePair.Key == (header.OpcodeParam + 255) % 256)
 						{
 							break;
 						}

@@ -72,7 +72,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
     }
 
     /// <summary>
-    /// Frame of a telegram: DLE STX, payload with every DLE doubled, CRC of the payload (little endian).
+    /// Frame of a telegram: DLE STX, payload and CRC of the payload (little endian), every DLE doubled.
     /// The payload is serial (2 bytes, little endian), telegram number, instruction, data.
     /// </summary>
     public abstract class TelegramBase
@@ -153,8 +153,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             telegram.Add(DLE);
             telegram.Add(STX);
             telegram.AddRange(DoubleDLE(payload));
-            telegram.Add((byte)crc);
-            telegram.Add((byte)(crc >> 8));
+            telegram.AddRange(DoubleDLE(new byte[] { (byte)crc, (byte)(crc >> 8) }));
             return telegram.ToArray();
         }
 

@@ -85,12 +85,10 @@ namespace GALVONIA.WelraNor.Devices.Galvonia7
                         InProgress(this, new UploaderInProgressEventArgs((int)(sent * 100 / Math.Max(total, 1))));
                 });
 
-                if (sendResult == null || sent < file.Length)
-                    result = sendResult != null && sendResult.Result != null && sendResult.Result.Error
-                        ? new UploaderEventArgs(sendResult.Result.ErrorText)
-                        : new UploaderEventArgs(Galvonia7UploaderResult.Aborted);
-                else if (sendResult.Result != null && sendResult.Result.Error)
+                if (sendResult != null && sendResult.Result != null && sendResult.Result.Error)
                     result = new UploaderEventArgs(sendResult.Result.ErrorText);
+                else if (sent < file.Length)
+                    result = new UploaderEventArgs(Galvonia7UploaderResult.Aborted);
                 else
                     result = ToResult(Install(target, upgradeType, imageNumber));
             }

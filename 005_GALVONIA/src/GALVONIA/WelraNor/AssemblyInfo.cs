@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("GALVONIA.WelraNor.Tests")]
+[assembly: InternalsVisibleTo("Galvonia7Terminal")]
