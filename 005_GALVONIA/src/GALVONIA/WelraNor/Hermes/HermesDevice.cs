@@ -51,17 +51,77 @@ namespace GALVONIA.WelraNor.Devices.Hermes
     /// Base of the Hermes terminals on the host: the device's frontend, its queue of command
     /// blocks and their transmission through the comm layer.
     /// </summary>
-    internal abstract class HermesDevice : IHermesDevice, IDevice, IDisposable
+    internal class HermesDevice : IHermesDevice, IDevice, IDisposable
     {
         private readonly IHermesComm _comm;
         private readonly List<CommandBlock> _pending = new List<CommandBlock>();
         private readonly object _sync = new object();
 
-        protected HermesDevice(int serialNumber, IHermesComm comm)
+        private DeviceEVENTPowerOn _powerOn;
+
+        internal HermesDevice(int serialNumber, IHermesComm comm)
         {
             SerialNumber = serialNumber;
             _comm = comm;
             Frontend = new Frontend(this);
+            Resources = new GALVONIA.WelraNor.Hermes.Resources.HermesResources(this);
+            Data = new GALVONIA.WelraNor.Hermes.Data.HermesData(this);
+        }
+
+        public Version Version { get; private set; }
+
+        public virtual GALVONIA.WelraNor.HermesManager.ConnectionType ConnectionType
+        {
+            get
+            {
+                DeviceEVENTSolPowerOn sol = _powerOn as DeviceEVENTSolPowerOn;
+                return sol == null ? GALVONIA.WelraNor.HermesManager.ConnectionType.ETHERNET : sol.ConnectionType;
+            }
+        }
+
+        internal int ResourceChecksum
+        {
+            get { DeviceEVENTSolPowerOn sol = _powerOn as DeviceEVENTSolPowerOn; return sol == null ? 0 : sol.ResourceChecksum; }
+        }
+
+        internal int DataChecksum
+        {
+            get { DeviceEVENTSolPowerOn sol = _powerOn as DeviceEVENTSolPowerOn; return sol == null ? 0 : sol.DataChecksum; }
+        }
+
+        internal virtual bool IsNewSession(DeviceEVENTPowerOn data)
+        {
+            DeviceEVENTSolPowerOn old = _powerOn as DeviceEVENTSolPowerOn;
+            DeviceEVENTSolPowerOn sol = data as DeviceEVENTSolPowerOn;
+            return old == null || sol == null || old.SessionID != sol.SessionID;
+        }
+
+        /// <summary>
+        /// A power-on of the terminal: a new session starts with an empty screen; the terminal
+        /// gets START_SESSION with the next transmission.
+        /// </summary>
+        internal bool ReceivedPowerOn(DeviceEVENTPowerOn data)
+        {
+            bool newSession = IsNewSession(data);
+            lock (_sync)
+            {
+                if (newSession)
+                {
+                    Frontend = new Frontend(this);
+                    _pending.Clear();
+                }
+                ReceivedPowerOnOverride(data);
+            }
+            return newSession;
+        }
+
+        protected virtual void ReceivedPowerOnOverride(DeviceEVENTPowerOn powerOnData)
+        {
+            _powerOn = powerOnData;
+            Version = powerOnData.Version;
+            DeviceEVENTSolPowerOn sol = powerOnData as DeviceEVENTSolPowerOn;
+            if (sol != null)
+                AddCommandBlock(HermesCommandBuilder.CreateCMDBlock(HermesService.DEVICE, 0, sol.BuildStartSessionCommand()));
         }
 
         public int SerialNumber { get; private set; }

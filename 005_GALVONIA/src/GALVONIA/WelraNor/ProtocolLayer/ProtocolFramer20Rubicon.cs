@@ -252,12 +252,14 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 
 				tcpClient.Close();
 				this.SyncPointExit(serialNoThisConnection);
+				this.NotifyClientGone(serialNoThisConnection, tcpClient);
 			}
 			catch (Exception e)
 			{
 				logger.Error("ProtocolFramer20Rubicon: " + e.ToString());
 
 				this.SyncPointExit(serialNoThisConnection);
+				this.NotifyClientGone(serialNoThisConnection, tcpClient);
 				if (tcpClient != null && tcpClient.Connected)
 				{
 					tcpClient.Close();
@@ -1254,6 +1256,23 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         /// Event to inform upper layer when new packet was received
         /// </summary>
         public event ReceivedDataEventHandler ReceivedData;
+
+        /// <summary>
+        /// Event to inform upper layer when the connection of a device is gone (the device did not reconnect meanwhile)
+        /// </summary>
+        public event EventHandler<ClientGoneEventArgs> ClientGone;
+
+        private void NotifyClientGone(Int32 serial, TcpClient tcpClient)
+        {
+            ThreadTcpClientData data;
+            lock (dictLock)
+            {
+                if (!mDictSerialToClientData.TryGetValue(serial, out data) || data.Client != tcpClient)
+                    return;
+            }
+            if (ClientGone != null)
+                ClientGone(this, new ClientGoneEventArgs(serial));
+        }
 
         public void DisableTeleLogWriter()
         {

@@ -327,3 +327,16 @@ namespace GALVONIA.WelraNor.ProtocolLayer.Compression
         }
     }
 }
+
+namespace GALVONIA.WelraNor.ProtocolLayer
+{
+    public class ClientGoneEventArgs : EventArgs
+    {
+        public ClientGoneEventArgs(int serialNumber)
+        {
+            SerialNumber = serialNumber;
+        }
+
+        public int SerialNumber { get; private set; }
+    }
+}

@@ -123,16 +123,22 @@ namespace GALVONIA.WelraNor.Hermes.Forms
     }
 
     /// <summary>
-    /// A screen of the terminal.
+    /// A screen of the terminal. Its widgets come from the form's layout in the device resources
+    /// (forms/NAME.layout, NAME from GetResourceFormName) and are bound by name to the form's
+    /// widget fields; widgets made in code join them.
     /// </summary>
     [FormType(FormType.Form)]
     public class Form : CompositeWidget
     {
+        private bool _loaded;
+        private bool _destroyed;
+
         public Form(IHermesDevice device)
             : base(((HermesDevice)device).Frontend)
         {
             Device = device;
             ((HermesDevice)device).Frontend.CreateForm(this);
+            Name = GetType().Name;
         }
 
         internal Form(IFrontend frontend, int id, string name)
@@ -143,6 +149,10 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 
         public IHermesDevice Device { get; private set; }
 
+        public event EventHandler PostbackComplete;
+        public event EventHandler Hidden;
+        public event EventHandler Destroying;
+
         internal override bool GetInitialVisibility()
         {
             return false;
@@ -150,14 +160,106 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 
         internal override Size InitialSize
         {
-            get { return new Size(240, 320); }
+            get { return new Size(272, 480); }
         }
 
-        public event EventHandler PostbackComplete;
+        /// <summary>
+        /// Name of the form's layout in the device resources; null for a form built in code.
+        /// </summary>
+        protected virtual string GetResourceFormName()
+        {
+            return null;
+        }
+
+        protected virtual void OnLoad()
+        {
+        }
+
+        protected virtual void OnLoaded()
+        {
+        }
+
+        protected virtual void OnShown()
+        {
+        }
+
+        protected virtual void OnHidden()
+        {
+        }
+
+        protected virtual void OnDestroying()
+        {
+        }
+
+        protected virtual void OnDisposed()
+        {
+        }
+
+        public void Show()
+        {
+            if (!_loaded)
+            {
+                _loaded = true;
+                string layout = GetResourceFormName();
+                if (layout != null)
+                {
+                    Name = layout;
+                    FormLayout.Load(this, layout);
+                }
+                OnLoad();
+                OnLoaded();
+            }
+            Visible = true;
+            OnShown();
+        }
+
+        public void Hide()
+        {
+            Visible = false;
+            OnHidden();
+            if (Hidden != null)
+                Hidden(this, EventArgs.Empty);
+        }
+
+        public override void Destroy()
+        {
+            if (_destroyed)
+                return;
+            _destroyed = true;
+            OnDestroying();
+            if (Destroying != null)
+                Destroying(this, EventArgs.Empty);
+            Frontend frontend = Parent as Frontend;
+            foreach (Widget child in ChildWidgets)
+                child.Destroy();
+            if (frontend != null)
+            {
+                IDProvider.MarkID(ID);
+                frontend.DestroyForm(this, HermesCommandBuilder.CreateCMDBlock(HermesService.FRONTEND, ID,
+                    new byte[] { (byte)HermesFrontendCommand.DESTROY }));
+            }
+            _parent = null;
+            OnDisposed();
+        }
 
         public void DoPostback()
         {
             AddAddCommand(new byte[] { (byte)HermesFrontendCommand.DO_POSTBACK });
+        }
+
+        internal override IList<byte> CreateCreateCommand()
+        {
+            List<byte> data = new List<byte>();
+            data.Add((byte)HermesFrontendCommand.CREATE_FORM);
+            object[] attrs = GetType().GetCustomAttributes(typeof(FormTypeAttribute), true);
+            data.Add((byte)(attrs.Length > 0 ? ((FormTypeAttribute)attrs[0]).FormType : FormType.Form));
+            CommandBlock.AddShort((ushort)ID, data);
+            CommandBlock.AddText(data, Name);
+            CommandBlock.AddInt16(Left, data);
+            CommandBlock.AddInt16(Top, data);
+            CommandBlock.AddInt16(Width, data);
+            CommandBlock.AddInt16(Height, data);
+            return data;
         }
 
         internal virtual bool DecodeReceivedCommandBlock(ICommandBlock data)
@@ -197,6 +299,55 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 
         internal override void ExecuteEvent(ICommandBlock data, HermesFrontendEvent eventType)
         {
+        }
+    }
+
+    /// <summary>
+    /// Layout of a form: one widget a line, "name type left top width height [text]"; lines
+    /// starting with # are comments. The type is the widget class (Label, Button, Textbox, ...).
+    /// </summary>
+    internal static class FormLayout
+    {
+        internal static void Load(Form form, string layoutName)
+        {
+            Resources.HermesResources res = form.Device.Resources as Resources.HermesResources;
+            string path = res.GetFormLayoutPath(layoutName);
+            if (!System.IO.File.Exists(path))
+                throw new System.IO.FileNotFoundException("Form layout not in the resources", path);
+            foreach (string line in System.IO.File.ReadAllLines(path))
+            {
+                string l = line.Trim();
+                if (l.Length == 0 || l.StartsWith("#"))
+                    continue;
+                string[] parts = l.Split(new[] { ' ', '\t' }, 7, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length < 6)
+                    throw new FormatException(path + ": " + line);
+                Type type = typeof(Widget).Assembly.GetType(typeof(Widget).Namespace + "." + parts[1], true);
+                Widget widget = (Widget)Activator.CreateInstance(type, new object[] { form });
+                widget.Name = parts[0];
+                widget.Left = int.Parse(parts[2]);
+                widget.Top = int.Parse(parts[3]);
+                widget.Width = int.Parse(parts[4]);
+                widget.Height = int.Parse(parts[5]);
+                if (parts.Length > 6 && widget is TextWidgetBase)
+                    ((TextWidgetBase)widget).Text = parts[6];
+                Bind(form, widget);
+            }
+        }
+
+        private static void Bind(Form form, Widget widget)
+        {
+            for (Type t = form.GetType(); t != null && t != typeof(Form); t = t.BaseType)
+            {
+                System.Reflection.FieldInfo field = t.GetField(widget.Name,
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                    | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (field != null && field.FieldType.IsAssignableFrom(widget.GetType()))
+                {
+                    field.SetValue(form, widget);
+                    return;
+                }
+            }
         }
     }
 }

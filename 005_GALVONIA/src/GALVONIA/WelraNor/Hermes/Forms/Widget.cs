@@ -190,9 +190,9 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         }
 
         /// <summary>
-        /// The CREATE_WIDGET command: type, id, name, place and size.
+        /// The CREATE_WIDGET command: type, id, name, place, size and the id of the parent.
         /// </summary>
-        internal IList<byte> CreateCreateCommand()
+        internal virtual IList<byte> CreateCreateCommand()
         {
             List<byte> data = new List<byte>();
             data.Add((byte)HermesFrontendCommand.CREATE_WIDGET);
@@ -204,6 +204,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             CommandBlock.AddInt16(_bounds.Y, data);
             CommandBlock.AddInt16(_bounds.Width, data);
             CommandBlock.AddInt16(_bounds.Height, data);
+            CommandBlock.AddShort((ushort)(_parent is Widget ? ((Widget)_parent).ID : 0), data);
             return data;
         }
 
@@ -245,10 +246,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             CommandBlock block = new CommandBlock(HermesService.FRONTEND, ID);
             if (!_created)
             {
-                int parentId = _parent is Widget ? ((Widget)_parent).ID : 0;
-                List<byte> create = new List<byte>(CreateCreateCommand());
-                CommandBlock.AddShort((ushort)parentId, create);
-                block.Commands.Add(ProtocolFactory.CreateCommand(create));
+                block.Commands.Add(ProtocolFactory.CreateCommand(CreateCreateCommand()));
                 if (clear)
                     _created = true;
             }

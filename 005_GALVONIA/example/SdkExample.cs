@@ -1,0 +1,70 @@
+// Example host of the SDK: waits for Hermes terminals on TCP 127.0.0.1:24999 (or the port given)
+// and shows the Greeting form on each terminal that powers on.
+using System;
+using System.IO;
+using GALVONIA.WelraNor;
+using GALVONIA.WelraNor.Hermes;
+using GALVONIA.WelraNor.Hermes.Forms;
+using GALVONIA.WelraNor.HermesManager;
+using GALVONIA.WelraNor.Utils;
+
+namespace SdkExample
+{
+    /// <summary>
+    /// Asks for a name; the button fetches the typed text by a postback and greets in a message box.
+    /// </summary>
+    public class GreetingForm : Form
+    {
+        private Label _lblTitle;
+        private Textbox _tbName;
+        private Button _btGreet;
+
+        public GreetingForm(IHermesDevice device) : base(device) { }
+
+        public MessageBoxCloseReason? LastAnswer { get; private set; }
+
+        protected override string GetResourceFormName()
+        {
+            return "Greeting";
+        }
+
+        protected override void OnLoad()
+        {
+            _btGreet.Click += (s, e) => DoPostback();
+            PostbackComplete += (s, e) =>
+                MessageBox.Show(Device, "Hello " + _tbName.Text, MessageBoxButtons.OKAY_CANCEL, null, (reason, state) =>
+                {
+                    LastAnswer = reason;
+                    _lblTitle.Text = reason == MessageBoxCloseReason.OKAY ? "Greeted " + _tbName.Text : "Not greeted";
+                });
+        }
+    }
+
+    public static class Program
+    {
+        public static WelraNorFacade Open(int port, Action<IHermesDevice> onPowerOn)
+        {
+            WelraNorFacade facade = new WelraNorFacade();
+            facade.ErrorProvider += (s, e) => Console.WriteLine("Error: " + e.ErrorMessage);
+            facade.Connected += (s, e) => Console.WriteLine("Link open");
+            facade.Open(new OMConfig(null, Environment.MachineName) { EnableEthernet = true, ServerPort = port });
+            facade.Hermes.DevicePowerOn += (s, e) =>
+            {
+                Console.WriteLine("Terminal {0} powered on ({1})", e.Device.SerialNumber, e.ConnectionType);
+                e.Device.Resources.Init(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"));
+                onPowerOn(e.Device);
+            };
+            return facade;
+        }
+
+        public static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : OMConfig.DefaultServerPort;
+            using (Open(port, device => new GreetingForm(device).Show()))
+            {
+                Console.WriteLine("Waiting for terminals on 127.0.0.1:{0}. Enter quits.", port);
+                Console.ReadLine();
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using GALVONIA.WelraNor.ProtocolLayer.Compression;
+using GALVONIA.WelraNor.Utils;
+using GALVONIA.WelraNor.Utils.Hermes;
+
+namespace GALVONIA.WelraNor.ProtocolLayer
+{
+    /// <summary>
+    /// Hermes command blocks over the TCP framer: the blocks of a telegram's data follow each other
+    /// (see RawCommandBlock.ToBytes); a telegram carries at most MaxTelegramData bytes of blocks.
+    /// </summary>
+    internal class HermesComm : IHermesComm, IStartable
+    {
+        internal const int MaxTelegramData = 251;
+
+        private readonly ProtocolHandler _handler = new ProtocolHandler();
+        private readonly ProtocolFramer20Rubicon _framer;
+        private readonly Dictionary<int, byte> _telegramNumbers = new Dictionary<int, byte>();
+
+        public HermesComm(int port)
+        {
+            _framer = new ProtocolFramer20Rubicon(_handler, port);
+            _framer.ReceivedData += Framer_ReceivedData;
+            _framer.ClientGone += (s, e) => { if (TerminalGone != null) TerminalGone(this, e); };
+            _handler.Connected += (s, e) => { if (Connected != null) Connected(this, e); };
+        }
+
+        public event EventHandler<CommandBlocksReceivedEventArgs> Received;
+        public event EventHandler Connected;
+        public event EventHandler<ClientGoneEventArgs> TerminalGone;
+        public event EventHandler<ErrorProviderEventArgs> ErrorProvider;
+
+        public void Start()
+        {
+            _framer.Open();
+        }
+
+        private void Framer_ReceivedData(object sender, ReceivedTelegram_EventArgs e)
+        {
+            if (e.Telegram.Instruction != Type0_Instruction.HERMES_DATA_INSTR)
+                return;
+            try
+            {
+                List<RawCommandBlock> blocks = RawCommandBlock.FromBytes(e.Telegram.Data);
+                if (Received != null)
+                    Received(this, new CommandBlocksReceivedEventArgs(e.Telegram.SerialNumber, blocks));
+            }
+            catch (Exception ex)
+            {
+                if (ErrorProvider != null)
+                    ErrorProvider(this, new ErrorProviderEventArgs("Terminal " + e.Telegram.SerialNumber + ": " + ex.Message, ex));
+            }
+        }
+
+        public void Send(int receiverId, IEnumerable<RawCommandBlock> commandBlocks)
+        {
+            List<byte> data = new List<byte>();
+            foreach (RawCommandBlock block in commandBlocks)
+            {
+                byte[] raw = block.ToBytes();
+                if (raw.Length > MaxTelegramData)
+                    throw new ArgumentException("Command block of " + raw.Length + " bytes exceeds a telegram (" + MaxTelegramData + ")");
+                if (data.Count + raw.Length > MaxTelegramData)
+                {
+                    SendTelegram(receiverId, data);
+                    data.Clear();
+                }
+                data.AddRange(raw);
+            }
+            if (data.Count > 0)
+                SendTelegram(receiverId, data);
+        }
+
+        private void SendTelegram(int receiverId, List<byte> data)
+        {
+            byte number;
+            lock (_telegramNumbers)
+            {
+                _telegramNumbers.TryGetValue(receiverId, out number);
+                _telegramNumbers[receiverId] = (byte)(number + 1);
+            }
+            CompressibleTelegram tele = new CompressibleTelegram(receiverId, Type0_Instruction.HERMES_DATA_INSTR);
+            tele.TelegramNumber = number;
+            tele.Data = data.ToArray();
+            _framer.SendTelegram(tele, 0);
+        }
+
+        public IPAddress GetIPAddress(int receiverId)
+        {
+            return _framer.GetIPAddress(receiverId);
+        }
+
+        public void Dispose()
+        {
+            _framer.Dispose();
+        }
+    }
+}

@@ -1,0 +1,490 @@
+// Stand-in for a Hermes/SOL handheld terminal (a device): connects to the host SDK over TCP
+// (127.0.0.1, the framer's CON/ACK headers with Type0 telegrams of Hermes command blocks),
+// powers on with a serial number, keeps a model of the screen from the commands the host sends,
+// and turns taps, typed text, gestures and message box answers into the terminal's events.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace HermesTerminal
+{
+    public class ScreenWidget
+    {
+        public int Id;
+        public int ParentId;
+        public bool IsForm;
+        public byte Type;
+        public string Name = "";
+        public string Text = "";
+        public int X, Y, Width, Height;
+        public bool Visible;
+        public bool Enabled = true;
+        public bool Checked;
+
+        public override string ToString()
+        {
+            return string.Format("{0}#{1} {2} '{3}' at {4},{5} {6}x{7}{8}{9}", IsForm ? "FORM " : "  " + TypeName(Type), Id, Name, Text,
+                X, Y, Width, Height, Visible ? "" : " hidden", Enabled ? "" : " disabled");
+        }
+
+        public static string TypeName(byte type)
+        {
+            switch (type)
+            {
+                case 0x00: return "Label";
+                case 0x01: return "Button";
+                case 0x02: return "ToggleButton";
+                case 0x03: return "Panel";
+                case 0x04: return "Keyboard";
+                case 0x07: return "TabWidget";
+                case 0x44: return "List";
+                case 0x45: return "Textbox";
+                case 0x46: return "ProgressBar";
+                default: return "Widget" + type;
+            }
+        }
+    }
+
+    public class HermesTerminal : IDisposable
+    {
+        // services and codes of the Hermes protocol, as the SDK sends them
+        const int SERVICE_DEVICE = 0, SERVICE_FILE_IO = 1, SERVICE_FRONTEND = 2;
+        const byte INSTR_HERMES_DATA = 0x20;
+        const byte OPCODE_ACK = 1, OPCODE_CON = 2;
+        const byte CMD_START_SESSION = 0x02, WRITE_FILE = 0x10;
+        const byte SHOW = 0x10, ENABLE = 0x11, SET_SIZE = 0x12, SET_LOCATION = 0x13, DESTROY = 0x14, BRING_TO_FRONT = 0x15,
+            SET_STYLE = 0x21, SET_ICON = 0x22, CLEAR_ICON = 0x24, SET_BUTTONS = 0x31, SET_TEXT = 0x41, SET_TEXT_BY_ID = 0x42,
+            SET_MODE = 0x45, SET_ALIGNMENT = 0x48, SET_FOCUS = 0x50, SET_VALUE = 0x52, SET_MAXLENGTH = 0x53, CHECK = 0x56,
+            SET_POSTBACK_BEHAVIOR = 0x57, SET_AUTOWRAP = 0x59, CREATE_FORM = 0x80, CREATE_WIDGET = 0x81, DO_POSTBACK = 0x82,
+            SET_STRING_TABLE = 0x04;
+        const byte EV_CLICKED = 0x01, EV_GESTURE = 0x03, EV_MESSAGEBUTTONCLICKED = 0x10, EV_TEXT = 0x41, EV_POSTBACK_COMPLETE = 0x50;
+
+        private readonly object _lock = new object();
+        private readonly Dictionary<int, ScreenWidget> _widgets = new Dictionary<int, ScreenWidget>();
+        private readonly Dictionary<string, List<byte>> _files = new Dictionary<string, List<byte>>();
+        private TcpClient _client;
+        private NetworkStream _stream;
+        private Thread _reader;
+        private int _mySeq;
+        private byte _telegramNumber;
+        private int _lastHostSeq = -1;
+
+        public HermesTerminal(int serialNumber)
+        {
+            SerialNumber = serialNumber;
+            SessionId = (ushort)new Random().Next(1, 0xFFFF);
+        }
+
+        public int SerialNumber { get; private set; }
+        public ushort SessionId { get; private set; }
+        public bool SessionStarted { get; private set; }
+        public string MessageBoxText { get; private set; }
+        public byte MessageBoxButtons { get; private set; }
+        public bool MessageBoxVisible { get; private set; }
+        public List<string> UnknownCommands { get; } = new List<string>();
+
+        public IDictionary<string, byte[]> Files
+        {
+            get { lock (_lock) return _files.ToDictionary(f => f.Key, f => f.Value.ToArray()); }
+        }
+
+        /// <summary>
+        /// Connects to the host and sends the power-on event.
+        /// </summary>
+        public void PowerOn(string host, int port)
+        {
+            _client = new TcpClient(host, port);
+            _stream = _client.GetStream();
+            lock (_lock)
+            {
+                _widgets.Clear();
+                SessionStarted = false;
+            }
+            Write(new byte[] { 2, OPCODE_CON, 0, 0, (byte)SerialNumber, (byte)(SerialNumber >> 8) });
+            _reader = new Thread(ReadLoop) { IsBackground = true, Name = "HermesTerminal" + SerialNumber };
+            _reader.Start();
+
+            List<byte> pw = new List<byte> { 0x01, 0 /* SOL */, 1, 9 /* version 1.9 */ };
+            pw.AddRange(BitConverter.GetBytes(SessionId));
+            pw.AddRange(BitConverter.GetBytes((uint)Environment.TickCount));
+            pw.AddRange(BitConverter.GetBytes(1u)); // hardware options: bluetooth
+            pw.AddRange(BitConverter.GetBytes(0u));
+            pw.AddRange(BitConverter.GetBytes(0u));
+            pw.AddRange(BitConverter.GetBytes(Checksum("res/")));
+            pw.AddRange(BitConverter.GetBytes(Checksum("data/")));
+            pw.Add(1); // ETHERNET
+            SendBlock(SERVICE_DEVICE, 0, pw);
+        }
+
+        private int Checksum(string prefix)
+        {
+            lock (_lock)
+            {
+                int sum = 0;
+                foreach (var f in _files.Where(f => f.Key.StartsWith(prefix)).OrderBy(f => f.Key))
+                    foreach (byte b in Encoding.UTF8.GetBytes(f.Key).Concat(f.Value))
+                        sum = sum * 31 + b;
+                return sum;
+            }
+        }
+
+        #region link
+
+        private void Write(byte[] data)
+        {
+            lock (_stream)
+                _stream.Write(data, 0, data.Length);
+        }
+
+        private void SendBlock(int service, int address, IList<byte> data)
+        {
+            List<byte> payload = new List<byte> { (byte)SerialNumber, (byte)(SerialNumber >> 8), _telegramNumber++, INSTR_HERMES_DATA };
+            payload.AddRange(new byte[] { (byte)service, (byte)(service >> 8), (byte)address, (byte)(address >> 8), 1, (byte)data.Count, (byte)(data.Count >> 8) });
+            payload.AddRange(data);
+            if (payload.Count > 255)
+                throw new ArgumentException("Event too long for one telegram");
+            List<byte> frame = new List<byte> { (byte)payload.Count, OPCODE_ACK, (byte)_mySeq, (byte)(_lastHostSeq + 1) };
+            _mySeq = (_mySeq + 1) % 256;
+            frame.AddRange(payload);
+            Write(frame.ToArray());
+        }
+
+        private static byte[] ReadExactly(Stream s, int count)
+        {
+            byte[] buffer = new byte[count];
+            int read = 0;
+            while (read < count)
+            {
+                int n = s.Read(buffer, read, count - read);
+                if (n == 0) throw new EndOfStreamException();
+                read += n;
+            }
+            return buffer;
+        }
+
+        private void ReadLoop()
+        {
+            try
+            {
+                while (true)
+                {
+                    byte[] header = ReadExactly(_stream, 4);
+                    if (header[0] == 0)
+                        continue; // ACK, session or reset header
+                    byte[] payload = ReadExactly(_stream, header[0]);
+                    _lastHostSeq = header[2];
+                    if (payload[3] == INSTR_HERMES_DATA)
+                        Apply(payload.Skip(4).ToArray());
+                    Write(new byte[] { 0, OPCODE_ACK, (byte)((_mySeq + 255) % 256), (byte)(_lastHostSeq + 1) });
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #endregion
+
+        #region screen model
+
+        private void Apply(byte[] data)
+        {
+            int pos = 0;
+            while (pos + 7 <= data.Length)
+            {
+                int service = data[pos] | data[pos + 1] << 8;
+                int address = data[pos + 2] | data[pos + 3] << 8;
+                int length = data[pos + 5] | data[pos + 6] << 8;
+                byte[] block = data.Skip(pos + 7).Take(length).ToArray();
+                pos += 7 + length;
+                lock (_lock)
+                {
+                    if (service == SERVICE_DEVICE && block.Length > 0 && block[0] == CMD_START_SESSION)
+                        SessionStarted = true;
+                    else if (service == SERVICE_FILE_IO && block.Length > 1 && block[0] == WRITE_FILE)
+                        StoreFile(block);
+                    else if (service == SERVICE_FRONTEND)
+                        ApplyFrontend(address, block);
+                }
+                Monitor.Enter(_changed);
+                Monitor.PulseAll(_changed);
+                Monitor.Exit(_changed);
+            }
+        }
+
+        private readonly object _changed = new object();
+
+        private void StoreFile(byte[] block)
+        {
+            int p = 2;
+            string path = Text(block, ref p);
+            List<byte> content;
+            if (block[1] == 1 || !_files.TryGetValue(path, out content))
+                _files[path] = content = new List<byte>();
+            content.AddRange(block.Skip(p));
+        }
+
+        private static string Text(byte[] d, ref int p)
+        {
+            int start = p;
+            while (p < d.Length && d[p] != 0) p++;
+            string s = Encoding.UTF8.GetString(d, start, p - start);
+            p++;
+            return s;
+        }
+
+        private static short Short(byte[] d, ref int p)
+        {
+            short v = (short)(d[p] | d[p + 1] << 8);
+            p += 2;
+            return v;
+        }
+
+        private void ApplyFrontend(int address, byte[] d)
+        {
+            ScreenWidget w;
+            _widgets.TryGetValue(address, out w);
+            int p = 0;
+            while (p < d.Length)
+            {
+                byte cmd = d[p++];
+                if (address == 0 && w == null)
+                {
+                    // the terminal's message box and string table live at address 0
+                    switch (cmd)
+                    {
+                        case SET_TEXT: MessageBoxText = Text(d, ref p); continue;
+                        case SET_TEXT_BY_ID: MessageBoxText = "#" + (ushort)Short(d, ref p); continue;
+                        case SET_BUTTONS: MessageBoxButtons = d[p++]; continue;
+                        case SHOW: MessageBoxVisible = d[p++] != 0; continue;
+                        case DESTROY: MessageBoxVisible = false; continue;
+                        case SET_STRING_TABLE: p += 2; continue;
+                    }
+                }
+                switch (cmd)
+                {
+                    case CREATE_FORM:
+                    case CREATE_WIDGET:
+                        w = new ScreenWidget { IsForm = cmd == CREATE_FORM, Type = d[p++] };
+                        w.Id = (ushort)Short(d, ref p);
+                        w.Name = Text(d, ref p);
+                        w.X = Short(d, ref p); w.Y = Short(d, ref p); w.Width = Short(d, ref p); w.Height = Short(d, ref p);
+                        w.Visible = !w.IsForm;
+                        if (cmd == CREATE_WIDGET) w.ParentId = (ushort)Short(d, ref p);
+                        _widgets[w.Id] = w;
+                        break;
+                    case SHOW: w.Visible = d[p++] != 0; break;
+                    case ENABLE: w.Enabled = d[p++] != 0; break;
+                    case SET_SIZE: w.Width = Short(d, ref p); w.Height = Short(d, ref p); break;
+                    case SET_LOCATION: w.X = Short(d, ref p); w.Y = Short(d, ref p); break;
+                    case SET_TEXT: w.Text = Text(d, ref p); break;
+                    case SET_TEXT_BY_ID: w.Text = "#" + (ushort)Short(d, ref p); break;
+                    case SET_STYLE: Text(d, ref p); break;
+                    case SET_ICON: case SET_MAXLENGTH: p += 2; break;
+                    case CLEAR_ICON: case BRING_TO_FRONT: case SET_FOCUS: break;
+                    case SET_ALIGNMENT: case SET_AUTOWRAP: case SET_MODE: case SET_VALUE: case SET_POSTBACK_BEHAVIOR: p++; break;
+                    case CHECK: w.Checked = d[p++] != 0; break;
+                    case DESTROY: RemoveWithChildren(address); return;
+                    case DO_POSTBACK: Postback(address); break;
+                    default:
+                        UnknownCommands.Add(string.Format("0x{0:X2} at {1}", cmd, address));
+                        return;
+                }
+            }
+        }
+
+        private void RemoveWithChildren(int id)
+        {
+            foreach (ScreenWidget child in _widgets.Values.Where(c => c.ParentId == id && !c.IsForm).ToList())
+                RemoveWithChildren(child.Id);
+            _widgets.Remove(id);
+        }
+
+        /// <summary>
+        /// The form's text boxes send their text, then the form reports the postback complete.
+        /// </summary>
+        private void Postback(int formId)
+        {
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                List<ScreenWidget> boxes;
+                lock (_lock)
+                    boxes = _widgets.Values.Where(w => w.ParentId == formId && w.Type == 0x45).ToList();
+                foreach (ScreenWidget box in boxes)
+                {
+                    byte[] text = Encoding.UTF8.GetBytes(box.Text);
+                    List<byte> ev = new List<byte> { EV_TEXT, 3 /* first and last part */, (byte)text.Length };
+                    ev.AddRange(text);
+                    SendBlock(SERVICE_FRONTEND, box.Id, ev);
+                }
+                SendBlock(SERVICE_FRONTEND, formId, new byte[] { EV_POSTBACK_COMPLETE });
+            });
+        }
+
+        #endregion
+
+        #region user actions
+
+        public IList<ScreenWidget> Screen
+        {
+            get { lock (_lock) return _widgets.Values.OrderBy(w => w.Id).Select(w => (ScreenWidget)w.MemberwiseCloneWidget()).ToList(); }
+        }
+
+        public ScreenWidget Find(string name)
+        {
+            lock (_lock)
+            {
+                ScreenWidget w = _widgets.Values.Where(x => x.Name == name).OrderByDescending(x => x.Id).FirstOrDefault();
+                return w == null ? null : w.MemberwiseCloneWidget();
+            }
+        }
+
+        private ScreenWidget Visible(string name)
+        {
+            lock (_lock)
+            {
+                ScreenWidget w = _widgets.Values.Where(x => x.Name == name).OrderByDescending(x => x.Id).FirstOrDefault();
+                if (w == null)
+                    throw new InvalidOperationException("No widget '" + name + "' on the screen");
+                ScreenWidget form;
+                if (!w.Visible || (_widgets.TryGetValue(w.ParentId, out form) && !form.Visible))
+                    throw new InvalidOperationException("Widget '" + name + "' is not visible");
+                return w;
+            }
+        }
+
+        public void Tap(string name)
+        {
+            ScreenWidget w = Visible(name);
+            if (!w.Enabled)
+                throw new InvalidOperationException("Widget '" + name + "' is disabled");
+            if (w.Type == 0x02)
+            {
+                lock (_lock) w.Checked = !w.Checked;
+                SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED, (byte)(w.Checked ? 1 : 0) });
+            }
+            else
+                SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED });
+        }
+
+        /// <summary>
+        /// Types into a text box; the host gets the text with its next postback.
+        /// </summary>
+        public void Type(string name, string text)
+        {
+            ScreenWidget w = Visible(name);
+            if (w.Type != 0x45)
+                throw new InvalidOperationException("'" + name + "' is not a text box");
+            lock (_lock) w.Text = text;
+        }
+
+        public void Gesture(string name, byte gestureType)
+        {
+            ScreenWidget w = Visible(name);
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_GESTURE, gestureType });
+        }
+
+        public void AnswerMessageBox(ushort reason)
+        {
+            lock (_lock)
+            {
+                if (!MessageBoxVisible)
+                    throw new InvalidOperationException("No message box on the screen");
+                MessageBoxVisible = false;
+            }
+            SendBlock(SERVICE_FRONTEND, 0, new byte[] { EV_MESSAGEBUTTONCLICKED, (byte)reason, (byte)(reason >> 8) });
+        }
+
+        public bool WaitFor(Func<HermesTerminal, bool> condition, int timeoutMs = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            lock (_changed)
+            {
+                while (!condition(this))
+                {
+                    int left = (int)(end - DateTime.Now).TotalMilliseconds;
+                    if (left <= 0) return false;
+                    Monitor.Wait(_changed, Math.Min(left, 100));
+                }
+            }
+            return true;
+        }
+
+        public string Dump()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("Terminal " + SerialNumber + (SessionStarted ? " (session " + SessionId + ")" : " (no session)"));
+            lock (_lock)
+            {
+                foreach (ScreenWidget form in _widgets.Values.Where(w => w.IsForm).OrderBy(w => w.Id))
+                {
+                    sb.AppendLine(form.ToString());
+                    foreach (ScreenWidget w in _widgets.Values.Where(w => w.ParentId == form.Id && !w.IsForm).OrderBy(w => w.Id))
+                        sb.AppendLine(w.ToString());
+                }
+                if (MessageBoxVisible)
+                    sb.AppendLine("MESSAGE BOX '" + MessageBoxText + "' buttons 0x" + MessageBoxButtons.ToString("X2"));
+            }
+            return sb.ToString();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The terminal goes away (switched off, out of range).
+        /// </summary>
+        public void Dispose()
+        {
+            if (_client != null)
+                _client.Close();
+            if (_reader != null)
+                _reader.Join(2000);
+        }
+
+        public static void Main(string[] args)
+        {
+            int serial = args.Length > 0 ? int.Parse(args[0]) : 4711;
+            int port = args.Length > 1 ? int.Parse(args[1]) : 24999;
+            using (HermesTerminal terminal = new HermesTerminal(serial))
+            {
+                terminal.PowerOn("127.0.0.1", port);
+                Console.WriteLine("Hermes terminal {0} powered on at 127.0.0.1:{1}.", serial, port);
+                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | gesture NAME TYPE | msg REASON | quit");
+                string line;
+                while ((line = Console.ReadLine()) != null && line != "quit")
+                {
+                    string[] p = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                    try
+                    {
+                        switch (p.Length > 0 ? p[0] : "")
+                        {
+                            case "dump": Console.Write(terminal.Dump()); break;
+                            case "tap": terminal.Tap(p[1]); break;
+                            case "type": terminal.Type(p[1], p.Length > 2 ? p[2] : ""); break;
+                            case "gesture": terminal.Gesture(p[1], byte.Parse(p[2])); break;
+                            case "msg": terminal.AnswerMessageBox(ushort.Parse(p[1])); break;
+                            default: Console.WriteLine("?"); break;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex.Message);
+                    }
+                }
+            }
+        }
+    }
+
+    internal static class ScreenWidgetExtensions
+    {
+        internal static ScreenWidget MemberwiseCloneWidget(this ScreenWidget w)
+        {
+            return new ScreenWidget { Id = w.Id, ParentId = w.ParentId, IsForm = w.IsForm, Type = w.Type, Name = w.Name, Text = w.Text,
+                X = w.X, Y = w.Y, Width = w.Width, Height = w.Height, Visible = w.Visible, Enabled = w.Enabled, Checked = w.Checked };
+        }
+    }
+}
