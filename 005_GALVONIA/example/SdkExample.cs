@@ -12,12 +12,14 @@ namespace SdkExample
 {
     /// <summary>
     /// Asks for a name; the button fetches the typed text by a postback and greets in a message box.
+    /// Greeted names are listed; a tap on a name selects it.
     /// </summary>
     public class GreetingForm : Form
     {
         private Label _lblTitle;
         private Textbox _tbName;
         private Button _btGreet;
+        private List _lstNames;
 
         public GreetingForm(IHermesDevice device) : base(device) { }
 
@@ -30,12 +32,20 @@ namespace SdkExample
 
         protected override void OnLoad()
         {
+            _lstNames.Group.Definition = Device.Resources.RecordDefinitions["NAMES"];
+            _lstNames.CellButtonClick += (s, e) => _lblTitle.Text = "Selected " + e.Item.Tag;
             _btGreet.Click += (s, e) => DoPostback();
             PostbackComplete += (s, e) =>
                 MessageBox.Show(Device, "Hello " + _tbName.Text, MessageBoxButtons.OKAY_CANCEL, null, (reason, state) =>
                 {
                     LastAnswer = reason;
                     _lblTitle.Text = reason == MessageBoxCloseReason.OKAY ? "Greeted " + _tbName.Text : "Not greeted";
+                    if (reason == MessageBoxCloseReason.OKAY)
+                    {
+                        ListItem item = new ListItem(_lstNames.Group.Definition) { Tag = _tbName.Text };
+                        item.Cells[0].Value = _tbName.Text;
+                        _lstNames.Group.Add(item);
+                    }
                 });
         }
     }

@@ -24,11 +24,13 @@ namespace HermesTerminal
         public bool Visible;
         public bool Enabled = true;
         public bool Checked;
+        public List<string> Rows = new List<string>();
 
         public override string ToString()
         {
             return string.Format("{0}#{1} {2} '{3}' at {4},{5} {6}x{7}{8}{9}", IsForm ? "FORM " : "  " + TypeName(Type), Id, Name, Text,
-                X, Y, Width, Height, Visible ? "" : " hidden", Enabled ? "" : " disabled");
+                X, Y, Width, Height, Visible ? "" : " hidden", Enabled ? "" : " disabled")
+                + string.Concat(Rows.Select((r, i) => "\n      [" + i + "] " + r));
         }
 
         public static string TypeName(byte type)
@@ -60,8 +62,9 @@ namespace HermesTerminal
             SET_STYLE = 0x21, SET_ICON = 0x22, CLEAR_ICON = 0x24, SET_BUTTONS = 0x31, SET_TEXT = 0x41, SET_TEXT_BY_ID = 0x42,
             SET_MODE = 0x45, SET_ALIGNMENT = 0x48, SET_FOCUS = 0x50, SET_VALUE = 0x52, SET_MAXLENGTH = 0x53, CHECK = 0x56,
             SET_POSTBACK_BEHAVIOR = 0x57, SET_AUTOWRAP = 0x59, CREATE_FORM = 0x80, CREATE_WIDGET = 0x81, DO_POSTBACK = 0x82,
-            SET_STRING_TABLE = 0x04;
-        const byte EV_CLICKED = 0x01, EV_GESTURE = 0x03, EV_MESSAGEBUTTONCLICKED = 0x10, EV_TEXT = 0x41, EV_POSTBACK_COMPLETE = 0x50;
+            SET_STRING_TABLE = 0x04, APPEND_RECORD = 0x90, SET_RECORD_DEFINITION = 0x91, CLEAR_RECORDS = 0x97,
+            ENSURE_VISIBLE = 0x9d, SET_TOP_RECORD = 0x9f, ENABLE_SCROLLBAR = 0xae;
+        const byte EV_CLICKED = 0x01, EV_GESTURE = 0x03, EV_CELL_EVENT = 0x20, EV_MESSAGEBUTTONCLICKED = 0x10, EV_TEXT = 0x41, EV_POSTBACK_COMPLETE = 0x50;
 
         private readonly object _lock = new object();
         private readonly Dictionary<int, ScreenWidget> _widgets = new Dictionary<int, ScreenWidget>();
@@ -288,6 +291,19 @@ namespace HermesTerminal
                     case CLEAR_ICON: case BRING_TO_FRONT: case SET_FOCUS: break;
                     case SET_ALIGNMENT: case SET_AUTOWRAP: case SET_MODE: case SET_VALUE: case SET_POSTBACK_BEHAVIOR: p++; break;
                     case CHECK: w.Checked = d[p++] != 0; break;
+                    case SET_RECORD_DEFINITION: Text(d, ref p); p++; break;
+                    case CLEAR_RECORDS: w.Rows.Clear(); break;
+                    case ENSURE_VISIBLE: case SET_TOP_RECORD: p += 2; break;
+                    case ENABLE_SCROLLBAR: p++; break;
+                    case APPEND_RECORD:
+                        {
+                            string row = Text(d, ref p) + ":";
+                            int cells = d[p++];
+                            for (int i = 0; i < cells; i++)
+                                row += " | " + (d[p++] == 1 ? "#" + (ushort)Short(d, ref p) : Text(d, ref p));
+                            w.Rows.Add(row);
+                            break;
+                        }
                     case DESTROY: RemoveWithChildren(address); return;
                     case DO_POSTBACK: Postback(address); break;
                     default:
@@ -382,6 +398,19 @@ namespace HermesTerminal
             lock (_lock) w.Text = text;
         }
 
+        /// <summary>
+        /// Taps a cell of a list line (kind 0 click, 1 gesture, 2 region click, 3 region gesture).
+        /// </summary>
+        public void TapCell(string listName, int line, int cell, byte kind = 0, int region = 0, byte gestureType = 3)
+        {
+            ScreenWidget w = Visible(listName);
+            if (line < 0 || line >= w.Rows.Count)
+                throw new InvalidOperationException("List '" + listName + "' has no line " + line);
+            short x = (short)(w.X + 10), y = (short)(w.Y + line * 40 + 10);
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CELL_EVENT, kind, (byte)line, (byte)(line >> 8), (byte)cell, (byte)region,
+                gestureType, (byte)x, (byte)(x >> 8), (byte)y, (byte)(y >> 8) });
+        }
+
         public void Gesture(string name, byte gestureType)
         {
             ScreenWidget w = Visible(name);
@@ -453,7 +482,7 @@ namespace HermesTerminal
             {
                 terminal.PowerOn("127.0.0.1", port);
                 Console.WriteLine("Hermes terminal {0} powered on at 127.0.0.1:{1}.", serial, port);
-                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | gesture NAME TYPE | msg REASON | quit");
+                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | quit");
                 string line;
                 while ((line = Console.ReadLine()) != null && line != "quit")
                 {
@@ -466,6 +495,7 @@ namespace HermesTerminal
                             case "tap": terminal.Tap(p[1]); break;
                             case "type": terminal.Type(p[1], p.Length > 2 ? p[2] : ""); break;
                             case "gesture": terminal.Gesture(p[1], byte.Parse(p[2])); break;
+                            case "cell": { string[] c = p[2].Split(' '); terminal.TapCell(p[1], int.Parse(c[0]), int.Parse(c[1])); break; }
                             case "msg": terminal.AnswerMessageBox(ushort.Parse(p[1])); break;
                             default: Console.WriteLine("?"); break;
                         }
@@ -484,7 +514,8 @@ namespace HermesTerminal
         internal static ScreenWidget MemberwiseCloneWidget(this ScreenWidget w)
         {
             return new ScreenWidget { Id = w.Id, ParentId = w.ParentId, IsForm = w.IsForm, Type = w.Type, Name = w.Name, Text = w.Text,
-                X = w.X, Y = w.Y, Width = w.Width, Height = w.Height, Visible = w.Visible, Enabled = w.Enabled, Checked = w.Checked };
+                X = w.X, Y = w.Y, Width = w.Width, Height = w.Height, Visible = w.Visible, Enabled = w.Enabled, Checked = w.Checked,
+                Rows = new List<string>(w.Rows) };
         }
     }
 }

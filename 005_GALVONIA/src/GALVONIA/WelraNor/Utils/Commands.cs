@@ -84,6 +84,23 @@ namespace GALVONIA.WelraNor.Utils.Implementation
             _commands.Clear();
         }
 
+        /// <summary>
+        /// The single commands of this list and of the lists in it, in order.
+        /// </summary>
+        internal static IEnumerable<ICommand> Flatten(ICommand command)
+        {
+            CommandListImpl list = command as CommandListImpl;
+            if (list == null)
+            {
+                if (command != null)
+                    yield return command;
+                yield break;
+            }
+            foreach (ICommand c in list._commands)
+                foreach (ICommand single in Flatten(c))
+                    yield return single;
+        }
+
         public int Count
         {
             get { return _commands.Count; }

@@ -79,8 +79,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 
         private static IEnumerable<CommandBlock> GatherCommandBlocks(Widget widget)
         {
-            CommandBlock block = widget.GetCommandBlock(true);
-            if (block != null)
+            foreach (CommandBlock block in widget.GetCommandBlocks(true))
                 yield return block;
             CompositeWidget composite = widget as CompositeWidget;
             if (composite != null)

@@ -99,8 +99,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             ICommandList cmds = ProtocolLayer.ProtocolFactory.CreateCommandList();
             foreach (Widget w in _children)
             {
-                CommandBlock block = w.GetCommandBlock(clear);
-                if (block != null)
+                foreach (CommandBlock block in w.GetCommandBlocks(clear))
                     cmds.Add(block);
             }
             return cmds.Count == 0 ? null : cmds;

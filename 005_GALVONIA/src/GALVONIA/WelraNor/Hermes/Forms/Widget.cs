@@ -236,23 +236,37 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         }
 
         /// <summary>
-        /// The command block of this widget, with its creation if the terminal does not know it yet.
+        /// The command blocks of this widget, its creation first if the terminal does not know it
+        /// yet; a block holds at most MaxBlockData bytes of commands.
         /// </summary>
-        internal CommandBlock GetCommandBlock(bool clear)
+        internal IEnumerable<CommandBlock> GetCommandBlocks(bool clear)
         {
-            ICommand cmds = GetCommands(clear);
-            if (cmds == null && _created)
-                return null;
-            CommandBlock block = new CommandBlock(HermesService.FRONTEND, ID);
+            List<ICommand> commands = new List<ICommand>();
             if (!_created)
             {
-                block.Commands.Add(ProtocolFactory.CreateCommand(CreateCreateCommand()));
+                commands.Add(ProtocolFactory.CreateCommand(CreateCreateCommand()));
                 if (clear)
                     _created = true;
             }
-            block.Commands.Add(cmds);
-            return block;
+            commands.AddRange(Utils.Implementation.CommandListImpl.Flatten(GetCommands(clear)));
+            List<CommandBlock> blocks = new List<CommandBlock>();
+            CommandBlock block = null;
+            int size = 0;
+            foreach (ICommand c in commands)
+            {
+                if (block == null || size + c.RawDataLength > MaxBlockData)
+                {
+                    block = new CommandBlock(HermesService.FRONTEND, ID);
+                    blocks.Add(block);
+                    size = 0;
+                }
+                block.Commands.Add(c);
+                size += c.RawDataLength;
+            }
+            return blocks;
         }
+
+        internal const int MaxBlockData = 236;
 
         internal virtual void SetFromResources()
         {
