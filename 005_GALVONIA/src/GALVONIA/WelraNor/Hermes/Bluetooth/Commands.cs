@@ -8,6 +8,9 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
     public enum BTServiceType
     {
         BELTPRINTER = 0,
+        BeltPrinter = BELTPRINTER,
+        Printing = BELTPRINTER,
+        PORT_BASE = BELTPRINTER,
         UNKNOWN = 0xffff
     }
 
@@ -125,6 +128,7 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
         ANSI_Windows_1252 = 4,
         ANSI_Windows_1253 = 5,
         ANSI_Windows_1257 = 6
+        , MicrosoftWindows866 = 7
     }
 
     internal enum BeltPrinterCommand : byte
@@ -151,6 +155,8 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
     public enum BeltPrinterFontRotation : byte
     {
         NoRotation = 0,
+        Rotation0 = NoRotation,
+        Orientation0 = NoRotation,
         Degrees90 = 1,
         Degrees180 = 2,
         Degrees270 = 3
@@ -166,12 +172,15 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
         ThreeCharacters = 6,
         ThreeAndHalfCharacters = 7,
         FourCharacters = 8
+        , FourTimesEnlarged = FourCharacters,
+        Size16 = TwoCharacters
     }
 
     public enum BeltPrinterFontType : byte
     {
         NormalSizeCharacters = 1,
         NormalSizeExternalCharacters = 8
+        , B = NormalSizeExternalCharacters
     }
 
     public enum BeltPrinterGeneralErrorCode
@@ -233,6 +242,7 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
     public enum BeltPrinterJobResultCode
     {
         OKAY = 0xAAFF,
+        Success = OKAY,
         PRINTER_NOT_FOUND = 0x01,
         USER_ABORTED = 0x02,
         PRINTER_COVER_OPEN = 0xFE01,
@@ -242,10 +252,20 @@ namespace GALVONIA.WelraNor.Hermes.Bluetooth
         MEMORY_ERROR = 0xFE05,
         LOW_BATTERY = 0xFE06,
         GENERAL_ERROR = 0xFE07,
+        UnknownError = GENERAL_ERROR,
         MCU_ERROR = 0xFE08,
 
 
         NO_RESPONSE = 0xFE10,
+    }
+
+    /// <summary>
+    /// Job results as the print spooler names them.
+    /// </summary>
+    public static class JobError
+    {
+        /// <summary>The printer took the job (further jobs may follow in its queue).</summary>
+        public const BeltPrinterJobResultCode FurtherJobInPrinterQueue = BeltPrinterJobResultCode.OKAY;
     }
 
     public enum PrintMode

@@ -4,5 +4,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 	{
 		HANDLE_CHILDREN,
 		IGNORE_CHILDREN
+		, Expanded = IGNORE_CHILDREN,
+		Recursive = HANDLE_CHILDREN
 	}
 }

@@ -5,5 +5,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 		LEFT,
 		CENTER,
 		RIGHT
+		, Center = CENTER,
+		Right = RIGHT
 	}
 }

@@ -5,5 +5,6 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 		HIDE		= 0,
 		SHOW		= 1,
 		AUTO		= 2
+		, None = HIDE
 	}
 }

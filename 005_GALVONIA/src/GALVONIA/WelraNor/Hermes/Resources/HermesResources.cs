@@ -47,7 +47,7 @@ namespace GALVONIA.WelraNor.Hermes.Resources
         /// <summary>
         /// Reads the definitions from the folder.
         /// records.def: one definition a line, "NAME: cell:Type cell:Type ..." (Type of CellType).
-        /// keyboards.def: one keyboard name a line.
+        /// keyboards.def: one keyboard a line, "NAME: layer layer ...".
         /// </summary>
         public void Init(string path)
         {
@@ -76,8 +76,14 @@ namespace GALVONIA.WelraNor.Hermes.Resources
             if (File.Exists(file))
             {
                 foreach (string line in File.ReadAllLines(file))
-                    if (line.Trim().Length > 0 && !line.StartsWith("#"))
-                        keyboards.Add(new KeyboardDefinition(line.Trim()));
+                {
+                    string l = line.Trim();
+                    if (l.Length == 0 || l.StartsWith("#"))
+                        continue;
+                    string[] parts = l.Split(new[] { ':' }, 2);
+                    string[] layers = parts.Length > 1 ? parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                    keyboards.Add(new KeyboardDefinition(parts[0].Trim(), layers));
+                }
             }
             _recordDefinitions = records;
             _keyboardDefinitions = keyboards;

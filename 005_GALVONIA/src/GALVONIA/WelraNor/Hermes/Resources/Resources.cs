@@ -50,12 +50,14 @@ namespace GALVONIA.WelraNor.Hermes.Resources
 
     public class KeyboardDefinition
     {
-        public KeyboardDefinition(string name)
+        public KeyboardDefinition(string name, IList<string> layers)
         {
             Name = name;
+            Layers = layers;
         }
 
         public string Name { get; private set; }
+        public IList<string> Layers { get; private set; }
     }
 
     public class KeyboardDefinitions
