@@ -2,8 +2,10 @@
 // and shows the Greeting form on each terminal that powers on.
 using System;
 using System.IO;
+using System.Linq;
 using GALVONIA.WelraNor;
 using GALVONIA.WelraNor.Hermes;
+using GALVONIA.WelraNor.Hermes.Bluetooth;
 using GALVONIA.WelraNor.Hermes.Forms;
 using GALVONIA.WelraNor.HermesManager;
 using GALVONIA.WelraNor.Utils;
@@ -12,7 +14,7 @@ namespace SdkExample
 {
     /// <summary>
     /// Asks for a name; the button fetches the typed text by a postback and greets in a message box.
-    /// Greeted names are listed; a tap on a name selects it.
+    /// Greeted names are listed; a tap on a name selects it; Print prints the list on the belt printer.
     /// </summary>
     public class GreetingForm : Form
     {
@@ -20,10 +22,34 @@ namespace SdkExample
         private Textbox _tbName;
         private Button _btGreet;
         private List _lstNames;
+        private Button _btPrint;
 
         public GreetingForm(IHermesDevice device) : base(device) { }
 
         public MessageBoxCloseReason? LastAnswer { get; private set; }
+
+        private void PrintNames()
+        {
+            IBeltPrinter printer = ((ISol)Device).Bluetooth.BTServices.OfType<IBeltPrinter>().FirstOrDefault();
+            if (printer == null)
+            {
+                _lblTitle.Text = "No printer";
+                return;
+            }
+            IBeltPrinterJob job = printer.CreateBeltPrinterJob();
+            job.Commands.SelectFont(0, 0, BeltPrinterFontSize.TwoCharacters, BeltPrinterFontSize.TwoCharacters, BeltPrinterFontRotation.NoRotation, 0);
+            job.Commands.SetTabs(new byte[] { 4 });
+            job.Commands.PrintText("Greeted:");
+            foreach (ListItem item in _lstNames.Group)
+                job.Commands.PrintText("\t" + item.Tag);
+            job.Commands.PaperFeed(100);
+            job.Commands.PrintOutJob();
+            job.Completed += (s, e) =>
+            {
+                _lblTitle.Text = "Printed: " + e.ErrorCode;
+                job.Close();
+            };
+        }
 
         protected override string GetResourceFormName()
         {
@@ -35,6 +61,7 @@ namespace SdkExample
             _lstNames.Group.Definition = Device.Resources.RecordDefinitions["NAMES"];
             _lstNames.CellButtonClick += (s, e) => _lblTitle.Text = "Selected " + e.Item.Tag;
             _btGreet.Click += (s, e) => DoPostback();
+            _btPrint.Click += (s, e) => PrintNames();
             PostbackComplete += (s, e) =>
                 MessageBox.Show(Device, "Hello " + _tbName.Text, MessageBoxButtons.OKAY_CANCEL, null, (reason, state) =>
                 {

@@ -54,10 +54,12 @@ namespace HermesTerminal
     public class HermesTerminal : IDisposable
     {
         // services and codes of the Hermes protocol, as the SDK sends them
-        const int SERVICE_DEVICE = 0, SERVICE_FILE_IO = 1, SERVICE_FRONTEND = 2;
+        const int SERVICE_DEVICE = 0, SERVICE_FILE_IO = 1, SERVICE_FRONTEND = 2, SERVICE_BLUETOOTH = 16;
+        const int PRINTER_ID = 1;
         const byte INSTR_HERMES_DATA = 0x20;
         const byte OPCODE_ACK = 1, OPCODE_CON = 2;
-        const byte CMD_START_SESSION = 0x02, WRITE_FILE = 0x10;
+        const byte CMD_START_SESSION = 0x01, WRITE_FILE = 0x10, SET_CONFIG = 0x03;
+        const byte BT_GET_SERVICE_LIST = 1, BT_SERVICE_LIST = 2, BT_PRINTER_SEND = 1, BT_PRINTER_CONFIRM = 2;
         const byte SHOW = 0x10, ENABLE = 0x11, SET_SIZE = 0x12, SET_LOCATION = 0x13, DESTROY = 0x14, BRING_TO_FRONT = 0x15,
             SET_STYLE = 0x21, SET_ICON = 0x22, CLEAR_ICON = 0x24, SET_BUTTONS = 0x31, SET_TEXT = 0x41, SET_TEXT_BY_ID = 0x42,
             SET_MODE = 0x45, SET_ALIGNMENT = 0x48, SET_FOCUS = 0x50, SET_VALUE = 0x52, SET_MAXLENGTH = 0x53, CHECK = 0x56,
@@ -89,6 +91,11 @@ namespace HermesTerminal
         public byte MessageBoxButtons { get; private set; }
         public bool MessageBoxVisible { get; private set; }
         public List<string> UnknownCommands { get; } = new List<string>();
+
+        /// <summary>The belt printer paired with the terminal: its paper and what it printed.</summary>
+        public bool PrinterOutOfPaper { get; set; }
+        public List<string> Printouts { get; } = new List<string>();
+        private readonly StringBuilder _printBuffer = new StringBuilder();
 
         public IDictionary<string, byte[]> Files
         {
@@ -212,6 +219,11 @@ namespace HermesTerminal
                         StoreFile(block);
                     else if (service == SERVICE_FRONTEND)
                         ApplyFrontend(address, block);
+                    else if (service == SERVICE_BLUETOOTH && address == 0 && block.Length > 0 && block[0] == BT_GET_SERVICE_LIST)
+                        ThreadPool.QueueUserWorkItem(_ => SendBlock(SERVICE_BLUETOOTH, 0,
+                            new byte[] { BT_SERVICE_LIST, 1, PRINTER_ID, 0, 0, 0, 1 }.Concat(Encoding.UTF8.GetBytes("BeltPrinter\0")).ToList()));
+                    else if (service == SERVICE_BLUETOOTH && address == PRINTER_ID && block.Length > 1 && block[0] == BT_PRINTER_SEND)
+                        Print(block.Skip(2).Take(block[1]).ToArray());
                 }
                 Monitor.Enter(_changed);
                 Monitor.PulseAll(_changed);
@@ -266,6 +278,7 @@ namespace HermesTerminal
                         case SHOW: MessageBoxVisible = d[p++] != 0; continue;
                         case DESTROY: MessageBoxVisible = false; continue;
                         case SET_STRING_TABLE: p += 2; continue;
+                        case SET_CONFIG: p += 2; continue;
                     }
                 }
                 switch (cmd)
@@ -308,6 +321,50 @@ namespace HermesTerminal
                     case DO_POSTBACK: Postback(address); break;
                     default:
                         UnknownCommands.Add(string.Format("0x{0:X2} at {1}", cmd, address));
+                        return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs printer commands: texts collect in the buffer, PrintOutJob prints it and answers
+        /// the job's result (OKAY 0xAAFF, or OUT_OF_PAPER 0xFE02).
+        /// </summary>
+        private void Print(byte[] c)
+        {
+            int p = 0;
+            while (p < c.Length)
+            {
+                byte cmd = c[p++];
+                switch (cmd)
+                {
+                    case 1: _printBuffer.Clear(); break;
+                    case 2:
+                        ushort result = PrinterOutOfPaper ? (ushort)0xFE02 : (ushort)0xAAFF;
+                        if (!PrinterOutOfPaper)
+                            Printouts.Add(_printBuffer.ToString());
+                        _printBuffer.Clear();
+                        ThreadPool.QueueUserWorkItem(_ => SendBlock(SERVICE_BLUETOOTH, PRINTER_ID, new byte[] { BT_PRINTER_CONFIRM, 2, (byte)result, (byte)(result >> 8) }));
+                        break;
+                    case 3:
+                        {
+                            int start = p;
+                            while (c[p] != 0) p++;
+                            _printBuffer.Append(Encoding.GetEncoding(1252).GetString(c, start, p - start)).Append('\n');
+                            p++;
+                            break;
+                        }
+                    case 28: case 0x8A: if (cmd == 0x8A) p++; while (c[p] != 0) p++; p++; break;
+                    case 0x85: p++; while (c[p] != 0) p++; p++; break;
+                    case 22: case 0x86: case 0x87: p += 1; break;
+                    case 27: case 9: p += 2; break;
+                    case 25: p += 5; break;
+                    case 5: p += 9; break;
+                    case 0x83: p += 1 + c[p]; break;
+                    case 0x88: p += 12; break;
+                    case 0x89: p += 11; break;
+                    default:
+                        UnknownCommands.Add(string.Format("printer 0x{0:X2}", cmd));
                         return;
                 }
             }
@@ -457,6 +514,8 @@ namespace HermesTerminal
                 }
                 if (MessageBoxVisible)
                     sb.AppendLine("MESSAGE BOX '" + MessageBoxText + "' buttons 0x" + MessageBoxButtons.ToString("X2"));
+                foreach (string printout in Printouts)
+                    sb.Append("PRINTED:\n" + printout);
             }
             return sb.ToString();
         }

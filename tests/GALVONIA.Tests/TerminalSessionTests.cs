@@ -48,7 +48,7 @@ namespace GALVONIA.Tests
                 try { _terminal.PowerOn("127.0.0.1", _port); break; }
                 catch (SocketException) { if (i > 50) throw; System.Threading.Thread.Sleep(100); }
             }
-            Assert.IsTrue(_terminal.WaitFor(t => t.Find("_btGreet") != null, 10000), "form not shown");
+            Assert.IsTrue(_terminal.WaitFor(t => t.Find("_btPrint") != null, 10000), "form not shown");
         }
 
         [TearDown]
@@ -56,6 +56,12 @@ namespace GALVONIA.Tests
         {
             _terminal.Dispose();
             _facade.Dispose();
+        }
+
+        private void WaitForPrinter()
+        {
+            var sol = (ISol)_poweredOn.Single();
+            for (int i = 0; i < 100 && sol.Bluetooth.BTServices.Count == 0; i++) System.Threading.Thread.Sleep(50);
         }
 
         private void GreetAna()
@@ -115,6 +121,28 @@ namespace GALVONIA.Tests
             Assert.IsTrue(_terminal.WaitFor(t => t.Find("_lstNames").Rows.Count == 1));
             _terminal.TapCell("_lstNames", 0, 0);
             Assert.IsTrue(_terminal.WaitFor(t => t.Find("_lblTitle").Text == "Selected Ana"));
+        }
+
+        [Test]
+        public void BeltPrinterJobReachesThePrinterAndItsCompletionComesBack()
+        {
+            GreetAna();
+            _terminal.AnswerMessageBox((ushort)MessageBoxCloseReason.OKAY);
+            Assert.IsTrue(_terminal.WaitFor(t => t.Find("_lstNames").Rows.Count == 1));
+            WaitForPrinter();
+            _terminal.Tap("_btPrint");
+            Assert.IsTrue(_terminal.WaitFor(t => t.Find("_lblTitle").Text == "Printed: OKAY"), _terminal.Dump());
+            Assert.AreEqual("Greeted:\n\tAna\n", _terminal.Printouts.Single());
+        }
+
+        [Test]
+        public void PrinterOutOfPaperIsReportedToTheJob()
+        {
+            _terminal.PrinterOutOfPaper = true;
+            WaitForPrinter();
+            _terminal.Tap("_btPrint");
+            Assert.IsTrue(_terminal.WaitFor(t => t.Find("_lblTitle").Text == "Printed: OUT_OF_PAPER"), _terminal.Dump());
+            Assert.IsEmpty(_terminal.Printouts);
         }
 
         [Test]

@@ -46,6 +46,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
 {
     using GALVONIA.WelraNor.Hermes;
     using GALVONIA.WelraNor.Hermes.Forms;
+    using GALVONIA.WelraNor.Utils;
 
     /// <summary>
     /// Base of the Hermes terminals on the host: the device's frontend, its queue of command
@@ -54,21 +55,106 @@ namespace GALVONIA.WelraNor.Devices.Hermes
     internal class HermesDevice : IHermesDevice, IDevice, IDisposable
     {
         private readonly IHermesComm _comm;
-        private readonly List<CommandBlock> _pending = new List<CommandBlock>();
+        private readonly HermesCommands _commands = new HermesCommands();
         private readonly object _sync = new object();
 
         private DeviceEVENTPowerOn _powerOn;
 
-        internal HermesDevice(int serialNumber, IHermesComm comm)
+        internal HermesDevice(GALVONIADeviceType type, int serialNumber, IHermesComm comm)
         {
             SerialNumber = serialNumber;
             _comm = comm;
             Frontend = new Frontend(this);
             Resources = new GALVONIA.WelraNor.Hermes.Resources.HermesResources(this);
             Data = new GALVONIA.WelraNor.Hermes.Data.HermesData(this);
+            FileIO = new GALVONIA.WelraNor.Hermes.FileIO.FileIOService(this);
+            DeviceService = new GALVONIA.WelraNor.Hermes.DeviceService.DeviceServiceImpl(this);
+            Maintenance = new GALVONIA.WelraNor.Hermes.Maintenance.MaintenanceService(this);
+            Macros = new MacrosService(this);
         }
 
         public Version Version { get; private set; }
+
+        public GALVONIA.WelraNor.Hermes.FileIO.IFileIO FileIO { get; private set; }
+        public GALVONIA.WelraNor.Hermes.DeviceService.IDeviceService DeviceService { get; private set; }
+        internal GALVONIA.WelraNor.Hermes.Maintenance.IMaintenance Maintenance { get; private set; }
+        internal IMacrosInternal Macros { get; private set; }
+        public GALVONIA.WelraNor.Hermes.Android.IAndroid Android { get; internal set; }
+
+        public GALVONIA.WelraNor.Hermes.Maintenance.ISetup Setup
+        {
+            get { return Maintenance; }
+        }
+
+        /// <summary>
+        /// The command blocks waiting for the next transmission.
+        /// </summary>
+        internal IHermes Commands
+        {
+            get { return _commands; }
+        }
+
+        /// <summary>
+        /// Raised before a transmission gathers the pending blocks, so that services add theirs.
+        /// </summary>
+        internal event Action Transmitting;
+
+        public virtual bool IsEmulation
+        {
+            get { return false; }
+        }
+
+        internal virtual bool FirmwareUpgradeFailed
+        {
+            get { return false; }
+        }
+
+        internal void SetVersion(Version version)
+        {
+            Version = version;
+        }
+
+        private class HermesCommands : IHermes
+        {
+            public ICommandList CommandList { get; set; } = ProtocolLayer.ProtocolFactory.CreateCommandList();
+
+            public ICommand AddCMDBlock(int serviceID, int targetID, ICommand data)
+            {
+                return AddCMDBlock(serviceID, targetID, false, data);
+            }
+
+            public ICommand AddCMDBlock(int serviceID, int targetID, bool sensitive, ICommand data)
+            {
+                CommandBlock block = new CommandBlock((HermesService)serviceID, targetID);
+                block.Sensitive = sensitive;
+                block.Commands.Add(data);
+                lock (this)
+                    CommandList.Add(block);
+                return block;
+            }
+
+            public ICommand SendSequence(IList<byte> data)
+            {
+                return AddCMDBlock((int)HermesService.DEVICE, 0, ProtocolLayer.ProtocolFactory.CreateCommand(data));
+            }
+
+            public ICommand SendSequence(params byte[] data)
+            {
+                return SendSequence((IList<byte>)data);
+            }
+
+            internal List<CommandBlock> Take()
+            {
+                List<CommandBlock> blocks = new List<CommandBlock>();
+                lock (this)
+                {
+                    foreach (ICommand c in Utils.Implementation.CommandListImpl.Flatten(CommandList))
+                        blocks.Add((CommandBlock)c);
+                    CommandList.Clear();
+                }
+                return blocks;
+            }
+        }
 
         public virtual GALVONIA.WelraNor.HermesManager.ConnectionType ConnectionType
         {
@@ -97,8 +183,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
         }
 
         /// <summary>
-        /// A power-on of the terminal: a new session starts with an empty screen; the terminal
-        /// gets START_SESSION with the next transmission.
+        /// A power-on of the terminal: a new session starts with an empty screen.
         /// </summary>
         internal bool ReceivedPowerOn(DeviceEVENTPowerOn data)
         {
@@ -108,7 +193,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
                 if (newSession)
                 {
                     Frontend = new Frontend(this);
-                    _pending.Clear();
+                    _commands.CommandList.Clear();
                 }
                 ReceivedPowerOnOverride(data);
             }
@@ -119,9 +204,6 @@ namespace GALVONIA.WelraNor.Devices.Hermes
         {
             _powerOn = powerOnData;
             Version = powerOnData.Version;
-            DeviceEVENTSolPowerOn sol = powerOnData as DeviceEVENTSolPowerOn;
-            if (sol != null)
-                AddCommandBlock(HermesCommandBuilder.CreateCMDBlock(HermesService.DEVICE, 0, sol.BuildStartSessionCommand()));
         }
 
         public int SerialNumber { get; private set; }
@@ -139,8 +221,8 @@ namespace GALVONIA.WelraNor.Devices.Hermes
 
         internal void AddCommandBlock(CommandBlock block)
         {
-            lock (_sync)
-                _pending.Add(block);
+            lock (_commands)
+                _commands.CommandList.Add(block);
         }
 
         public void Transmit()
@@ -148,11 +230,12 @@ namespace GALVONIA.WelraNor.Devices.Hermes
             List<RawCommandBlock> blocks = new List<RawCommandBlock>();
             lock (_sync)
             {
+                if (Transmitting != null)
+                    Transmitting();
+                foreach (CommandBlock block in _commands.Take())
+                    blocks.Add(block.ToRawCommandBlock());
                 foreach (CommandBlock block in Frontend.GatherCommandBlocks())
                     blocks.Add(block.ToRawCommandBlock());
-                foreach (CommandBlock block in _pending)
-                    blocks.Add(block.ToRawCommandBlock());
-                _pending.Clear();
             }
             if (blocks.Count > 0)
                 _comm.Send(SerialNumber, blocks);
@@ -174,7 +257,12 @@ namespace GALVONIA.WelraNor.Devices.Hermes
         {
             if (block.ServiceId == (int)HermesService.FRONTEND)
                 return Frontend.DecodeReceivedCommandBlock(new CommandBlock(block));
-            return false;
+            bool result = ((HermesServiceBase)FileIO).DecodeReceivedComandBlock(block);
+            result |= ((HermesServiceBase)DeviceService).DecodeReceivedComandBlock(block);
+            result |= ((HermesServiceBase)Maintenance).DecodeReceivedComandBlock(block);
+            if (Android != null)
+                result |= ((HermesServiceBase)Android).DecodeReceivedComandBlock(block);
+            return result;
         }
 
         #region ISynchronizeInvoke: the calls of one device run one at a time

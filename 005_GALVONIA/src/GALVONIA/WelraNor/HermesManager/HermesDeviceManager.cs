@@ -87,7 +87,7 @@ namespace GALVONIA.WelraNor.HermesManager
             {
                 if (!_devices.TryGetValue(serial, out device))
                 {
-                    device = new HermesDevice(serial, _comm);
+                    device = new SolDevice(serial, _comm);
                     _devices[serial] = device;
                 }
             }

@@ -21,11 +21,12 @@ namespace GALVONIA.WelraNor.Devices.Hermes
     {
         internal enum CMD : byte
         {
-            CMD_START_SESSION = 0x02,
+            CMD_START_SESSION = GALVONIA.WelraNor.Hermes.DeviceService.DeviceCommand.START_SESSION,
+            /// <summary>Frontend configuration (sent to the frontend service, address 0).</summary>
             CMD_SET_CONFIG = 0x03
         }
 
-        internal const byte EVENT_POWER_ON = 0x01;
+        internal const byte EVENT_POWER_ON = (byte)GALVONIA.WelraNor.Hermes.DeviceService.DeviceEvent.POWER_ON;
     }
 
     /// <summary>
@@ -47,12 +48,17 @@ namespace GALVONIA.WelraNor.Devices.Hermes
     {
         internal int SessionID { get; set; }
         internal uint SessionTime { get; set; }
-        internal uint HardwareOptions { get; set; }
+        internal SolDevice.HardwareOptions HardwareOptions { get; set; }
         internal uint Reserved0 { get; set; }
         internal uint Reserved1 { get; set; }
         internal int ResourceChecksum { get; set; }
         internal int DataChecksum { get; set; }
         internal HermesManager.ConnectionType ConnectionType { get; set; }
+
+        internal SolDevice.Reserved0 Reserved0Options
+        {
+            get { return (SolDevice.Reserved0)Reserved0; }
+        }
 
         /// <summary>
         /// START_SESSION answer: command, session id.
@@ -86,7 +92,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
             sol.Version = new Version(d[2], d[3]);
             sol.SessionID = BitConverter.ToUInt16(d, 4);
             sol.SessionTime = BitConverter.ToUInt32(d, 6);
-            sol.HardwareOptions = BitConverter.ToUInt32(d, 10);
+            sol.HardwareOptions = (SolDevice.HardwareOptions)BitConverter.ToUInt32(d, 10);
             sol.Reserved0 = BitConverter.ToUInt32(d, 14);
             sol.Reserved1 = BitConverter.ToUInt32(d, 18);
             sol.ResourceChecksum = BitConverter.ToInt32(d, 22);
