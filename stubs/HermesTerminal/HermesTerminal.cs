@@ -58,7 +58,8 @@ namespace HermesTerminal
         const int PRINTER_ID = 1;
         const byte INSTR_HERMES_DATA = 0x20;
         const byte OPCODE_ACK = 1, OPCODE_CON = 2;
-        const byte CMD_START_SESSION = 0x01, WRITE_FILE = 0x10, SET_CONFIG = 0x03;
+        const byte CMD_START_SESSION = 0x01, SET_CONFIG = 0x03;
+        const byte FILE_OPEN = 0x01, FILE_CLOSE = 0x02, FILE_WRITE = 0x12, FILE_GET_CHECKSUM = 0x81, OPEN_WRITE_ERASE = 0x06;
         const byte BT_GET_SERVICE_LIST = 1, BT_SERVICE_LIST = 2, BT_PRINTER_SEND = 1, BT_PRINTER_CONFIRM = 2;
         const byte SHOW = 0x10, ENABLE = 0x11, SET_SIZE = 0x12, SET_LOCATION = 0x13, DESTROY = 0x14, BRING_TO_FRONT = 0x15,
             SET_STYLE = 0x21, SET_ICON = 0x22, CLEAR_ICON = 0x24, SET_BUTTONS = 0x31, SET_TEXT = 0x41, SET_TEXT_BY_ID = 0x42,
@@ -71,6 +72,7 @@ namespace HermesTerminal
         private readonly object _lock = new object();
         private readonly Dictionary<int, ScreenWidget> _widgets = new Dictionary<int, ScreenWidget>();
         private readonly Dictionary<string, List<byte>> _files = new Dictionary<string, List<byte>>();
+        private readonly Dictionary<int, string> _openFiles = new Dictionary<int, string>();
         private TcpClient _client;
         private NetworkStream _stream;
         private Thread _reader;
@@ -215,8 +217,8 @@ namespace HermesTerminal
                 {
                     if (service == SERVICE_DEVICE && block.Length > 0 && block[0] == CMD_START_SESSION)
                         SessionStarted = true;
-                    else if (service == SERVICE_FILE_IO && block.Length > 1 && block[0] == WRITE_FILE)
-                        StoreFile(block);
+                    else if (service == SERVICE_FILE_IO && block.Length > 0)
+                        FileIO(address, block);
                     else if (service == SERVICE_FRONTEND)
                         ApplyFrontend(address, block);
                     else if (service == SERVICE_BLUETOOTH && address == 0 && block.Length > 0 && block[0] == BT_GET_SERVICE_LIST)
@@ -233,14 +235,38 @@ namespace HermesTerminal
 
         private readonly object _changed = new object();
 
-        private void StoreFile(byte[] block)
+        /// <summary>
+        /// The terminal's file service: open (handle = address), write, close, checksum of a folder.
+        /// </summary>
+        private void FileIO(int handle, byte[] block)
         {
-            int p = 2;
-            string path = Text(block, ref p);
-            List<byte> content;
-            if (block[1] == 1 || !_files.TryGetValue(path, out content))
-                _files[path] = content = new List<byte>();
-            content.AddRange(block.Skip(p));
+            int p = 1;
+            string path;
+            switch (block[0])
+            {
+                case FILE_OPEN:
+                    byte mode = block[p++];
+                    path = Text(block, ref p);
+                    _openFiles[handle] = path;
+                    if (mode == OPEN_WRITE_ERASE || !_files.ContainsKey(path))
+                        _files[path] = new List<byte>();
+                    break;
+                case FILE_WRITE:
+                    if (_openFiles.TryGetValue(handle, out path))
+                        _files[path].AddRange(block.Skip(3).Take(block[1] | block[2] << 8));
+                    break;
+                case FILE_CLOSE:
+                    _openFiles.Remove(handle);
+                    break;
+                case FILE_GET_CHECKSUM:
+                    path = Text(block, ref p);
+                    int sum = Checksum(path);
+                    ThreadPool.QueueUserWorkItem(_ => SendBlock(SERVICE_FILE_IO, 0, new byte[] { FILE_GET_CHECKSUM }.Concat(BitConverter.GetBytes(sum)).ToList()));
+                    break;
+                default:
+                    UnknownCommands.Add(string.Format("file 0x{0:X2}", block[0]));
+                    break;
+            }
         }
 
         private static string Text(byte[] d, ref int p)

@@ -146,6 +146,25 @@ namespace GALVONIA.Tests
         }
 
         [Test]
+        public void ResourcesDownloadToTheTerminalAndItsChecksumFollowsThem()
+        {
+            IHermesDevice device = _poweredOn.Single();
+            var checksums = new List<int>();
+            var done = new System.Threading.ManualResetEvent(false);
+            device.Invoke(() =>
+            {
+                device.Resources.GetChecksum(c => checksums.Add(c));
+                device.Resources.Download(p => { });
+                device.Resources.GetChecksum(c => { checksums.Add(c); done.Set(); });
+                device.Transmit();
+            });
+            Assert.IsTrue(done.WaitOne(5000));
+            var layout = System.IO.File.ReadAllBytes(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "forms", "Greeting.layout"));
+            CollectionAssert.AreEqual(layout, _terminal.Files["res/forms/Greeting.layout"]);
+            Assert.AreNotEqual(checksums[0], checksums[1]);
+        }
+
+        [Test]
         public void TerminalGoingAwayRaisesTheErrorProviderAndDisconnects()
         {
             _terminal.Dispose();

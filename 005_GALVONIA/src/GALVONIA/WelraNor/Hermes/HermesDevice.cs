@@ -22,6 +22,13 @@ namespace GALVONIA.WelraNor.Hermes
         /// Sends every pending command to the terminal.
         /// </summary>
         void Transmit();
+
+        /// <summary>
+        /// Runs the action in turn with the device's other calls and events.
+        /// </summary>
+        void Invoke(Action action);
+
+        IAsyncResult BeginInvoke(Delegate method);
     }
 
     internal class ReceivedCommandBlockEventArgs : EventArgs
@@ -165,16 +172,6 @@ namespace GALVONIA.WelraNor.Devices.Hermes
             }
         }
 
-        internal int ResourceChecksum
-        {
-            get { DeviceEVENTSolPowerOn sol = _powerOn as DeviceEVENTSolPowerOn; return sol == null ? 0 : sol.ResourceChecksum; }
-        }
-
-        internal int DataChecksum
-        {
-            get { DeviceEVENTSolPowerOn sol = _powerOn as DeviceEVENTSolPowerOn; return sol == null ? 0 : sol.DataChecksum; }
-        }
-
         internal virtual bool IsNewSession(DeviceEVENTPowerOn data)
         {
             DeviceEVENTSolPowerOn old = _powerOn as DeviceEVENTSolPowerOn;
@@ -276,6 +273,16 @@ namespace GALVONIA.WelraNor.Devices.Hermes
         {
             lock (_sync)
                 return method.DynamicInvoke(args);
+        }
+
+        public void Invoke(Action action)
+        {
+            Invoke(action, null);
+        }
+
+        public IAsyncResult BeginInvoke(Delegate method)
+        {
+            return BeginInvoke(method, null);
         }
 
         public IAsyncResult BeginInvoke(Delegate method, object[] args)

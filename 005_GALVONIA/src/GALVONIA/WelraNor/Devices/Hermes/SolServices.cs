@@ -233,6 +233,16 @@ namespace GALVONIA.WelraNor.Hermes.FileIO
             Send(0, HermesFileIOCommand.ListFileObject, requestedInfo, path);
         }
 
+        /// <summary>
+        /// The terminal's checksum over the files under the path.
+        /// </summary>
+        internal void GetChecksum(string path, ChecksumCallback callback)
+        {
+            lock (_pendingChecksums)
+                _pendingChecksums.Enqueue(c => callback(c));
+            Send(0, HermesFileIOCommand.GetCheckSum, path);
+        }
+
         public void DeleteFileObject(string path)
         {
             Send(0, HermesFileIOCommand.DeleteFileObject, path);

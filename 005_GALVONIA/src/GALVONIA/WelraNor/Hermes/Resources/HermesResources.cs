@@ -112,39 +112,23 @@ namespace GALVONIA.WelraNor.Hermes.Resources
         }
 
         /// <summary>
-        /// The checksum of the resources the terminal reported at power-on.
+        /// The terminal's checksum over its resources (files under res/).
         /// </summary>
         public void GetChecksum(ChecksumCallback callback)
         {
-            callback(_device.ResourceChecksum);
+            ((FileIOService)_device.FileIO).GetChecksum("res/", callback);
         }
     }
 
     /// <summary>
-    /// Writes a file on the terminal with FILE_IO blocks: WRITE_FILE, flags (1 = first part),
-    /// path, then the part's bytes.
+    /// Writes a file on the terminal through its file service.
     /// </summary>
     internal static class FileTransfer
     {
-        internal const byte WRITE_FILE = 0x10;
-        private const int PartSize = 160;
-
         internal static void Queue(HermesDevice device, string devicePath, byte[] content)
         {
-            int pos = 0;
-            do
-            {
-                int count = Math.Min(PartSize, content.Length - pos);
-                List<byte> data = new List<byte>();
-                data.Add(WRITE_FILE);
-                data.Add((byte)(pos == 0 ? 1 : 0));
-                CommandBlock.AddText(data, devicePath);
-                for (int i = 0; i < count; i++)
-                    data.Add(content[pos + i]);
-                device.AddCommandBlock(HermesCommandBuilder.CreateCMDBlock(HermesService.FILE_IO, 0, data));
-                pos += count;
-            }
-            while (pos < content.Length);
+            using (IFile f = device.FileIO.OpenFile(devicePath, OpenFileMode.WriteErase))
+                f.Write(content);
         }
     }
 }
@@ -181,9 +165,12 @@ namespace GALVONIA.WelraNor.Hermes.Data
             _device.AddCommandBlock(HermesCommandBuilder.CreateCMDBlock(HermesService.FRONTEND, 0, data));
         }
 
+        /// <summary>
+        /// The terminal's checksum over its data (files under data/).
+        /// </summary>
         public void GetChecksum(ChecksumCallback callback)
         {
-            callback(_device.DataChecksum);
+            ((FileIOService)_device.FileIO).GetChecksum("data/", callback);
         }
 
         public void Dispose()
