@@ -12,6 +12,7 @@ using GALVONIA.WelraNor.Devices.Galvonia7;
 using GALVONIA.WelraNor.Hermes.Bluetooth;
 using GALVONIA.WelraNor.ProtocolLayer;
 using GALVONIA.WelraNor.ProtocolLayer.Compression;
+using GALVONIA.WelraNor.Utils;
 using NUnit.Framework;
 
 namespace GALVONIA.Tests
@@ -154,10 +155,11 @@ namespace GALVONIA.Tests
                 ITelegramType0 tele = _received.Single();
                 Assert.AreEqual(Serial, tele.SerialNumber);
                 Assert.AreEqual(7, tele.TelegramNumber);
-                CollectionAssert.AreEqual(new byte[] { 0x10, 0xAA }, tele.Data);
+                CollectionAssert.AreEqual(new byte[] { 0x10, 0xAA }, tele.Data.RawData);
 
                 // host -> terminal: the DLE inside the data travels once, header carries seq 0 and ack 1
-                var answer = new CompressibleTelegram(Serial, Type0_Instruction.HERMES_DATA_INSTR) { TelegramNumber = 3, Data = new byte[] { 0x10, 0x01 } };
+                var answer = new CompressibleTelegram(Serial, Type0_Instruction.HERMES_DATA_INSTR) { TelegramNumber = 3 };
+                answer.Data.Add(ProtocolFactory.CreateCommand(new byte[] { 0x10, 0x01 }));
                 _framer.SendTelegram(answer, 0);
                 byte[] header = ReadExactly(stream, 4);
                 CollectionAssert.AreEqual(new byte[] { 6, 1, 0, 1 }, header);
@@ -172,9 +174,9 @@ namespace GALVONIA.Tests
             {
                 object data = ClientData();
                 data.GetType().GetProperty("MySEQ").SetValue(data, 255);
-                _framer.SendTelegram(new CompressibleTelegram(Serial, Type0_Instruction.HERMES_DATA_INSTR) { Data = new byte[] { 1 } }, 0);
+                _framer.SendTelegram(new CompressibleTelegram(Serial, Type0_Instruction.HERMES_DATA_INSTR), 0);
                 NetworkStream stream = client.GetStream();
-                Assert.AreEqual(255, ReadExactly(stream, 5)[2]);
+                Assert.AreEqual(255, ReadExactly(stream, 4)[2]);
                 var sent = (System.Collections.ICollection)data.GetType().GetProperty("SentTelegrams").GetValue(data);
                 Assert.AreEqual(1, sent.Count);
 

@@ -43,7 +43,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
                 return;
             try
             {
-                List<RawCommandBlock> blocks = RawCommandBlock.FromBytes(e.Telegram.Data);
+                List<RawCommandBlock> blocks = RawCommandBlock.FromBytes(e.Telegram.Data.RawData);
                 if (Received != null)
                     Received(this, new CommandBlocksReceivedEventArgs(e.Telegram.SerialNumber, blocks));
             }
@@ -83,7 +83,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             }
             CompressibleTelegram tele = new CompressibleTelegram(receiverId, Type0_Instruction.HERMES_DATA_INSTR);
             tele.TelegramNumber = number;
-            tele.Data = data.ToArray();
+            tele.Data.Add(ProtocolFactory.CreateCommand(data));
             _framer.SendTelegram(tele, 0);
         }
 

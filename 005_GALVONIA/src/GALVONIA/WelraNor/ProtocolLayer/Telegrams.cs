@@ -5,8 +5,9 @@ using System.Text;
 using System.Xml;
 using GALVONIA.WelraNor.ProtocolLayer.Compression;
 using GALVONIA.WelraNor.Serialization;
+using GALVONIA.WelraNor.Utils;
 
-namespace GALVONIA.WelraNor.ProtocolLayer
+namespace GALVONIA.WelraNor.Utils
 {
     /// <summary>
     /// Instructions of Type0 telegrams.
@@ -31,14 +32,17 @@ namespace GALVONIA.WelraNor.ProtocolLayer
     }
 
     /// <summary>
-    /// Type0 telegram: serial, telegram number, instruction and data.
+    /// Type0 telegram: serial, telegram number, instruction and the commands of its data.
     /// </summary>
     public interface ITelegramType0 : ITelegram
     {
         Type0_Instruction Instruction { get; set; }
-        byte[] Data { get; set; }
+        ICommandList Data { get; set; }
     }
+}
 
+namespace GALVONIA.WelraNor.ProtocolLayer
+{
     /// <summary>
     /// Checksum of a telegram.
     /// </summary>
@@ -107,7 +111,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 
     public class TelegramType0Impl : TelegramBase, ITelegramType0
     {
-        private byte[] _data = new byte[0];
+        private ICommandList _data = ProtocolFactory.CreateCommandList();
 
         public TelegramType0Impl()
         {
@@ -123,10 +127,10 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         public byte TelegramNumber { get; set; }
         public Type0_Instruction Instruction { get; set; }
 
-        public byte[] Data
+        public ICommandList Data
         {
             get { return _data; }
-            set { _data = value ?? new byte[0]; }
+            set { _data = value ?? ProtocolFactory.CreateCommandList(); }
         }
 
         public ICheckSumCalculator CheckSumCalculator { get; set; }
@@ -135,12 +139,13 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         {
             get
             {
-                List<byte> payload = new List<byte>(_data.Length + 4);
+                byte[] data = _data.RawData;
+                List<byte> payload = new List<byte>(data.Length + 4);
                 payload.Add((byte)SerialNumber);
                 payload.Add((byte)(SerialNumber >> 8));
                 payload.Add(TelegramNumber);
                 payload.Add((byte)Instruction);
-                payload.AddRange(_data);
+                payload.AddRange(data);
                 return payload.ToArray();
             }
         }
@@ -168,7 +173,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             tele.TelegramNumber = buffer[4];
             byte[] data = new byte[buffer.Length - 8];
             Array.Copy(buffer, 6, data, 0, data.Length);
-            tele.Data = data;
+            tele.Data.Add(ProtocolFactory.CreateCommand(data));
             return tele;
         }
 
@@ -177,7 +182,8 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             SerialNumber = int.Parse(node.GetAttribute("serial"));
             TelegramNumber = byte.Parse(node.GetAttribute("number"));
             Instruction = (Type0_Instruction)byte.Parse(node.GetAttribute("instruction"));
-            Data = Convert.FromBase64String(node.InnerText);
+            Data = ProtocolFactory.CreateCommandList();
+            Data.Add(ProtocolFactory.CreateCommand(Convert.FromBase64String(node.InnerText)));
             return true;
         }
 
@@ -189,7 +195,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             node.SetAttribute("serial", SerialNumber.ToString());
             node.SetAttribute("number", TelegramNumber.ToString());
             node.SetAttribute("instruction", ((byte)Instruction).ToString());
-            node.InnerText = bEncodeBinToBase64 ? Convert.ToBase64String(_data) : BitConverter.ToString(_data);
+            node.InnerText = bEncodeBinToBase64 ? Convert.ToBase64String(_data.RawData) : BitConverter.ToString(_data.RawData);
             return node;
         }
     }
@@ -260,7 +266,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             StringBuilder sb = new StringBuilder();
             AppendLogTime(sb);
             sb.AppendFormat(" {0} SNR={1} NR={2} INSTR={3} DATA={4}\r\n", direction, tele.SerialNumber,
-                tele.TelegramNumber, tele.Instruction, BitConverter.ToString(tele.Data));
+                tele.TelegramNumber, tele.Instruction, BitConverter.ToString(tele.Data.RawData));
             return sb.ToString();
         }
     }
@@ -306,6 +312,11 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         public static ITelegramType0 CreateTelegramType0()
         {
             return new TelegramType0Impl();
+        }
+
+        public static ITelegramType0 CreateTelegramType0(int serialNumber, Type0_Instruction instruction)
+        {
+            return new TelegramType0Impl(serialNumber, instruction);
         }
     }
 }

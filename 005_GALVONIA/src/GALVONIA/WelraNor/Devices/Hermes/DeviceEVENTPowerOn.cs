@@ -4,11 +4,6 @@ using GALVONIA.WelraNor.Hermes.Commands;
 
 namespace GALVONIA.WelraNor.Devices.Hermes
 {
-    internal enum GALVONIADeviceType
-    {
-        SOL = 0
-    }
-
     internal enum DeviceSubtype : byte
     {
         SOL = 0
