@@ -2,3 +2,4 @@ using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("GALVONIA.WelraNor.Tests")]
 [assembly: InternalsVisibleTo("Galvonia7Terminal")]
+[assembly: InternalsVisibleTo("ZenraTor")]

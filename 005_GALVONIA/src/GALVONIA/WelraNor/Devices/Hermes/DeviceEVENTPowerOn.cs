@@ -4,9 +4,12 @@ using GALVONIA.WelraNor.Hermes.Commands;
 
 namespace GALVONIA.WelraNor.Devices.Hermes
 {
-    internal enum DeviceSubtype : byte
+    /// <summary>
+    /// Subtypes of Hermes devices in the power-on event.
+    /// </summary>
+    internal static class DeviceSubtype
     {
-        SOL = 0
+        internal const HermesDeviceType SOL = HermesDeviceType.SOL;
     }
 
     /// <summary>
@@ -30,7 +33,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
     /// </summary>
     internal class DeviceEVENTPowerOn
     {
-        internal DeviceSubtype DeviceType { get; set; }
+        internal HermesDeviceType DeviceType { get; set; }
         internal Version Version { get; set; }
     }
 
@@ -77,7 +80,7 @@ namespace GALVONIA.WelraNor.Devices.Hermes
             byte[] d = block.CommandData.ToArray();
             if (d.Length < 4 || d[0] != ProtocolCommander.EVENT_POWER_ON)
                 throw new FormatException("Not a power-on event");
-            DeviceSubtype subtype = (DeviceSubtype)d[1];
+            HermesDeviceType subtype = (HermesDeviceType)d[1];
             if (subtype != DeviceSubtype.SOL)
                 throw new NotSupportedException("Unknown device subtype " + d[1]);
             if (d.Length < 31)

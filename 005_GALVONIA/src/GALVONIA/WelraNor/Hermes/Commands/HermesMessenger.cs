@@ -11,6 +11,7 @@ namespace GALVONIA.WelraNor.Hermes.Commands
     internal enum HermesDeviceType
     {
         SOL = 0
+        , SolDevice = SOL
     }
 
     /// <summary>
