@@ -1,5 +1,6 @@
 // Example host of the SDK: waits for Hermes terminals on TCP 127.0.0.1:24999 (or the port given)
 // and shows the Greeting form on each terminal that powers on.
+// "upload FILE [firmware|image|menucard]" installs a file on the Galvonia 7 at 127.0.0.1 instead.
 using System;
 using System.IO;
 using System.Linq;
@@ -96,6 +97,20 @@ namespace SdkExample
 
         public static void Main(string[] args)
         {
+            if (args.Length > 1 && args[0] == "upload")
+            {
+                var type = args.Length > 2 && args[2] == "image" ? GALVONIA.WelraNor.Devices.Galvonia7.RubiconUpgradeType.BeltprinterImage
+                    : args.Length > 2 && args[2] == "menucard" ? GALVONIA.WelraNor.Devices.Galvonia7.RubiconUpgradeType.Menucard
+                    : GALVONIA.WelraNor.Devices.Galvonia7.RubiconUpgradeType.Firmware;
+                var uploader = new GALVONIA.WelraNor.Devices.Galvonia7.Galvonia7Uploader(System.Net.IPAddress.Loopback);
+                uploader.InProgress += (s, e) => Console.WriteLine("{0} %", e.Progress);
+                using (FileStream file = File.OpenRead(args[1]))
+                {
+                    var result = uploader.Upload(file, Path.GetFileName(args[1]), type);
+                    Console.WriteLine("{0} {1}", result.Result, result.Error);
+                }
+                return;
+            }
             int port = args.Length > 0 ? int.Parse(args[0]) : OMConfig.DefaultServerPort;
             using (Open(port, device => new GreetingForm(device).Show()))
             {
