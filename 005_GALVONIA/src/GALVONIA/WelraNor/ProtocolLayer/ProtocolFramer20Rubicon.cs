@@ -124,7 +124,6 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 				tcpListener = new TcpListener(IPAddress.IPv6Any, this.mPort);
 				tcpListener.Start();
 				mIsTcpServerRunning = true;
-				mStopTcpServer = false;
 
                 System.Threading.Thread.Sleep(500);
 				
@@ -924,6 +923,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 		{
 			//Open a network socket for processing connect requests
 			mEventServerHasStopped = new ManualResetEvent(false);
+			mStopTcpServer = false; // before the thread starts, so that a Close right after Open is not lost
 
 			mTcpServerThread = new Thread(new ParameterizedThreadStart(ThreadProcTcpServer));
 			mTcpServerThread.Name="TcpServer";
