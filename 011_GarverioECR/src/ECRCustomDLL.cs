@@ -221,6 +221,7 @@ namespace Garverio.ECR
             catch (Exception ex)
             {
                 _lastErrorCode = -1;
+                _tcpClient = null; _socket = null;
                 throw new ECRException("Errore durante l'apertura della socket (" + _ip + ", " + Convert.ToString(_port) + "): " + ex.Message, _lastErrorCode);
             }
         }

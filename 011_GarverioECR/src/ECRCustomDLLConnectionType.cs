@@ -14,6 +14,8 @@ namespace Garverio.ECR {
 		/// <summary>
 		/// Connessione di tipo socket.
 		/// </summary>
-		SOCKET = 1
+		SOCKET = 1,
+		tcp = TCPCLIENT,
+		udp = SOCKET
 	}
 }
