@@ -50,13 +50,21 @@ namespace ECRHost
 
         public static void TerminateApplication()
         {
+            Form mainForm = null;
+            foreach (Form form in Application.OpenForms)
+                if (form is MainForm)
+                    mainForm = form;
+            // Kill arriva dal thread della socket: l'uscita va eseguita nel thread dell'interfaccia
+            if (mainForm != null && mainForm.InvokeRequired)
+            {
+                mainForm.BeginInvoke(new MethodInvoker(TerminateApplication));
+                return;
+            }
             if (LogManager != null)
                 LogManager.Add(Properties.Resources.APP_CLOSING);
-            // Kill arriva dal thread della socket: l'uscita va eseguita nel thread dell'interfaccia
-            if (Application.OpenForms.Count > 0 && Application.OpenForms[0].InvokeRequired)
-                Application.OpenForms[0].BeginInvoke(new MethodInvoker(Application.Exit));
-            else
-                Application.Exit();
+            if (mainForm != null)
+                mainForm.Dispose();
+            Application.Exit();
         }
 
         public static void RestartApplication()
