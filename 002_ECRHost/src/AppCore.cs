@@ -51,9 +51,15 @@ namespace ECRHost
         public static void TerminateApplication()
         {
             Form mainForm = null;
-            foreach (Form form in Application.OpenForms)
-                if (form is MainForm)
-                    mainForm = form;
+            // un Kill ricevuto durante l'avvio attende che la finestra principale sia attiva
+            for (int i = 0; mainForm == null && i < 50; i++)
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form is MainForm && form.IsHandleCreated)
+                        mainForm = form;
+                if (mainForm == null)
+                    System.Threading.Thread.Sleep(100);
+            }
             // Kill arriva dal thread della socket: l'uscita va eseguita nel thread dell'interfaccia
             if (mainForm != null && mainForm.InvokeRequired)
             {
@@ -63,7 +69,10 @@ namespace ECRHost
             if (LogManager != null)
                 LogManager.Add(Properties.Resources.APP_CLOSING);
             if (mainForm != null)
+            {
+                mainForm.Close();
                 mainForm.Dispose();
+            }
             Application.Exit();
         }
 

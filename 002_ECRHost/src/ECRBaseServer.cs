@@ -39,7 +39,7 @@ namespace ECRHost
     }
 
     private void QueueCommand(string queueId, string strCom) {
-      _commandQueue.Add(queueId, strCom);
+      lock (_commandQueue) _commandQueue.Add(queueId, strCom);
     }
 
     protected override void DoDataReceived(Socket handler, ref string receivedData) {

@@ -56,10 +56,10 @@ namespace ECRHost
             bool bLogActive = AppCore.Settings.GetValue(INI_LOG_FILE_ACTIVE, 0) == 1;
             bool bDetailedLogActive = AppCore.Settings.GetValue(INI_DETAILED_LOG_ACTIVE, 0) == 1;
 
+            mnuDetailedLogActive.Checked = bDetailedLogActive;
             if (bLogActive)
             {
                 mnuLogFileActive.Checked = bLogActive;
-                mnuDetailedLogActive.Checked = bDetailedLogActive;
                 AppCore.LogManager.FileName = AppCore.GetLogFilePath();
             }
 
@@ -485,8 +485,8 @@ namespace ECRHost
                                                                                           Constants.DEF_CUSTOMDLL_CONNECTION_TYPE) == 0 ?
                                                                                           ECRCustomDLLConnectionType.tcp : ECRCustomDLLConnectionType.udp;
 
-                        ECRCustomDLL printerCRtl = new ECRCustomDLL(AppCore.Settings.GetValue("HostIP", Constants.DEF_LOCAL_IP),
-                                                                     AppCore.Settings.GetValue("HostPort", Constants.DEF_LOCAL_PORT), connection);
+                        ECRCustomDLL printerCRtl = new ECRCustomDLL(AppCore.Settings.GetValue("ECRIP", ""),
+                                                                     AppCore.Settings.GetValue("ECRPort", Constants.DEF_CUSTOMDLL_ECRPORT), connection);
                         printerCRtl.Open();
                         printerCRtl.Write("3011");
                         printerCRtl.Write("3013");
