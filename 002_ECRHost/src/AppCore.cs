@@ -50,13 +50,13 @@ namespace ECRHost
 
         public static void TerminateApplication()
         {
-            Form mainForm = null;
+            MainForm mainForm = null;
             // un Kill ricevuto durante l'avvio attende che la finestra principale sia attiva
             for (int i = 0; mainForm == null && i < 50; i++)
             {
                 foreach (Form form in Application.OpenForms)
                     if (form is MainForm && form.IsHandleCreated)
-                        mainForm = form;
+                        mainForm = (MainForm)form;
                 if (mainForm == null)
                     System.Threading.Thread.Sleep(100);
             }
@@ -70,6 +70,7 @@ namespace ECRHost
                 LogManager.Add(Properties.Resources.APP_CLOSING);
             if (mainForm != null)
             {
+                mainForm.HideTrayIcon();
                 mainForm.Close();
                 mainForm.Dispose();
             }

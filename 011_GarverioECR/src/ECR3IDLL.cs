@@ -140,6 +140,7 @@ namespace Garverio.ECR
 
         public void Close()
         {
+            if (_socketId < 0) return; // Open non riuscita: nessuna connessione da chiudere
             int retVal = Ecrcom3IdllImport.ecr_disc_xonxoff_ntw(_socketId);
             _socketId = 0;
             if (retVal <= 0)

@@ -126,6 +126,7 @@ namespace ECRHost.Tests
             using (TcpClient c = new TcpClient("127.0.0.1", _hostPort))
                 c.GetStream().Write(new byte[] { (byte)'K', (byte)'i', (byte)'l', (byte)'l' }, 0, 4);
             Assert.IsTrue(_host.WaitForExit(15000), "ECRHost still running after Kill");
+            Assert.AreEqual(0, _host.ExitCode);
         }
     }
 }

@@ -231,6 +231,46 @@ namespace ECRHost.Tests
         }
 
         [Test]
+        public void Ecr3I_ReadCommandsReturnTheRegistersAnswerOthersAreEchoed()
+        {
+            ECRBaseServer server = new ECR3IDLLServer("127.0.0.1", 0, true, "127.0.0.1");
+            try
+            {
+                using (PosClient pos = new PosClient(server.Port))
+                    pos.Send("1000H1R" + US + "300H4T");
+                server.SendCommandQueue("127.0.0.1", "", 0);
+                Assert.AreEqual("300H4T", server.LastReply);
+
+                using (PosClient pos = new PosClient(server.Port))
+                    pos.Send("1000H1R" + US + "89F");
+                server.SendCommandQueue("127.0.0.1", "", 0);
+                Assert.AreEqual("2/1000H1R", server.LastReply);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Test]
+        public void Ecr3I_InvalidAddressGivesTheDriversErrorText()
+        {
+            ECRBaseServer server = new ECR3IDLLServer("127.0.0.1", 0, true, "cassa.invalid");
+            try
+            {
+                using (PosClient pos = new PosClient(server.Port))
+                    pos.Send("1000H1R");
+                server.SendCommandQueue("127.0.0.1", "", 0);
+                Assert.AreEqual(-3, server.LastError);
+                StringAssert.StartsWith("[-3]", server.LastReply);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Test]
         public void ISwing_CommandIsSentThroughTheVendorLibraryAndEchoed()
         {
             ECRISwingDLLServer server = new ECRISwingDLLServer("127.0.0.1", 0, true);
