@@ -221,7 +221,7 @@ namespace Garverio.ECR
             catch (Exception ex)
             {
                 _lastErrorCode = -1;
-                _tcpClient = null; _socket = null;
+                _tcpClient = null; _socket = null; // apertura fallita: Close non ha connessioni da chiudere
                 throw new ECRException("Errore durante l'apertura della socket (" + _ip + ", " + Convert.ToString(_port) + "): " + ex.Message, _lastErrorCode);
             }
         }
