@@ -194,7 +194,7 @@ namespace GALVONIA.WelraNor.Special.Interop
                 _inputContext = new ProtocolLayer.InputDataSynchronizationContext();
                 _inputContext.ErrorProvider += new EventHandler<GALVONIA.WelraNor.Utils.ErrorProviderEventArgs>(_classicComm_ErrorProvider);
 
-                Builder.BuildComm(cfg, ref _classicComm, ref _hermesComm, _inputContext);
+                Builder.BuildComm(cfg, out _classicComm, out _hermesComm, _inputContext);
 
                 CommInfo.SetUp(_hermesComm, _classicComm);
 

@@ -42,7 +42,8 @@ namespace ZenraTor
             }
             catch (Exception ex)
             {
-                _logger.Fatal("CCWCommServerImpl.ProcessConnectRequest - failed to check CommServer service state. Using direct connection. (ex=" + ex.ToString());
+                _logger.Fatal("CCWCommServerImpl.ProcessConnectRequest - failed to check CommServer service state. Asking the CommServer itself. (ex=" + ex.ToString());
+                commServerUp = GALVONIA.WelraNor.Special.Interop.Remoting.Client.Factory.IsServerRunning();
             }
 
             if (commServerUp == true)

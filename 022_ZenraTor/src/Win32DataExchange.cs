@@ -9,6 +9,7 @@ using GALVONIA.WelraNor.Utils.Hermes;
 using GALVONIA.WelraNor.Hermes.Commands;
 using System.Globalization;
 using GALVONIA.WelraNor.Special.Interop.CommonObjects;
+using GALVONIA.WelraNor.Devices.Hermes;
 
 namespace ZenraTor
 {
@@ -144,7 +145,7 @@ namespace ZenraTor
 							}
 						}
 
-						if (onPower)
+						if (onPower && OnHermesPowerOnCallback != null)
 						{
 							OnHermesPowerOnCallback(e.SourceId, Convert.ToBase64String(data, 0, data.Length));
 						}
@@ -152,7 +153,7 @@ namespace ZenraTor
 					}
 				}
 
-				if (!handled)
+				if (!handled && OnReceivedCMDBlockCallback != null)
 					OnReceivedCMDBlockCallback(e.SourceId, block.ServiceId, block.Address, Convert.ToBase64String(data));
 			}
 		}

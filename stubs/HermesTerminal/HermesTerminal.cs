@@ -2,6 +2,7 @@
 // (127.0.0.1, the framer's CON/ACK headers with Type0 telegrams of Hermes command blocks),
 // powers on with a serial number, keeps a model of the screen from the commands the host sends,
 // and turns taps, typed text, gestures and message box answers into the terminal's events.
+// Telegrams of other (classic) instructions are answered with the same instruction, number and data.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -157,6 +158,23 @@ namespace HermesTerminal
             List<byte> payload = new List<byte> { (byte)SerialNumber, (byte)(SerialNumber >> 8), _telegramNumber++, INSTR_HERMES_DATA };
             payload.AddRange(new byte[] { (byte)service, (byte)(service >> 8), (byte)address, (byte)(address >> 8), 1, (byte)data.Count, (byte)(data.Count >> 8) });
             payload.AddRange(data);
+            SendPayload(payload);
+        }
+
+        /// <summary>
+        /// A telegram of a classic instruction (a classic terminal's telegram, as a VB6 host sends it
+        /// through the comm server): the terminal answers it with a telegram of the same instruction
+        /// and number that carries the data it received.
+        /// </summary>
+        private void AnswerClassic(byte[] received)
+        {
+            List<byte> payload = new List<byte> { (byte)SerialNumber, (byte)(SerialNumber >> 8), received[2], received[3] };
+            payload.AddRange(received.Skip(4));
+            SendPayload(payload);
+        }
+
+        private void SendPayload(List<byte> payload)
+        {
             if (payload.Count > 255)
                 throw new ArgumentException("Event too long for one telegram");
             List<byte> frame = new List<byte> { (byte)payload.Count, OPCODE_ACK, (byte)_mySeq, (byte)(_lastHostSeq + 1) };
@@ -191,6 +209,8 @@ namespace HermesTerminal
                     _lastHostSeq = header[2];
                     if (payload[3] == INSTR_HERMES_DATA)
                         Apply(payload.Skip(4).ToArray());
+                    else
+                        AnswerClassic(payload);
                     Write(new byte[] { 0, OPCODE_ACK, (byte)((_mySeq + 255) % 256), (byte)(_lastHostSeq + 1) });
                 }
             }

@@ -191,7 +191,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         {
             XmlDocument doc = new XmlDocument();
             XmlElement node = doc.CreateElement("telegram");
-            node.SetAttribute("type", "0");
+            node.SetAttribute("teleType", "0");
             node.SetAttribute("serial", SerialNumber.ToString());
             node.SetAttribute("number", TelegramNumber.ToString());
             node.SetAttribute("instruction", ((byte)Instruction).ToString());

@@ -37,6 +37,7 @@ namespace GALVONIA.WelraNor.Utils
         public GALVONIA_BaudRate BaudRate { get; set; }
         public string MachineName { get; set; }
         public int ServerPort { get; set; }
+        public int RadioPort { get; set; }
         public bool EnableEthernet { get; set; }
         public bool EnableRadio { get; set; }
         public bool EnableOmb4 { get; set; }
