@@ -103,7 +103,20 @@ namespace GALVONIA.WelraNor.Special.Interop.Remoting
             }
             _logger.Info("ClassicRemotingServer.Open - link already open, shared");
             if (commInfo.IsNetworkConnected)
-                client.OnNetworkConnected();
+            {
+                // after the client's Open has returned, as the link's own Connected would come
+                System.Threading.ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        client.OnNetworkConnected();
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Error("ClassicRemotingServer.Open - client gone: " + ex.Message);
+                    }
+                });
+            }
         }
 
         public void Send(ClassicTelegram tele)

@@ -55,24 +55,28 @@ namespace ZenraTor.DirectComm
             FileTarget fileTargetLog = new FileTarget();
             fileTargetLog.FileName = Path.Combine(_logDirectory, "oxt_ocx_net.log");
             fileTargetLog.Layout = "${longdate}|${message}";
+            fileTargetLog.Name = "fileLog";
             config.AddTarget("fileLog", fileTargetLog);
 
             FileTarget serialTargetLog = new FileTarget();
             serialTargetLog.FileName = Path.Combine(_logDirectory, "oxt_ocx.log");
             serialTargetLog.Layout = "${message}";
             serialTargetLog.DeleteOldFileOnStartup = false;
+            serialTargetLog.Name = "serialLog";
             config.AddTarget("serialLog", serialTargetLog);
 
             FileTarget ocxLog = new FileTarget();
             ocxLog.FileName = Path.Combine(_logDirectory, "oxt_ocx1.log");
             ocxLog.Layout = "${message}";
             ocxLog.DeleteOldFileOnStartup = false;
+            ocxLog.Name = "ocxLog";
             config.AddTarget("ocxLog", ocxLog);
 
             FileTarget tcpLog = new FileTarget();
             tcpLog.FileName = Path.Combine(_logDirectory, "oxt_ocx_tcp.log");
             tcpLog.Layout = "${message}";
             tcpLog.DeleteOldFileOnStartup = false;
+            tcpLog.Name = "tcpLog";
             config.AddTarget("tcpLog", tcpLog);
 
             if ((logType & LogType.Communication) == LogType.Communication)
