@@ -111,6 +111,7 @@ namespace GALVONIA.WelraNor.Special.Interop
                 properties["portName"] = "340BC529055D4725BE4C91A1879A1B32";
                 properties["authorizedGroup"] = Utils.GetAccountName(Utils.SID_EVERYONE);
                 _ipcServer = new IpcChannel(properties, clientFormatter, serverFormatter);
+                ChannelServices.RegisterChannel(_ipcServer, false);
 
 
  
