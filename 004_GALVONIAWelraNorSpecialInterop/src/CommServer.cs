@@ -111,6 +111,7 @@ namespace GALVONIA.WelraNor.Special.Interop
                 properties["portName"] = "340BC529055D4725BE4C91A1879A1B32";
                 properties["authorizedGroup"] = Utils.GetAccountName(Utils.SID_EVERYONE);
                 _ipcServer = new IpcChannel(properties, clientFormatter, serverFormatter);
+                ChannelServices.RegisterChannel(_ipcServer, false);
 
 
  
@@ -194,7 +195,7 @@ namespace GALVONIA.WelraNor.Special.Interop
                 _inputContext = new ProtocolLayer.InputDataSynchronizationContext();
                 _inputContext.ErrorProvider += new EventHandler<GALVONIA.WelraNor.Utils.ErrorProviderEventArgs>(_classicComm_ErrorProvider);
 
-                Builder.BuildComm(cfg, ref _classicComm, ref _hermesComm, _inputContext);
+                Builder.BuildComm(cfg, out _classicComm, out _hermesComm, _inputContext);
 
                 CommInfo.SetUp(_hermesComm, _classicComm);
 
