@@ -53,7 +53,7 @@ namespace Resto.Front.Api.Galvonia
 			currencySettings = PluginContext.Operations.GetHostRestaurant().Currency;
 			config = GalvoniaConfig.Load(PluginContext.Integration.GetConfigsDirectoryPath());
 			devicesInfo = DevicesLoadedInfo.Load(PluginContext.Integration.GetDataStorageDirectoryPath());
-			ObservableOrderChanged = (IObservable<IOrder>)PluginContext.Notifications.OrderChanged.Subscribe();
+			ObservableOrderChanged = PluginContext.Notifications.OrderChanged;
 
 			subscriptions = new CompositeDisposable
 			{

@@ -70,6 +70,7 @@ namespace Resto.Front.Api.Galvonia.Forms
             order = _order ?? throw new ArgumentNullException("_order");
             nextOrders = _nextOrders ?? throw new ArgumentNullException("_nextOrders");
 
+            lstOrder.Group.Definition = Device.Resources.RecordDefinitions["ORDERS"];
             txtPayIn.Text = string.Empty;
             txtPayIn.SetFocus();
             pnlGlass.Visible = false;

@@ -43,6 +43,13 @@ namespace Resto.Front.Api.Galvonia.Forms
 
 		#region Methods
 
+		protected override void OnLoad()
+		{
+			base.OnLoad();
+			// the number of guests reaches the host with the postback that OK starts
+			btnOK.Click += (s, e) => DoPostback();
+		}
+
 		public override void SubscribeToEvents()
 		{
 			base.SubscribeToEvents();

@@ -49,6 +49,8 @@ namespace Resto.Front.Api.Galvonia.Forms
 		{
 			base.OnLoad();
 
+			// the PIN reaches the host with the postback that the login button starts
+			btnLogin.Click += (s, e) => DoPostback();
 			((ISol) Device).DeviceService.EnablePowerStateEvents();
 			((ISol) Device).DeviceService.EnableFlipStateEvents();
 

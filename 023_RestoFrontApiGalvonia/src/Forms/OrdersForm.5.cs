@@ -139,7 +139,7 @@ namespace Resto.Front.Api.Galvonia.Forms
 
     private void FillItemGroupsWithItems(RecordSet recordSet, bool home)
     {
-      if (recordSet[0].Tag is UpperFolderRecordSet upperFolder)
+      if (recordSet.First().Tag is UpperFolderRecordSet upperFolder)
         upperFolder.Home = home;
 
       FillItemGroupsWithItems(recordSet);

@@ -13,6 +13,7 @@ using Resto.Front.Api.Galvonia.Helpers;
 using Resto.Front.Api.Galvonia.Resources;
 using Resto.Front.Api.Extensions;
 
+using JetBrains.Annotations;
 using Wintellect.PowerCollections;
 using Tag = Resto.Front.Api.Galvonia.Helpers.Tag<Resto.Front.Api.Data.Orders.IOrderProductItem>;
 using ZalmetroMessageBoxCloseReason = GALVONIA.WelraNor.Hermes.Forms.MessageBoxCloseReason;
@@ -57,7 +58,7 @@ namespace Resto.Front.Api.Galvonia.Forms
 		/// <param name="touchLocation">Touch location.</param>
 		/// <param name="onlyRequired">If true then shows only required modifiers; is false then shows only optional modifiers.</param>
 		/// <param name="itemProduct">Product to update modifiers for; null if we need a new product.</param>
-	    private void ShowModifiersForProduct([NotNull] IProduct product, Point touchLocation, bool onlyRequired, [CanBeNull] IOrderProductItem itemProduct)
+	    private void ShowModifiersForProduct([NotNull] IProduct product, Point touchLocation, bool onlyRequired, [CanBeNull] IOrderProductItem itemProduct = null)
 		{
 			if (modifiersFormShown)
 				return;
@@ -71,7 +72,7 @@ namespace Resto.Front.Api.Galvonia.Forms
 
 			var oldMods = itemProduct != null ? itemProduct.AssignedModifiers : EmptyOldModifiers;
 			var noModifiersGroupsAdded = new List<string>();
-			var modifierGroups = (IDictionary<Guid, GALVONIA.WelraNor.Hermes.Data.RecordSet>) Device.GetDeviceData()["iikoManyModifierList"];
+			var modifierGroups = (IDictionary<Guid, GALVONIA.WelraNor.Hermes.Data.RecordSet>) Device.GetDeviceData()[GalvoniaConsts.ManyModifierList];
 			foreach (var modifier in itemProduct == null
 				? PluginContext.Operations.GetGroupModifiers(product, null).Select(g => new {g.MinimumAmount, g.MaximumAmount, g.ProductGroup, Items = g.Items.ToList()})
 				: itemProduct.AvailableGroupModifiers.Select(g => new {g.MinimumAmount, g.MaximumAmount, g.ProductGroup, Items = g.Items.ToList()}))

@@ -85,6 +85,7 @@ namespace Resto.Front.Api.Galvonia.Forms
 
         public void Init()
         {
+            lstReadyOrders.Group.Definition = Device.Resources.RecordDefinitions["READY"];
             Refresh();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GALVONIA.WelraNor.Hermes.Data;
 using GALVONIA.WelraNor.Hermes.Forms;
 using Wintellect.PowerCollections;
 

@@ -5,7 +5,8 @@ namespace Resto.Front.Api.Galvonia.Helpers
 	public enum EventHandleType
 	{
 		Direct,
-		Mark
+		Mark,
+		None
 	}
 
 	internal interface IMarkable

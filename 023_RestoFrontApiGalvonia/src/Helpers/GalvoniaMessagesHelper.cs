@@ -10,12 +10,12 @@ namespace Resto.Front.Api.Galvonia.Helpers
 
     internal static class GalvoniaMessagesHelper
     {
-        public static string TrimStringSize(string input, int maxSize = GalvoniaConsts.MaxMessageSize)
+        public static string TrimStringSize(this string input, int maxSize = GalvoniaConsts.MaxMessageSize)
         {
             return input.Length <= maxSize ? input : input.Remove(maxSize - 1);
         }
 
-        public static string SplitStringWithTrimmingSize(string input, int length, int maxRow, string newLine)
+        public static string SplitStringWithTrimmingSize(this string input, int length, int maxRow, string newLine)
         {
             return TrimStringSize(SplitString(input, length, maxRow, newLine));
         }

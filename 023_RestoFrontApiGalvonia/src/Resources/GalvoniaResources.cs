@@ -102,5 +102,15 @@ namespace Resto.Front.Api.Galvonia.Resources
 		internal static string WrongGuestCountError => ResourceManager.GetString("WrongGuestCountError", Culture);
 		internal static string WrongPayIn => ResourceManager.GetString("WrongPayIn", Culture);
 		internal static string WrongPin => ResourceManager.GetString("WrongPin", Culture);
+		internal static string OrdersFormMix => ResourceManager.GetString("OrdersFormMix", Culture);
+		internal static string OrdersFormNextCourse => ResourceManager.GetString("OrdersFormNextCourse", Culture);
+		internal static string OrdersFormComment => ResourceManager.GetString("OrdersFormComment", Culture);
+		internal static string OrdersFormSum => ResourceManager.GetString("OrdersFormSum", Culture);
+		internal static string OrdersFormMods => ResourceManager.GetString("OrdersFormMods", Culture);
+		internal static string OrdersFormNewOrder => ResourceManager.GetString("OrdersFormNewOrder", Culture);
+		internal static string TablesFormLblHeader => ResourceManager.GetString("TablesFormLblHeader", Culture);
+		internal static string TablesFormBtnReady => ResourceManager.GetString("TablesFormBtnReady", Culture);
+		internal static string TablesFormBtnSection => ResourceManager.GetString("TablesFormBtnSection", Culture);
+		internal static string TablesFormBtnLogout => ResourceManager.GetString("TablesFormBtnLogout", Culture);
 	}
 }
