@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using NUnit.Framework;
+using Resto.Front.Api.Data.Orders;
+using Resto.Front.Api.Galvonia;
+using RestoFrontHost;
+using Terminal = HermesTerminal.HermesTerminal;
+
+namespace RestoFrontApiGalvonia.Tests
+{
+    /// <summary>
+    /// A waiter logged in on the terminal stand-in works on an order of the host stand-in.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class OrderJobsTests
+    {
+        private string _dir;
+        private FrontHost _host;
+        private PluginHost _pluginHost;
+        private Terminal _terminal;
+
+        [SetUp]
+        public void Start()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "galvonia-" + Guid.NewGuid().ToString("N"));
+            _host = new FrontHost(Restaurant.CreateDemo(), _dir);
+            _pluginHost = new PluginHost(_host);
+            _pluginHost.Load(typeof(GalvoniaPlugin));
+            _terminal = new Terminal(4712);
+            for (int i = 0; ; i++)
+            {
+                try { _terminal.PowerOn("127.0.0.1", 24999); break; }
+                catch (SocketException) { if (i > 50) throw; System.Threading.Thread.Sleep(100); }
+            }
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtPin") && _pluginHost.Log.Lines.Any(l => l.Contains("BTServicesReceived")), 20000), Dump());
+            System.Threading.Thread.Sleep(300);
+            _terminal.Type("txtPin", "1111");
+            _terminal.Tap("btnLogin");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstTables") && t.Find("lstTables").Rows.Count == 5), Dump());
+        }
+
+        [TearDown]
+        public void Stop()
+        {
+            _pluginHost.Dispose();
+            _terminal.Dispose();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        private string Dump()
+        {
+            return _terminal.Dump() + string.Join("\n", _pluginHost.Log.Lines);
+        }
+
+        private bool IsVisible(string name)
+        {
+            var screen = _terminal.Screen;
+            return screen.Any(w => w.Name == name && w.Visible && screen.Any(f => f.IsForm && f.Id == w.ParentId && f.Visible));
+        }
+
+        private HermesTerminal.ScreenWidget Shown(string name)
+        {
+            var screen = _terminal.Screen;
+            return screen.LastOrDefault(w => w.Name == name && w.Visible && screen.Any(f => f.IsForm && f.Id == w.ParentId && f.Visible))
+                ?? new HermesTerminal.ScreenWidget();
+        }
+
+        private IOrder NewOrder(int tableLine, int guests)
+        {
+            _terminal.TapCell("lstTables", tableLine, 1);
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtGuestCount")), Dump());
+            System.Threading.Thread.Sleep(300);
+            _terminal.Type("txtGuestCount", guests.ToString());
+            _terminal.Tap("btnOK");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders")), Dump());
+            return _host.GetOrders(false, false).Last();
+        }
+
+        [Test]
+        public void ANewOrderOnATableHasTheGuestsAndTheWaiter()
+        {
+            var order = NewOrder(1, 3);
+
+            Assert.AreEqual("Anna", order.Waiter.Name);
+            Assert.AreEqual(2, order.Tables.Single().Number);
+            Assert.AreEqual(3, order.Guests.Count);
+            Assert.AreEqual("Galvonia", order.OriginName);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstOrders").Rows.Count == 3), Dump());
+        }
+
+        private void TapMenu(int line)
+        {
+            var rows = Shown("lstMenu").Rows.Count;
+            _terminal.TapCell("lstMenu", line, 1, 1, 0, 3);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstMenu").Rows.Count != rows || _host.GetOrders(false, false).Any(o => o.Items.Count > 0)), Dump());
+        }
+
+        private IOrder OrderWithEspresso()
+        {
+            var order = NewOrder(0, 2);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstMenu").Rows.Count == 2), Dump());
+            TapMenu(1);                       // Bar
+            _terminal.TapCell("lstMenu", 2, 1, 1, 0, 3);  // Espresso
+            Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderById(order.Id).Items.Count == 1), Dump());
+            return _host.GetOrderById(order.Id);
+        }
+
+        [Test]
+        public void AProductTappedInTheMenuGoesToTheHostOrderAndPrintSendsItToTheKitchen()
+        {
+            var order = OrderWithEspresso();
+            var item = (IOrderProductItem)order.Items.Single();
+            Assert.AreEqual("Espresso", item.Product.Name);
+            Assert.AreEqual(OrderItemStatus.Added, item.Status);
+            Assert.AreEqual(1m, item.Amount);
+
+            _terminal.Tap("btnPrint");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstTables")), Dump());
+            item = (IOrderProductItem)_host.GetOrderById(order.Id).Items.Single();
+            Assert.AreEqual(OrderItemStatus.CookingStarted, item.Status);
+            Assert.That(_host.PrintedDocuments.Single(), Does.Contain("Espresso"));
+        }
+
+        [Test]
+        public void ReadyItemsShowWhenTheKitchenCooksThemAndAreServed()
+        {
+            var order = OrderWithEspresso();
+            _terminal.Tap("btnPrint");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstTables")), Dump());
+            _terminal.Tap("btnReady");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstReadyOrders")), Dump());
+            Assert.AreEqual(0, Shown("lstReadyOrders").Rows.Count);
+
+            _host.CompleteCooking(order.Id);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstReadyOrders").Rows.Count == 1), Dump());
+            Assert.That(Shown("lstReadyOrders").Rows[0], Does.Contain("Table 1, order 1"));
+
+            _terminal.TapCell("lstReadyOrders", 0, 0);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstReadyOrders").Rows.Count == 0), Dump());
+            Assert.AreEqual(OrderItemStatus.Served, ((IOrderProductItem)_host.GetOrderById(order.Id).Items.Single()).Status);
+        }
+
+        [Test]
+        public void APaymentOnTheBillScreenClosesTheOrderInTheHost()
+        {
+            var order = OrderWithEspresso();
+            _terminal.Tap("btnPay");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtPayIn")), Dump());
+            System.Threading.Thread.Sleep(300);
+            _terminal.Type("txtPayIn", "5");
+            _terminal.Tap("btnNext");
+            Assert.IsTrue(_terminal.WaitFor(t => t.MessageBoxVisible), Dump());
+            _terminal.AnswerMessageBox(1);
+
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstTables")), Dump());
+            order = _host.GetOrderById(order.Id);
+            Assert.AreEqual(OrderStatus.Closed, order.Status);
+            Assert.AreEqual(2m, order.ProcessedPaymentsSum);
+        }
+
+        [Test]
+        public void DisposeSendsTheTerminalBackToTheLogin()
+        {
+            _pluginHost.Dispose();
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtPin") && !IsVisible("lstTables")), Dump());
+        }
+    }
+}
