@@ -74,7 +74,8 @@ namespace RestoFrontApiGalvonia.Tests
             System.Threading.Thread.Sleep(300);
             _terminal.Type("txtGuestCount", guests.ToString());
             _terminal.Tap("btnOK");
-            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders")), Dump());
+            // the order screen is complete when its last widget has arrived
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders") && IsVisible("btnOK")), Dump());
             return _host.GetOrders(false, false).Last();
         }
 
@@ -92,9 +93,9 @@ namespace RestoFrontApiGalvonia.Tests
 
         private void TapMenu(int line)
         {
-            var rows = Shown("lstMenu").Rows.Count;
+            var rows = string.Join("\n", Shown("lstMenu").Rows);
             _terminal.TapCell("lstMenu", line, 1, 1, 0, 3);
-            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstMenu").Rows.Count != rows || _host.GetOrders(false, false).Any(o => o.Items.Count > 0)), Dump());
+            Assert.IsTrue(_terminal.WaitFor(t => string.Join("\n", Shown("lstMenu").Rows) != rows), Dump());
         }
 
         private IOrder OrderWithEspresso()
@@ -158,6 +159,62 @@ namespace RestoFrontApiGalvonia.Tests
             order = _host.GetOrderById(order.Id);
             Assert.AreEqual(OrderStatus.Closed, order.Status);
             Assert.AreEqual(2m, order.ProcessedPaymentsSum);
+        }
+
+        [Test]
+        public void AProductWithARequiredModifierAsksForItAndTheHostItemCarriesIt()
+        {
+            var order = NewOrder(0, 1);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstMenu").Rows.Count == 2), Dump());
+            TapMenu(0);                       // Kitchen
+            TapMenu(2);                       // Main courses
+            _terminal.TapCell("lstMenu", 1, 1, 1, 0, 3);  // Steak: one sauce required
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstModifiers") && Shown("lstModifiers").Rows.Count == 3), Dump());
+            Assert.IsEmpty(_host.GetOrderById(order.Id).Items);
+
+            _terminal.TapCell("lstModifiers", 1, 2);     // Mayonnaise
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("btnOK").Enabled), Dump());
+            _terminal.Tap("btnOK");
+            Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderById(order.Id).Items.Count == 1), Dump());
+            var steak = (IOrderProductItem)_host.GetOrderById(order.Id).Items.Single();
+            Assert.AreEqual("Steak", steak.Product.Name);
+            Assert.AreEqual("Mayonnaise", steak.AssignedModifiers.Single().Product.Name);
+            Assert.AreEqual(18.5m, steak.Cost);
+        }
+
+        [Test]
+        public void AProductFoundBySearchIsAddedToTheOrder()
+        {
+            var order = NewOrder(0, 1);
+            _terminal.Tap("btnSearch");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstProducts") && Shown("lstProducts").Rows.Count == 7), Dump());
+            System.Threading.Thread.Sleep(300);
+
+            _terminal.Type("txtFilter", "soup");
+            _terminal.Tap("btnSearch");
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstProducts").Rows.Count == 2), Dump());
+            Assert.That(Shown("lstProducts").Rows[1], Does.Contain("Tomato soup"));
+
+            _terminal.TapCell("lstProducts", 1, 0);
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders") && _host.GetOrderById(order.Id).Items.Count == 1), Dump());
+            Assert.AreEqual("Tomato soup", ((IOrderProductItem)_host.GetOrderById(order.Id).Items.Single()).Product.Name);
+        }
+
+        [Test]
+        public void AnOrderHeldOnAnotherTerminalShowsTheLockAndARetryAfterwardsAddsTheProduct()
+        {
+            var order = NewOrder(0, 1);
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstMenu").Rows.Count == 2), Dump());
+            TapMenu(1);                       // Bar
+            _host.LockOrder(order.Id, "Bar terminal", _host.Restaurant.Users.Single(u => u.Name == "Boris"));
+
+            _terminal.TapCell("lstMenu", 2, 1, 1, 0, 3);  // Espresso
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("btnRetry") && Shown("lblLockInfo").Text == "The order is open on Bar terminal by Boris."), Dump());
+            Assert.IsEmpty(_host.GetOrderById(order.Id).Items);
+
+            _host.UnlockOrder(order.Id);
+            _terminal.Tap("btnRetry");
+            Assert.IsTrue(_terminal.WaitFor(t => !IsVisible("btnRetry") && _host.GetOrderById(order.Id).Items.Count == 1), Dump());
         }
 
         [Test]
