@@ -70,7 +70,17 @@ namespace RestoFrontHost
 		public IFrontPlugin Load(string assemblyPath)
 		{
 			var assembly = Assembly.LoadFrom(Path.GetFullPath(assemblyPath));
-			var type = assembly.GetTypes().Single(t => typeof(IFrontPlugin).IsAssignableFrom(t) && !t.IsAbstract);
+			Type[] types;
+			try
+			{
+				types = assembly.GetTypes();
+			}
+			catch (ReflectionTypeLoadException ex)
+			{
+				// types built on libraries this runtime lacks (WPF under Mono) are left aside
+				types = ex.Types.Where(t => t != null).ToArray();
+			}
+			var type = types.Single(t => typeof(IFrontPlugin).IsAssignableFrom(t) && !t.IsAbstract);
 			return Load(type);
 		}
 
