@@ -144,6 +144,18 @@ namespace RestoFrontApiGalvonia.Tests
         }
 
         [Test]
+        public void TheBillIsPrintedOnTheBeltPrinterFromTheHostsBillText()
+        {
+            var order = OrderWithEspresso();
+            _terminal.Tap("btnBill");
+
+            Assert.IsTrue(_terminal.WaitFor(t => t.Printouts.Count == 1, 10000), Dump());
+            Assert.That(_terminal.Printouts[0], Does.Contain("Espresso"));
+            Assert.That(_terminal.Printouts[0], Does.Contain("TOTAL"));
+            Assert.AreEqual(OrderStatus.Bill, _host.GetOrderById(order.Id).Status);
+        }
+
+        [Test]
         public void APaymentOnTheBillScreenClosesTheOrderInTheHost()
         {
             var order = OrderWithEspresso();
