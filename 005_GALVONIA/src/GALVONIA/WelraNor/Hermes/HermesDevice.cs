@@ -264,6 +264,8 @@ namespace GALVONIA.WelraNor.Devices.Hermes
 
         #region ISynchronizeInvoke: the calls of one device run one at a time
 
+        private bool _invoking;
+
         public bool InvokeRequired
         {
             get { return !System.Threading.Monitor.IsEntered(_sync); }
@@ -272,7 +274,23 @@ namespace GALVONIA.WelraNor.Devices.Hermes
         public object Invoke(Delegate method, object[] args)
         {
             lock (_sync)
-                return method.DynamicInvoke(args);
+            {
+                bool outermost = !_invoking;
+                _invoking = true;
+                try
+                {
+                    return method.DynamicInvoke(args);
+                }
+                finally
+                {
+                    // what the call queued for the terminal goes out when the outermost call ends
+                    if (outermost)
+                    {
+                        _invoking = false;
+                        Transmit();
+                    }
+                }
+            }
         }
 
         public void Invoke(Action action)

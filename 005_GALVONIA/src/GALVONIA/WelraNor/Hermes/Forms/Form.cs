@@ -330,6 +330,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
                 widget.Height = int.Parse(parts[5]);
                 if (parts.Length > 6 && widget is TextWidgetBase)
                     ((TextWidgetBase)widget).Text = parts[6];
+                if (parts.Length > 6 && widget is Keyboard)
+                    ((Keyboard)widget).Definition = form.Device.Resources.KeyboardDefinitions[parts[6]];
                 Bind(form, widget);
             }
         }

@@ -70,15 +70,15 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         public int Region { get; private set; }
     }
 
-    public class ListCellRegionGestureEventArgs : ListCellRegionClickEventArgs
+    public class ListCellRegionGestureEventArgs : ListCellGestureEventArgs
     {
         internal ListCellRegionGestureEventArgs(ListItem item, int cellIndex, int region, Gesture gesture)
-            : base(item, cellIndex, region, gesture.HotPoint)
+            : base(item, cellIndex, gesture)
         {
-            Gesture = gesture;
+            Region = region;
         }
 
-        public Gesture Gesture { get; private set; }
+        public int Region { get; private set; }
     }
 
     /// <summary>

@@ -49,6 +49,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _text; }
             set
             {
+                if (_text == value)
+                    return;
                 _text = value;
                 _tabWidget.SetTabText((byte)Index, value);
             }
