@@ -26,12 +26,30 @@ namespace HermesTerminal
         public bool Enabled = true;
         public bool Checked;
         public List<string> Rows = new List<string>();
+        /// <summary>Child lines of a list by the path of their parent line ("1", "1.0"); items of a drop-down menu are its Rows.</summary>
+        public Dictionary<string, List<string>> ChildRows = new Dictionary<string, List<string>>();
+        public string SubGroup;
+        public HashSet<int> DisabledRows = new HashSet<int>();
 
         public override string ToString()
         {
             return string.Format("{0}#{1} {2} '{3}' at {4},{5} {6}x{7}{8}{9}", IsForm ? "FORM " : "  " + TypeName(Type), Id, Name, Text,
                 X, Y, Width, Height, Visible ? "" : " hidden", Enabled ? "" : " disabled")
-                + string.Concat(Rows.Select((r, i) => "\n      [" + i + "] " + r));
+                + RowsText("", Rows);
+        }
+
+        private string RowsText(string parent, List<string> rows)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < rows.Count; i++)
+            {
+                string path = parent + i;
+                List<string> children;
+                sb.Append("\n      [" + path + "] " + rows[i] + (DisabledRows.Contains(i) ? " (disabled)" : ""));
+                if (ChildRows.TryGetValue(path, out children))
+                    sb.Append(RowsText(path + ".", children));
+            }
+            return sb.ToString();
         }
 
         public static string TypeName(byte type)
@@ -67,7 +85,9 @@ namespace HermesTerminal
             SET_MODE = 0x45, SET_ALIGNMENT = 0x48, SET_FOCUS = 0x50, SET_VALUE = 0x52, SET_MAXLENGTH = 0x53, CHECK = 0x56,
             SET_POSTBACK_BEHAVIOR = 0x57, SET_AUTOWRAP = 0x59, CREATE_FORM = 0x80, CREATE_WIDGET = 0x81, DO_POSTBACK = 0x82,
             SET_STRING_TABLE = 0x04, APPEND_RECORD = 0x90, SET_RECORD_DEFINITION = 0x91, CLEAR_RECORDS = 0x97,
-            ENSURE_VISIBLE = 0x9d, SET_TOP_RECORD = 0x9f, ENABLE_SCROLLBAR = 0xae;
+            ENSURE_VISIBLE = 0x9d, SET_TOP_RECORD = 0x9f, ENABLE_SCROLLBAR = 0xae, CREATE_SUB_GROUP = 0xb1,
+            CLEAR_MENU = 0x23, ADD_MENU_ITEM = 0x50, LOAD_MENU_FROM_RECORDSET = 0x51;
+        const byte DROP_DOWN_MENU = 0x40;
         const byte EV_CLICKED = 0x01, EV_GESTURE = 0x03, EV_CELL_EVENT = 0x20, EV_MESSAGEBUTTONCLICKED = 0x10, EV_TEXT = 0x41, EV_POSTBACK_COMPLETE = 0x50;
 
         private readonly object _lock = new object();
@@ -327,6 +347,8 @@ namespace HermesTerminal
                         case SET_CONFIG: p += 2; continue;
                     }
                 }
+                if (w != null && w.Type == DROP_DOWN_MENU && MenuCommand(w, cmd, d, ref p))
+                    continue;
                 switch (cmd)
                 {
                     case CREATE_FORM:
@@ -351,7 +373,17 @@ namespace HermesTerminal
                     case SET_ALIGNMENT: case SET_AUTOWRAP: case SET_MODE: case SET_VALUE: case SET_POSTBACK_BEHAVIOR: p++; break;
                     case CHECK: w.Checked = d[p++] != 0; break;
                     case SET_RECORD_DEFINITION: Text(d, ref p); p++; break;
-                    case CLEAR_RECORDS: w.Rows.Clear(); break;
+                    case CLEAR_RECORDS: w.Rows.Clear(); w.ChildRows.Clear(); w.SubGroup = null; break;
+                    case CREATE_SUB_GROUP:
+                        {
+                            int depth = d[p++];
+                            List<string> path = new List<string>();
+                            for (int i = 0; i < depth; i++)
+                                path.Add(((ushort)Short(d, ref p)).ToString());
+                            w.SubGroup = string.Join(".", path);
+                            w.ChildRows[w.SubGroup] = new List<string>();
+                            break;
+                        }
                     case ENSURE_VISIBLE: case SET_TOP_RECORD: p += 2; break;
                     case ENABLE_SCROLLBAR: p++; break;
                     case APPEND_RECORD:
@@ -360,7 +392,7 @@ namespace HermesTerminal
                             int cells = d[p++];
                             for (int i = 0; i < cells; i++)
                                 row += " | " + (d[p++] == 1 ? "#" + (ushort)Short(d, ref p) : Text(d, ref p));
-                            w.Rows.Add(row);
+                            (w.SubGroup == null ? w.Rows : w.ChildRows[w.SubGroup]).Add(row);
                             break;
                         }
                     case DESTROY: RemoveWithChildren(address); return;
@@ -369,6 +401,30 @@ namespace HermesTerminal
                         UnknownCommands.Add(string.Format("0x{0:X2} at {1}", cmd, address));
                         return;
                 }
+            }
+        }
+
+        /// <summary>
+        /// The items of a drop-down menu: added by text, then their icon, text and state by index.
+        /// </summary>
+        private static bool MenuCommand(ScreenWidget w, byte cmd, byte[] d, ref int p)
+        {
+            switch (cmd)
+            {
+                case CLEAR_MENU: w.Rows.Clear(); w.DisabledRows.Clear(); return true;
+                case ADD_MENU_ITEM: w.Rows.Add(Text(d, ref p)); return true;
+                case SET_ICON: p += 3; return true;
+                case CLEAR_ICON: p++; return true;
+                case SET_VALUE:
+                    {
+                        int index = d[p++];
+                        if (d[p++] != 0) w.DisabledRows.Remove(index); else w.DisabledRows.Add(index);
+                        return true;
+                    }
+                case SET_TEXT: { int index = d[p++]; w.Rows[index] = Text(d, ref p); return true; }
+                case SET_TEXT_BY_ID: { int index = d[p++]; w.Rows[index] = "#" + (ushort)Short(d, ref p); return true; }
+                case LOAD_MENU_FROM_RECORDSET: p += 2; return true;
+                default: return false;
             }
         }
 
@@ -506,12 +562,49 @@ namespace HermesTerminal
         /// </summary>
         public void TapCell(string listName, int line, int cell, byte kind = 0, int region = 0, byte gestureType = 3)
         {
+            TapCell(listName, line.ToString(), cell, kind, region, gestureType);
+        }
+
+        /// <summary>
+        /// Taps a cell of a line given by its path: "2" is the line 2 of the list, "2.0" its first child line.
+        /// </summary>
+        public void TapCell(string listName, string row, int cell, byte kind = 0, int region = 0, byte gestureType = 3)
+        {
             ScreenWidget w = Visible(listName);
+            int[] path = row.Split('.').Select(int.Parse).ToArray();
+            int line = path[0];
             if (line < 0 || line >= w.Rows.Count)
                 throw new InvalidOperationException("List '" + listName + "' has no line " + line);
+            for (int level = 1; level < path.Length; level++)
+            {
+                List<string> children;
+                string parent = string.Join(".", path.Take(level));
+                if (!w.ChildRows.TryGetValue(parent, out children) || path[level] < 0 || path[level] >= children.Count)
+                    throw new InvalidOperationException("List '" + listName + "' has no line " + row);
+            }
             short x = (short)(w.X + 10), y = (short)(w.Y + line * 40 + 10);
-            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CELL_EVENT, kind, (byte)line, (byte)(line >> 8), (byte)cell, (byte)region,
-                gestureType, (byte)x, (byte)(x >> 8), (byte)y, (byte)(y >> 8) });
+            List<byte> ev = new List<byte> { EV_CELL_EVENT, kind, (byte)line, (byte)(line >> 8), (byte)cell, (byte)region,
+                gestureType, (byte)x, (byte)(x >> 8), (byte)y, (byte)(y >> 8) };
+            if (path.Length > 1)
+            {
+                ev.Add((byte)(path.Length - 1));
+                foreach (int child in path.Skip(1))
+                    ev.AddRange(new[] { (byte)child, (byte)(child >> 8) });
+            }
+            SendBlock(SERVICE_FRONTEND, w.Id, ev);
+        }
+
+        /// <summary>
+        /// Opens a drop-down menu and taps its item.
+        /// </summary>
+        public void TapMenuItem(string menuName, int index)
+        {
+            ScreenWidget w = Visible(menuName);
+            if (w.Type != DROP_DOWN_MENU || index < 0 || index >= w.Rows.Count)
+                throw new InvalidOperationException("Menu '" + menuName + "' has no item " + index);
+            if (!w.Enabled || w.DisabledRows.Contains(index))
+                throw new InvalidOperationException("Item " + index + " of '" + menuName + "' is disabled");
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED, (byte)index });
         }
 
         public void Gesture(string name, byte gestureType)
@@ -587,7 +680,7 @@ namespace HermesTerminal
             {
                 terminal.PowerOn("127.0.0.1", port);
                 Console.WriteLine("Hermes terminal {0} powered on at 127.0.0.1:{1}.", serial, port);
-                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | quit");
+                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE[.CHILD] CELL [KIND REGION GESTURE] | menu NAME ITEM | gesture NAME TYPE | msg REASON | quit");
                 string line;
                 while ((line = Console.ReadLine()) != null && line != "quit")
                 {
@@ -600,7 +693,14 @@ namespace HermesTerminal
                             case "tap": terminal.Tap(p[1]); break;
                             case "type": terminal.Type(p[1], p.Length > 2 ? p[2] : ""); break;
                             case "gesture": terminal.Gesture(p[1], byte.Parse(p[2])); break;
-                            case "cell": { string[] c = p[2].Split(' '); terminal.TapCell(p[1], int.Parse(c[0]), int.Parse(c[1])); break; }
+                            case "cell":
+                                {
+                                    string[] c = p[2].Split(' ');
+                                    terminal.TapCell(p[1], c[0], int.Parse(c[1]), c.Length > 2 ? byte.Parse(c[2]) : (byte)0,
+                                        c.Length > 3 ? int.Parse(c[3]) : 0, c.Length > 4 ? byte.Parse(c[4]) : (byte)3);
+                                    break;
+                                }
+                            case "menu": terminal.TapMenuItem(p[1], int.Parse(p[2])); break;
                             case "msg": terminal.AnswerMessageBox(ushort.Parse(p[1])); break;
                             default: Console.WriteLine("?"); break;
                         }
@@ -620,7 +720,8 @@ namespace HermesTerminal
         {
             return new ScreenWidget { Id = w.Id, ParentId = w.ParentId, IsForm = w.IsForm, Type = w.Type, Name = w.Name, Text = w.Text,
                 X = w.X, Y = w.Y, Width = w.Width, Height = w.Height, Visible = w.Visible, Enabled = w.Enabled, Checked = w.Checked,
-                Rows = new List<string>(w.Rows) };
+                Rows = new List<string>(w.Rows), ChildRows = w.ChildRows.ToDictionary(c => c.Key, c => new List<string>(c.Value)),
+                DisabledRows = new HashSet<int>(w.DisabledRows) };
         }
     }
 }

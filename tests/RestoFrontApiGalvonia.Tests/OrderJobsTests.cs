@@ -229,6 +229,31 @@ namespace RestoFrontApiGalvonia.Tests
             Assert.IsTrue(_terminal.WaitFor(t => !IsVisible("btnRetry") && _host.GetOrderById(order.Id).Items.Count == 1), Dump());
         }
 
+        /// <summary>
+        /// The order screen lists the espresso as the first child line of the first guest: a region tap marks it.
+        /// </summary>
+        private void MarkEspresso()
+        {
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstOrders").ChildRows.ContainsKey("0")), Dump());
+            Assert.That(Shown("lstOrders").ChildRows["0"][0], Does.Contain("Espresso"));
+            _terminal.TapCell("lstOrders", "0.0", 1, 2, 0, 3);
+        }
+
+        [Test]
+        public void TheQuantityOfAMarkedItemIsChangedOnTheQuantityScreen()
+        {
+            var order = OrderWithEspresso();
+            MarkEspresso();
+            _terminal.Tap("btnQuantity");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtQuantity")), Dump());
+            System.Threading.Thread.Sleep(300);
+
+            _terminal.Type("txtQuantity", "3");
+            _terminal.Tap("btnOk");
+            Assert.IsTrue(_terminal.WaitFor(t => ((IOrderProductItem)_host.GetOrderById(order.Id).Items.Single()).Amount == 3m), Dump());
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders")), Dump());
+        }
+
         [Test]
         public void DisposeSendsTheTerminalBackToTheLogin()
         {

@@ -114,9 +114,14 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get
             {
                 if (_childGroup == null)
-                    _childGroup = new ListGroup(Group == null ? null : Group.List) { Definition = Definition };
+                    _childGroup = new ListGroup(null) { Owner = this, Definition = Definition };
                 return _childGroup;
             }
+        }
+
+        internal bool HasChildren
+        {
+            get { return _childGroup != null && _childGroup.Count > 0; }
         }
 
         public event EventHandler Expanded;
@@ -220,7 +225,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         {
             _setCommands.Remove((byte)HermesFrontendCommand.SET_RECORD_DEFINITION);
             _addCommands.RemoveAll(c => c.RawData[0] == (byte)HermesFrontendCommand.APPEND_RECORD
-                || c.RawData[0] == (byte)HermesFrontendCommand.CLEAR_RECORDS);
+                || c.RawData[0] == (byte)HermesFrontendCommand.CLEAR_RECORDS
+                || c.RawData[0] == (byte)HermesFrontendCommand.CREATE_SUB_GROUP);
             if (_group.Definition != null)
             {
                 List<byte> def = new List<byte>();
@@ -232,6 +238,41 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             AddAddCommand(new byte[] { (byte)HermesFrontendCommand.CLEAR_RECORDS });
             foreach (ListItem item in _group)
                 AddAddCommand(CreateAppendRecordCommand(item));
+            AddSubGroupCommands(_group, new List<ushort>());
+        }
+
+        /// <summary>
+        /// The child lines follow: for each line with children, CREATE_SUB_GROUP with the path of that
+        /// line (depth, then the line at each level, 2 bytes each), then one APPEND_RECORD a child line.
+        /// </summary>
+        private void AddSubGroupCommands(ListGroup group, List<ushort> path)
+        {
+            for (int i = 0; i < group.Count; i++)
+            {
+                if (!group[i].HasChildren)
+                    continue;
+                path.Add((ushort)i);
+                List<byte> data = new List<byte>();
+                data.Add((byte)HermesFrontendCommand.CREATE_SUB_GROUP);
+                data.Add((byte)path.Count);
+                foreach (ushort line in path)
+                    CommandBlock.AddShort(line, data);
+                AddAddCommand(data);
+                foreach (ListItem child in group[i].ChildGroup)
+                    AddAddCommand(CreateAppendRecordCommand(child));
+                AddSubGroupCommands(group[i].ChildGroup, path);
+                path.RemoveAt(path.Count - 1);
+            }
+        }
+
+        /// <summary>
+        /// The line of the list that holds the item (the item itself or the line it is a child of).
+        /// </summary>
+        private int RootLine(ListItem item)
+        {
+            while (item.Group != null && item.Group.Owner != null)
+                item = item.Group.Owner;
+            return _group.IndexOf(item);
         }
 
         internal static IList<byte> CreateAppendRecordCommand(ListItem item)
@@ -261,7 +302,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         {
             List<byte> data = new List<byte>();
             data.Add((byte)HermesFrontendCommand.ENSURE_VISIBLE);
-            CommandBlock.AddShort((ushort)_group.IndexOf(item), data);
+            CommandBlock.AddShort((ushort)RootLine(item), data);
             AddSetCommand(data);
         }
 
@@ -269,7 +310,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         {
             List<byte> data = new List<byte>();
             data.Add((byte)HermesFrontendCommand.SET_TOP_RECORD);
-            CommandBlock.AddShort((ushort)_group.IndexOf(item), data);
+            CommandBlock.AddShort((ushort)RootLine(item), data);
             AddSetCommand(data);
         }
 
@@ -279,7 +320,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         }
 
         /// <summary>
-        /// CELL_EVENT: kind (CellEventKind), line (2 bytes), cell, region, gesture type, x, y (2 bytes each).
+        /// CELL_EVENT: kind (CellEventKind), line (2 bytes), cell, region, gesture type, x, y (2 bytes each);
+        /// on a child line then the depth and the child line at each level (2 bytes each).
         /// </summary>
         internal override void ExecuteEvent(ICommandBlock data, HermesFrontendEvent eventType)
         {
@@ -293,6 +335,14 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             if (line >= _group.Count)
                 throw new ArgumentOutOfRangeException("line", "Cell event for line " + line + " of a list of " + _group.Count);
             ListItem item = _group[line];
+            for (int level = 0; view.Count > 11 && level < view[11]; level++)
+            {
+                int child = view[12 + 2 * level] | view[13 + 2 * level] << 8;
+                int children = item.HasChildren ? item.ChildGroup.Count : 0;
+                if (child >= children)
+                    throw new ArgumentOutOfRangeException("line", "Cell event for child line " + child + " of a line with " + children + " children");
+                item = item.ChildGroup[child];
+            }
             switch (kind)
             {
                 case CellEventKind.ButtonClick:
@@ -336,13 +386,23 @@ namespace GALVONIA.WelraNor.Hermes.Data
         private readonly List<ListItem> _items = new List<ListItem>();
         private RecordDefinition _definition;
         private int _itemsPerRow = 1;
+        private List _list;
 
         internal ListGroup(List list)
         {
             List = list;
         }
 
-        internal List List { get; private set; }
+        internal List List
+        {
+            get { return _list ?? (Owner != null && Owner.Group != null ? Owner.Group.List : null); }
+            private set { _list = value; }
+        }
+
+        /// <summary>
+        /// The line whose children these are (null for the lines of a list).
+        /// </summary>
+        internal ListItem Owner { get; set; }
 
         public RecordDefinition Definition
         {
@@ -368,8 +428,9 @@ namespace GALVONIA.WelraNor.Hermes.Data
 
         private void Changed()
         {
-            if (List != null && List.Group == this)
-                List.GroupChanged();
+            List list = List;
+            if (list != null && (list.Group == this || Owner != null))
+                list.GroupChanged();
         }
 
         public void Add(ListItem item)
