@@ -255,6 +255,16 @@ namespace RestoFrontApiGalvonia.Tests
         }
 
         [Test]
+        public void AnItemSwipedToTheRightIsRemovedFromTheHostOrder()
+        {
+            var order = OrderWithEspresso();
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstOrders").ChildRows.ContainsKey("0")), Dump());
+            _terminal.TapCell("lstOrders", "0.0", 1, 1, 0, 7);
+            Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderById(order.Id).Items.Count == 0), Dump());
+            Assert.IsTrue(_terminal.WaitFor(t => !Shown("lstOrders").ChildRows.ContainsKey("0")), Dump());
+        }
+
+        [Test]
         public void DisposeSendsTheTerminalBackToTheLogin()
         {
             _pluginHost.Dispose();
