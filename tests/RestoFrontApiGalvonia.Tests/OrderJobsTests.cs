@@ -255,6 +255,23 @@ namespace RestoFrontApiGalvonia.Tests
         }
 
         [Test]
+        public void ACommentFromTheMenuOfTheOrderScreenGoesToTheMarkedItem()
+        {
+            var order = OrderWithEspresso();
+            MarkEspresso();
+            _terminal.TapMenuItem("ddMenu", 2);
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtComment")), Dump());
+            Assert.AreEqual("Espresso", Shown("lblProduct").Text);
+            System.Threading.Thread.Sleep(300);
+
+            _terminal.Type("txtComment", "no sugar");
+            _terminal.Tap("btnOK");
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstOrders") && Shown("lstOrders").ChildRows.ContainsKey("0.0")), Dump());
+            Assert.AreEqual("no sugar", ((IOrderProductItem)_host.GetOrderById(order.Id).Items.Single()).Comment.Comment);
+            Assert.That(Shown("lstOrders").ChildRows["0.0"][0], Does.Contain("no sugar"));
+        }
+
+        [Test]
         public void AnItemSwipedToTheRightIsRemovedFromTheHostOrder()
         {
             var order = OrderWithEspresso();

@@ -47,6 +47,8 @@ namespace Resto.Front.Api.Galvonia.Forms
 		protected override void OnLoad()
 		{
 			base.OnLoad();
+			// the comment reaches the host with the postback that OK starts
+			btnOK.Click += (s, e) => DoPostback();
 
 			isRussian = kbdComment.Definition.Name == "ru_qwert";
 		}
