@@ -282,6 +282,21 @@ namespace RestoFrontApiGalvonia.Tests
         }
 
         [Test]
+        public void TwoMarkedItemsOfAGuestAreMixedFromTheMenuOfTheOrderScreen()
+        {
+            var order = OrderWithEspresso();
+            _terminal.TapCell("lstMenu", 3, 1, 1, 0, 3);  // Lemonade
+            Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderById(order.Id).Items.Count == 2
+                && Shown("lstOrders").ChildRows.ContainsKey("0") && Shown("lstOrders").ChildRows["0"].Count == 2), Dump());
+            MarkEspresso();
+            _terminal.TapCell("lstOrders", "0.1", 1, 2, 0, 3);
+            _terminal.TapMenuItem("ddMenu", 0);
+
+            Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderItemProductGroups(_host.GetOrderById(order.Id)).Count == 1), Dump());
+            Assert.AreEqual(2, _host.GetOrderItemProductGroups(_host.GetOrderById(order.Id)).Single().Count);
+        }
+
+        [Test]
         public void DisposeSendsTheTerminalBackToTheLogin()
         {
             _pluginHost.Dispose();
