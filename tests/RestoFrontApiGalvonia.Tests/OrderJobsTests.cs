@@ -297,6 +297,15 @@ namespace RestoFrontApiGalvonia.Tests
         }
 
         [Test]
+        public void NextCourseFromTheMenuOfTheOrderScreenSendsTheItemsToTheKitchen()
+        {
+            var order = OrderWithEspresso();
+            _terminal.TapMenuItem("ddMenu", 1);
+            Assert.IsTrue(_terminal.WaitFor(t => ((IOrderProductItem)_host.GetOrderById(order.Id).Items.Single()).Status == OrderItemStatus.CookingStarted), Dump());
+            Assert.That(_host.PrintedDocuments.Single(), Does.Contain("Espresso"));
+        }
+
+        [Test]
         public void DisposeSendsTheTerminalBackToTheLogin()
         {
             _pluginHost.Dispose();
