@@ -9,7 +9,7 @@ namespace Garverio.Mobile.Communications
     {
         public MessageResponse(Definitions.CommunicationSender comSender, int nSerial)
         {
-            Initialize("", nSerial, Definitions.CommunicationType.ReqMessage, _communicationSender);
+            Initialize("", nSerial, Definitions.CommunicationType.ReqMessage, comSender);
         }
     }
 }

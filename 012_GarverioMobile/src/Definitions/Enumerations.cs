@@ -153,7 +153,12 @@ namespace Garverio.Mobile.Definitions
         Destinations = 11,
         MapZones = 12,
         ECRHostDests = 13,
-        FavPages = 14
+        FavPages = 14,
+
+        NumberOfCatPlates = NumPlates,
+        NumberOfPlatesVariants = NumVar,
+        NumberOfPoolMenus = NumPoolMenu,
+        NumberOfPoolMenusPlatesAssociations = NumPlatesPM
 
     }
 
