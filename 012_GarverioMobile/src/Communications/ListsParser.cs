@@ -94,7 +94,7 @@ namespace Garverio.Mobile.Communications
                         int btnFlags = Convertions.StringToIntDef(rJSingleParts[6], 0);
                         int priceListFlags = Convertions.StringToIntDef(rJSingleParts[7], 0);
                         int id1 = Convertions.StringToIntDef(rJSingleParts[0], 0);
-                        string wholePrice = rJSingleParts[8].Replace(',', '.');
+                        string wholePrice = rJSingleParts[8].Replace('.', ',');
                         double price = Convertions.StringToDoubleDef(wholePrice, 0);
                         Color doColor1 = ColorUtils.HexToColor(rJSingleParts[9], Color.White);
                         Color fontColor1 = ColorUtils.HexToColor(rJSingleParts[10], Color.Black);
@@ -185,7 +185,7 @@ namespace Garverio.Mobile.Communications
                     stringComponents[3].Trim() == "1", 
                     waiterRights, 
                     allowedDocTypes, 
-                    Convertions.StringToIntDef(stringComponents[8], -1)));
+                    Convertions.StringToIntDef(stringComponents[12], -1)));
             }
         }
 
@@ -442,7 +442,7 @@ namespace Garverio.Mobile.Communications
                         int btnFlags = Convertions.StringToIntDef(plateProps[4], 0);
                         int priceListFlags = Convertions.StringToIntDef(plateProps[6], 0);
                         int inventoryFlags = Convertions.StringToIntDef(plateProps[7], 0);
-                        string wholePrice = plateProps[8].Replace(',', '.');
+                        string wholePrice = plateProps[8].Replace('.', ',');
                         double price = Convertions.StringToDoubleDef(wholePrice, 0);
                         Plate plate = new Plate(Convertions.StringToIntDef(plateProps[0], 0), 
                             plateProps[0], 
