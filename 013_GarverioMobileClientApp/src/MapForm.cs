@@ -1107,7 +1107,7 @@ namespace Garverio.Mobile.ClientApp
                             case CardReaderType.DSAndAutoDetection:
                             case CardReaderType.DS:
                             default:
-                                AppCore.ChipCardManager.Enable = false;
+                                AppCore.ChipCardManager.Enable = true;
                                 break;
                         }
                     }

@@ -18,9 +18,9 @@ namespace Garverio.Mobile.ClientApp
         public event UserRequestEvent OnUserRequest
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { f += value; }
+            add { _userRequestHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { f -= value; }
+            remove { _userRequestHandler -= value; }
         }
 
         public OrdersForm()
@@ -70,8 +70,8 @@ namespace Garverio.Mobile.ClientApp
 
         private void DoOnUserRequest(CommunicationType userReq)
         {
-            if (f != null)
-                f(userReq);
+            if (_userRequestHandler != null)
+                _userRequestHandler(userReq);
         }
 
         private void InitializeForm()

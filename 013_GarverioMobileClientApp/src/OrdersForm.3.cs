@@ -397,7 +397,7 @@ namespace Garverio.Mobile.ClientApp
             {
                 MUPlatesForm mUPlatesForm = new MUPlatesForm(plate);
                 mUPlatesForm.ShowDialog();
-                if (mUPlatesForm.UserAction == UserRequestEvent.RequestOK)
+                if (mUPlatesForm.UserAction == InputDialogUserAction.Confirm)
                 {
                     OrdersList ordersList = mUPlatesForm.GetOrdersList();
                     for (int i = 0; i < ordersList.Count; i++)
@@ -418,7 +418,7 @@ namespace Garverio.Mobile.ClientApp
                 {
                     PoolMenuForm poolMenuForm = new PoolMenuForm(plate.Name, AppCore.GMDataSet.GetPoolMenusByPlate(plate.Id), this._soldsOut);
                     poolMenuForm.ShowDialog();
-                    if (poolMenuForm.UserAction == UserRequestEvent.RequestOK)
+                    if (poolMenuForm.UserAction == InputDialogUserAction.Confirm)
                     {
                         this.AddPlate(plate.Id, amount, 0, 0);
                         for (int j = poolMenuForm.PoolMenuPanels.Count - 1; j >= 0; j--)

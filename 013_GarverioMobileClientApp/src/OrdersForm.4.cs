@@ -700,7 +700,7 @@ namespace Garverio.Mobile.ClientApp
             }
 
             _userRequest = CommunicationType.ctOrderAccepted;
-            base.DoOnUserRequest(_userRequest);
+            DoOnUserRequest(_userRequest);
         }
 
         private void btnNumbers_Click(object sender, EventArgs e)
@@ -748,7 +748,7 @@ namespace Garverio.Mobile.ClientApp
                 _dtOrders.Clear();
                 _dtOrders.AcceptChanges();
                 _userRequest = CommunicationType.ctOrderAccepted;
-                base.DoOnUserRequest(_userRequest);
+                DoOnUserRequest(_userRequest);
             }
         }
 

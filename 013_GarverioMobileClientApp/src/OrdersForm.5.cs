@@ -13,7 +13,6 @@ namespace Garverio.Mobile.ClientApp {
   using Garverio.Mobile.Utilities;
 
   public partial class OrdersForm:  BaseForm {
-    public delegate void UserRequestEvent(CommunicationType ctResponse);
 
     private static class UIConst {
       public static int GRDORD_BLOCKS = 9;
@@ -167,7 +166,7 @@ namespace Garverio.Mobile.ClientApp {
       pf.SetupForm(AppCore.LoggedOperator as Waiter, AppCore.GMDataSet.EcrHostDestList, GetBillRefs(currOrders));
       pf.ShowDialog();
 
-      if (pf.UserAction == UserAction.UserOk) {
+      if (pf.UserAction == InputDialogUserAction.Confirm) {
 
         switch (pf.SelectedPrintType) {
           case PrintType.pcReceipt:

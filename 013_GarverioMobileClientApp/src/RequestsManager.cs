@@ -477,7 +477,7 @@ namespace Garverio.Mobile.ClientApp
     {
       try
       {
-        foreach ( var OItem in new List<RequestsManagerElement>( _requestsList ) )
+        foreach ( var OItem in GetExpiredList() )
         {
           DeleteBySerial( OItem.Request.Serial );
         }

@@ -7,6 +7,10 @@ namespace Garverio.Mobile.Card
     {
         EZ100 = 1,
         ACS = 2,
-        IN4U = 3
+        IN4U = 3,
+
+        DS = EZ100,
+        DSAndAutoDetection = ACS,
+        TranspoderIn4U = IN4U
     }
 }

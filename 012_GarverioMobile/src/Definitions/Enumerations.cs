@@ -18,7 +18,16 @@ namespace Garverio.Mobile.Definitions
         RF = 0x01,
         PR = 0x02,
         SC = 0x04,
-        PC = 0x08
+        PC = 0x08,
+
+        Receipt = RF,
+        adReceipt = RF,
+        Proforma = PR,
+        adInvoice = PR,
+        FiscalReceipt = SC,
+        adReceiptNoFiscal = SC,
+        PreBill = PC,
+        adPrintBill = PC
     }
 
     public enum CardReaderMode
@@ -30,7 +39,10 @@ namespace Garverio.Mobile.Definitions
     public enum ClientMode
     {
         Offline,
-        Online
+        Online,
+
+        cmOffline = Offline,
+        cmOnline = Online
     }
 
     public enum CloseMemorySlotListResponseType
@@ -79,7 +91,10 @@ namespace Garverio.Mobile.Definitions
         Connection,
         Disconnection,
         SendRequest,
-        ReceiveResponse
+        ReceiveResponse,
+
+        ceConnectionFailed = Connection,
+        SocketConnectError = Connection
     }
 
     public enum CommunicationMark
@@ -121,7 +136,45 @@ namespace Garverio.Mobile.Definitions
         ResHostError = 7,
         ResSocketConnect = 5,
         ResSocketError = 8,
-        ResUnknown = 9
+        ResUnknown = 9,
+
+        // Local values
+        None = 0,
+        NoMessage = 1,
+        // Other spellings of the same types
+        ctResponseConnection = ResSocketConnect,
+        SocketConnectResponse = ResSocketConnect,
+        ctConnect = ReqConnection,
+        ConnectResponse = ReqConnection,
+        ctProductsList = ReqLists,
+        ListsResponse = ReqLists,
+        ctPreSetup = ReqSetup,
+        SetupResponse = ReqSetup,
+        ctOpenObject = ReqOpenObject,
+        OpenReservation = ReqOpenObject,
+        GetSingleObject = ReqOpenObject,
+        ctCloseObject = ReqCloseObject,
+        CloseReservationResponse = ReqCloseObject,
+        ctOrderAccepted = ReqCloseObject,
+        CHARGEOFF = ReqCloseObject,
+        ctRecipientsList = ReqRecipients,
+        RecipientsResponse = ReqRecipients,
+        GetMsg = ReqRecipients,
+        ctMessage = ReqMessage,
+        MessageResponse = ReqMessage,
+        SendMsg = ReqMessage,
+        ctBill = ReqBill,
+        BILLREQUEST = ReqBill,
+        ctObjsState = ReqObjectsState,
+        ReservationsResponse = ReqObjectsState,
+        RequestStatus = ReqObjectsState,
+        ctFreeObject = ReqFreeTable,
+        SendFreeTable = ReqFreeTable,
+        ctPlatesStock = ReqPlatesStock,
+        STOCKREQUEST = ReqPlatesStock,
+        ctDisconnect = ReqDisconnection,
+        DisconnectResponse = ReqDisconnection,
+        Exit = ReqDisconnection
     }
 
     public enum ConnectionStatus
@@ -183,21 +236,29 @@ namespace Garverio.Mobile.Definitions
     public enum MapInputSearchMode
     {
         Description = 0,
-        TCode
+        TCode,
+
+        KeyboardInput = Description,
+        SerialPortInput = TCode
     }
 
     public enum MemorySlotState
     {
         Unlocked = 0,
         LockedByTerminal,
-        LockedByOther
+        LockedByOther,
+
+        Free = Unlocked
     }
 
     public enum MemorySlotsListViewMode
     {
         Number = 0,
         Description = 1,
-        NumberAndDescription = 2
+        NumberAndDescription = 2,
+
+        Name = Description,
+        NumberAndName = NumberAndDescription
     }
 
     public enum OpenMemorySlotListResponseType
@@ -227,7 +288,14 @@ namespace Garverio.Mobile.Definitions
         Menu = 1,
         Plates = 2,
         Variations = 3,
-        PlateCode = 4
+        PlateCode = 4,
+
+        None = -1,
+        formOrdersGrid = Orders,
+        formCategoriesView = Plates,
+        formVariantsView = Variations,
+        PLATES = Variations,
+        formPlatesInput = PlateCode
     }
 
     public enum OrdersFormUIMode
@@ -240,7 +308,15 @@ namespace Garverio.Mobile.Definitions
         StandardNoVar = 4,
         StandardLHNoVar = 5,
         ButtonsGrid = 6,
-        ButtonsGridFullOrders = 7
+        ButtonsGridFullOrders = 7,
+
+        Normal = Standard,
+        CodeInput = StandardLH,
+        HideVar = StandardNoVar,
+        CodeInputHideVar = StandardLHNoVar,
+        Buttons = ButtonsGrid,
+        GridInput = ButtonsGrid,
+        GridCodeInput = ButtonsGridFullOrders
     }
 
     public enum ParameterField
@@ -265,7 +341,19 @@ namespace Garverio.Mobile.Definitions
         SC = 2,
         PC = 3,
         RF_BT = 4,
-        PR_BT = 5
+        PR_BT = 5,
+
+        None = Unknown,
+        Undefined = Unknown,
+        ptUnknown = Unknown,
+        Receipt = RF,
+        pcReceipt = RF,
+        Proforma = PR,
+        pcProforma = PR,
+        FiscalReceipt = SC,
+        pcReceiptNoFiscal = SC,
+        PreBill = PC,
+        pcPrintBill = PC
     }
 
     public enum ProgramClientType
@@ -273,14 +361,45 @@ namespace Garverio.Mobile.Definitions
         Unknown = 0,
         GeriMobile,
         HotelMobile,
-        RetailMobile
+        RetailMobile,
+
+        // Restaurant
+        Waiter = GeriMobile,
+        Receipt = GeriMobile,
+        GestioneMenu = GeriMobile,
+        pctEnhanced = GeriMobile,
+        Garçon = GeriMobile,
+        Bar = GeriMobile,
+        ptMM = GeriMobile,
+        ptMMLite = GeriMobile,
+        Left = GeriMobile,
+        // Hotel
+        Desk = HotelMobile,
+        HotelManager = HotelMobile,
+        HomeCuisine = HotelMobile,
+        Hotel = HotelMobile,
+        pctHandy = HotelMobile,
+        Reception = HotelMobile,
+        Palo = HotelMobile,
+        PaloPtt = HotelMobile,
+        // Retail
+        Cameriera = RetailMobile,
+        RetailManager = RetailMobile,
+        RoomManager = RetailMobile,
+        Riorder = RetailMobile,
+        pctRetail = RetailMobile,
+        CassaProvvisoria = RetailMobile,
+        Retail = RetailMobile
     }
 
     public enum RequestType
     {
         Unknown = 0,
         Direct,
-        Queued
+        Queued,
+
+        rtNone = Unknown,
+        CloseReservation = Queued
     }
 
     public enum ReservationsListViewMode
@@ -312,7 +431,10 @@ namespace Garverio.Mobile.Definitions
     public enum SequenceMode
     {
         Inserted = 0,
-        Served = 1
+        Served = 1,
+
+        Program = Inserted,
+        Step = Served
     }
 
     public enum SetupListResponseType

@@ -10,13 +10,25 @@ namespace Garverio.Mobile.UserInterface
         mdUp,
         mdDown,
         mdLeft,
-        mdRight
+        mdRight,
+
+        Up = mdUp,
+        Down = mdDown,
+        Left = mdLeft,
+        Right = mdRight
     }    
 
     public enum BackgroundMode
     {
         Color,
-        Image
+        Image,
+
+        Stretch = Image,
+        StretchImage = Image,
+        ImageStretch = Image,
+        ScaleImage = Image,
+        OverlappedImage = Image,
+        Background = Image
     }
 
     public enum ImageButtonState

@@ -3,6 +3,8 @@ namespace Garverio.Mobile.Utilities
     public enum StringCompareMode
     {
         scmMatch,
-        scmContains
+        scmContains,
+
+        IsEqualTo = scmMatch
     }
 }
