@@ -90,7 +90,8 @@ namespace Garverio.Mobile.ClientApp
         public static void StartupApplication()
         {
             // The terminals work in Italian: amounts and bills use the comma as decimal separator
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("it-IT");
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture;
 
             _terminating = false;
             _settings = new IniFile(GetSettingsFilePath());
