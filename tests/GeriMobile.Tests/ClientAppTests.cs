@@ -227,5 +227,42 @@ namespace GeriMobile.Tests
             AppCore.RequestManager.DeleteExpired();
             Assert.AreEqual(1, AppCore.RequestManager.Count);
         }
+
+        [Test]
+        public void Map_ShowsBusyAndFreeTables_FreeTableClearsIt()
+        {
+            ConnectAndLoad();
+            Send(new OpenTableRequest(2, 1, 0));
+            using (MapForm map = new MapForm())
+            {
+                map.SetupForm(AppCore.GMDataSet.Tables);
+                TablesStateList states = new TablesStateList();
+                new TablesStateParser(Send(new TablesStateRequest(AppCore.GMDataSet.Tables))).ReadTablesState(ref states);
+                map.UpdateTablesState(states);
+                Assert.IsTrue(AppCore.GMDataSet.GetTableById(2).Busy);
+                Assert.IsFalse(AppCore.GMDataSet.GetTableById(1).Busy);
+
+                Assert.AreEqual("OK", ComUtils.ExtractData(Send(new FreeTableRequest(2))));
+                map.SetTableBusy(2, false);
+                new TablesStateParser(Send(new TablesStateRequest(AppCore.GMDataSet.Tables))).ReadTablesState(ref states);
+                map.UpdateTablesState(states);
+                Assert.IsFalse(AppCore.GMDataSet.GetTableById(2).Busy);
+            }
+        }
+
+        [Test]
+        public void Messages_RecipientChosenInTheFormIsSent()
+        {
+            ConnectAndLoad();
+            RecipientsList recipients = new RecipientsList();
+            new RecipientsParser(Send(new RecipientsRequest(AppCore.GetComSender()))).ReadRecipients(ref recipients);
+            using (MessagesForm form = new MessagesForm(recipients))
+            {
+                Field<TextBox>(form, "txtMessage").Text = "Conto al tavolo 4";
+                Assert.AreEqual("Cucina", form.Recipient.Name);
+                Assert.AreEqual("OK", ComUtils.ExtractData(Send(new MessageRequest(AppCore.GetComSender(), form.Recipient, form.MessageText))));
+            }
+            CollectionAssert.Contains(_host.Messages, "Cucina: Conto al tavolo 4");
+        }
     }
 }
