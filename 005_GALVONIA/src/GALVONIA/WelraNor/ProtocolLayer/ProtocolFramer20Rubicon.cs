@@ -124,7 +124,6 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 				tcpListener = new TcpListener(IPAddress.IPv6Any, this.mPort);
 				tcpListener.Start();
 				mIsTcpServerRunning = true;
-				mStopTcpServer = false;
 
                 System.Threading.Thread.Sleep(500);
 				
@@ -252,12 +251,14 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 
 				tcpClient.Close();
 				this.SyncPointExit(serialNoThisConnection);
+				this.NotifyClientGone(serialNoThisConnection, tcpClient);
 			}
 			catch (Exception e)
 			{
 				logger.Error("ProtocolFramer20Rubicon: " + e.ToString());
 
 				this.SyncPointExit(serialNoThisConnection);
+				this.NotifyClientGone(serialNoThisConnection, tcpClient);
 				if (tcpClient != null && tcpClient.Connected)
 				{
 					tcpClient.Close();
@@ -710,7 +711,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 				Boolean isAnyAckedTele = false;
 				foreach (KeyValuePair<int, ICompressibleTelegram> teleQueuePair in sentTelegrams)
 				{
-					if (teleQueuePair.Key == header.OpcodeParam - 1)
+					if (teleQueuePair.Key == (header.OpcodeParam + 255) % 256)
 					{
 						isAnyAckedTele = true;
 						break;
@@ -761,7 +762,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 						}
 
 
-						if (teleQueuePair.Key == header.OpcodeParam - 1)
+						if (teleQueuePair.Key == (header.OpcodeParam + 255) % 256)
 						{
 							break;
 						}
@@ -922,6 +923,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 		{
 			//Open a network socket for processing connect requests
 			mEventServerHasStopped = new ManualResetEvent(false);
+			mStopTcpServer = false; // before the thread starts, so that a Close right after Open is not lost
 
 			mTcpServerThread = new Thread(new ParameterizedThreadStart(ThreadProcTcpServer));
 			mTcpServerThread.Name="TcpServer";
@@ -1254,6 +1256,23 @@ namespace GALVONIA.WelraNor.ProtocolLayer
         /// Event to inform upper layer when new packet was received
         /// </summary>
         public event ReceivedDataEventHandler ReceivedData;
+
+        /// <summary>
+        /// Event to inform upper layer when the connection of a device is gone (the device did not reconnect meanwhile)
+        /// </summary>
+        public event EventHandler<ClientGoneEventArgs> ClientGone;
+
+        private void NotifyClientGone(Int32 serial, TcpClient tcpClient)
+        {
+            ThreadTcpClientData data;
+            lock (dictLock)
+            {
+                if (!mDictSerialToClientData.TryGetValue(serial, out data) || data.Client != tcpClient)
+                    return;
+            }
+            if (ClientGone != null)
+                ClientGone(this, new ClientGoneEventArgs(serial));
+        }
 
         public void DisableTeleLogWriter()
         {
