@@ -107,6 +107,21 @@ namespace Garverio.IO
             _content.Clear();
         }
 
+        /// <summary>
+        /// Elimina i file della cartella delle log e le informazioni inserite.
+        /// </summary>
+        public void ClearDirectory()
+        {
+            _content.Clear();
+            if (_fileName.Trim() != "")
+            {
+                foreach (string file in Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(_fileName))))
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
         private void Add(string sData, bool logTime, bool saveLog, bool fireEvent)
         {
             if (_active)

@@ -594,7 +594,7 @@ namespace HotelMobile
 			try
 			{
 				messagesForm.ShowDialog();
-				if (messagesForm.UserAction == InputDialogUserAction.Close)
+				if (messagesForm.UserAction == InputDialogUserAction.Confirm)
 				{
 					SendRequest(new MessageRequest(AppCore.GetComSender(), messagesForm.Recipient, messagesForm.MessageText));
 				}
@@ -1007,7 +1007,7 @@ namespace HotelMobile
 					if (AppCore.CheckConnection())
 					{
                         //eseguo la richiesta immediata con il messaggio preimpostato ed il destinatario predefinito
-                        SendRequest(new MessageRequest(AppCore.GetComSender(), new Recipient("Destinazione predefinita messaggi", "", AppCore.HMDataSet.GetIntParam("H_Stampe_MsgPalmariID", -1)), _mapForm.LastMsgText));
+                        SendRequest(new MessageRequest(AppCore.GetComSender(), new Recipient("", "Destinazione predefinita messaggi", AppCore.HMDataSet.GetIntParam("H_Stampe_MsgPalmariID", -1)), _mapForm.LastMsgText));
 					}
 					else
 					{

@@ -11,6 +11,7 @@ namespace Garverio.Mobile.Card
 
         DS = EZ100,
         DSAndAutoDetection = ACS,
-        TranspoderIn4U = IN4U
+        TranspoderIn4U = IN4U,
+        TransponderIn4u = IN4U
     }
 }
