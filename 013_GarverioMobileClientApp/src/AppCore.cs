@@ -109,6 +109,10 @@ namespace Garverio.Mobile.ClientApp
             _comCore = new ComCore(_settings.GetValue("HostIP", "127.0.0.1"), _settings.GetValue("HostPort", Constants.DEF_HOSTPORT));
 
             _chipCardManager = new ChipCard();
+            // Reader, card and field to read, as MobileConfig sets them
+            _chipCardManager.CardRdType = (ChipCardReader.ChipCardRd.ChipCardReaderType)_settings.GetValue("SCReaderType", 1);
+            _chipCardManager.CardType = (ChipCardReader.Utils.SmartCardType)_settings.GetValue("SCCardType", (int)ChipCardReader.Utils.SmartCardType.Mifare);
+            _chipCardManager.ReadInfos = new ChipCardReader.Utils.SmartCardMapping.SmartCardFieldInfo(_settings.GetValue("SCReadOffset", 32), _settings.GetValue("SCReadLength", 2));
             _transponderIn4UCardManager = new TransponderIn4UCard(_settings.GetValue("SCReaderCOMPort", "COM1"));
 
             if (UseMessagesServer())

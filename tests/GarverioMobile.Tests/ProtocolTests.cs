@@ -247,7 +247,7 @@ namespace GarverioMobile.Tests
             error = "";
             new CloseReservationResponseParser(_session.Send(new CloseReservationRequest(5001, 101, extras, 1, "10045", "", SignaturePrintType.PrintDest)))
                 .ReadCloseError(ref error);
-            Assert.AreEqual("", error);
+            Assert.AreEqual("OK", error);
             Assert.AreEqual(1, _session.Host.Charges.Count);
             Assert.AreEqual(5001, _session.Host.Charges[0].ReservationId);
 

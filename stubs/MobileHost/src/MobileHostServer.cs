@@ -658,7 +658,7 @@ namespace MobileHost
                     charges.Add(charge);
                 }
             Charges.AddRange(charges);
-            return "";
+            return "OK";
         }
 
         #endregion
