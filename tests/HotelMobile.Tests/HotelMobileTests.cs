@@ -159,6 +159,25 @@ namespace HotelMobile.Tests
         }
 
         [Test]
+        public void CancelledExtras_FreeTheReservationWithoutCharges()
+        {
+            LogIn();
+            foreach (ListViewItem item in Reservations.Items)
+                item.Selected = item.Text.Contains("102");
+            Ui.Click(Map, "btnOpenObject_Click");
+            Ui.WaitFor(delegate { return Orders.Visible; }, "the extras of the reservation");
+            Ui.Get<TextBox>(Orders, "txtPlateCode").Text = "401";
+            Ui.Click(Orders, "btnSendPlateCode_Click");
+
+            Ui.Click(Orders, "btnNo_Click");
+
+            StringAssert.StartsWith("Annullare", _ui.MessageBoxes[0]);
+            Assert.IsFalse(Orders.Visible);
+            Ui.WaitFor(delegate { return AppCore.RequestManager.Count == 0; }, "the reservation closed on the host");
+            Assert.AreEqual(0, _host.Charges.Count);
+        }
+
+        [Test]
         public void ChargeRefusedByTheHost_StaysLockedInTheQueue()
         {
             LogIn();
