@@ -101,6 +101,7 @@ namespace MobileConfig.Tests
             reader.Disconnect();
             // ACS reader, club card, room card code at 32 (5 characters)
             Open("ProgClientType=2\r\nHostIP=127.0.0.1\r\nUseEthernet=1\r\nSCReaderType=1\r\nSCCardType=3\r\nSCReadOffset=32\r\nSCReadLength=5\r\n");
+            Assert.AreEqual("ACS", Control<ComboBox>("cmbCardReaderType").Text);
             Assert.AreEqual("CardShopClub", Control<ComboBox>("cmbTipoCard").Text);
 
             Ui.Click(_form, "btnCardReadTest_Click");

@@ -4,7 +4,7 @@ namespace Garverio.Mobile.Card{
     {
         public static string[] GetCardReadersType()
         {
-            return new string[]{CardReaderType.EZ100.ToString(), CardReaderType.ACS.ToString(), CardReaderType.IN4U.ToString()};
+            return new string[]{nameof(CardReaderType.EZ100), nameof(CardReaderType.ACS), nameof(CardReaderType.IN4U)};
         }
 
         public const CardReaderType DEF_CARDREADER_TYPE = CardReaderType.EZ100;
