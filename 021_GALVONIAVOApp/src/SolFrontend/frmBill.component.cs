@@ -146,7 +146,7 @@ namespace GALVONIA.VO.App.SolFrontend
                 if (cantidad_total < 0)
                     {
                     item.Cells[0].Value = "-1";
-                    item.Cells[2].Value = ((result.Data / order.Quantity) * -1).ToString("N2");
+                    item.Cells[2].Value = ((result.Data / (decimal)order.Quantity) * -1).ToString("N2");
                     // añadimos la cantidad manualmente (siempre a 1), para los bonos traspasados, sino al hacer bon.Actions.GetPrice siempre
                     // va a tomar la cantidad del bon original traspasado
                     // no podemos modificar la cantidad en el order, ya que esto luego modificaría su valor en el bon original al quitarlo, #7013
@@ -154,7 +154,7 @@ namespace GALVONIA.VO.App.SolFrontend
                 else
                     {
                     item.Cells[0].Value = "1";
-                    item.Cells[2].Value = (result.Data / order.Quantity).ToString("N2");
+                    item.Cells[2].Value = (result.Data / (decimal)order.Quantity).ToString("N2");
                     }
                 }
             return item;
@@ -178,11 +178,11 @@ namespace GALVONIA.VO.App.SolFrontend
                 item_price = 0;
                 if (tag.Value.Quantity < 0)
                     {
-                    item_price = result.Data / (tag.Value.Quantity) * -1;
+                    item_price = result.Data / (decimal)(tag.Value.Quantity) * -1;
                     }
                 else
                     {
-                    item_price = result.Data / (tag.Value.Quantity);
+                    item_price = result.Data / (decimal)(tag.Value.Quantity);
                     }
 
                 vatotal += item_price;
@@ -216,11 +216,11 @@ namespace GALVONIA.VO.App.SolFrontend
                     item_price = 0;
                     if (innertag.Value.Quantity < 0)
                         {
-                        item_price = result.Data / innertag.Value.Quantity * -1;
+                        item_price = result.Data / (decimal)innertag.Value.Quantity * -1;
                         }
                     else
                         {
-                        item_price = result.Data / innertag.Value.Quantity;
+                        item_price = result.Data / (decimal)innertag.Value.Quantity;
                         }
 
                     vatotal -= item_price;
@@ -405,7 +405,7 @@ namespace GALVONIA.VO.App.SolFrontend
 
                 camareros c = ((VO.BusinessLayer.Objects.Clerk)(camarero)).LantaviaObject;
 
-                _bon.Ticket = _bon.Ticket.Cobrar(c, formas_pago_seleccionadas, Device.SerialNumber, lineasCobrarAgrupadas, cambio, entrega, cabticket.enumMetodosPago.Efectivo, 0, false, () =>
+                _bon.Ticket = _bon.Ticket.Cobrar(c, formas_pago_seleccionadas, Device.SerialNumber, lineasCobrarAgrupadas, cambio, entrega, cabticket.enumMetodosPago.Junto, 0, false, () =>
                 {
                     if (device == null)
                     {

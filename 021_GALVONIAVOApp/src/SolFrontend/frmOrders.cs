@@ -25,6 +25,7 @@ using System.Linq;
 using GALVONIA.VO.App.SolFrontend.Play;
 using Castle.ActiveRecord;
 using System.Text.RegularExpressions;
+using Objects = GALVONIA.VO.BusinessLayer.Objects;
 
 namespace GALVONIA.VO.App.SolFrontend
 {
@@ -465,7 +466,7 @@ namespace GALVONIA.VO.App.SolFrontend
                 string mensajeNoPermitirModificarLinea = "";
                 if (order.LineaTicket == null)
                     return true;
-                permitirModificarLinea = order.LineaTicket.PermitirBorrarLinea(ref mensajeNoPermitirModificarLinea);
+                permitirModificarLinea = order.LineaTicket.PermitirBorrarLinea(ref mensajeNoPermitirModificarLinea, ((Account)_bon.Account).CamareroActual);
 
 
                 if (!permitirModificarLinea && mensajeNoPermitirModificarLinea != "")
@@ -748,7 +749,7 @@ namespace GALVONIA.VO.App.SolFrontend
             if (items_en_combinaciones)
             {
                 List<SideOrder> lista = new List<SideOrder>();
-                foreach (var comb in ((Order)order).Combinaciones)
+                foreach (dynamic comb in ((Order)order).Combinaciones)
                 {
 
                     SideOrder side = new SideOrder();
@@ -1358,7 +1359,7 @@ namespace GALVONIA.VO.App.SolFrontend
         void ProcessCambiaMesa(Object sender, SelectionHelper<IOrder>.DoMarkedEventArgs e)
         {
             if (!_transferHelper.IsTransferInProgress)
-                _transferHelper.DoTransfer(_bon);
+                _transferHelper.DoTransfer(new IBon[] { _bon });
         }
 
 
@@ -1688,7 +1689,7 @@ namespace GALVONIA.VO.App.SolFrontend
                    x => articulosSeleccionadosAction(x),
                    x => x.Descripcion,
 
-                    clickHandler: clickHandler
+                    cellGestureEventHandler: clickHandler
                    );
             }
             catch (Exception ex)
@@ -1801,7 +1802,7 @@ namespace GALVONIA.VO.App.SolFrontend
                    x => articulosSeleccionadosAction(x),
                    x => x.Descripcion,
 
-                clickHandler: clickHandler
+                cellGestureEventHandler: clickHandler
                    );
 
 

@@ -10,6 +10,7 @@ using GALVONIA.VO.BusinessLayer;
 using GALVONIA.VO.BusinessLayer.Actions;
 using GALVONIA.VO.BusinessLayer.Helpers;
 using GALVONIA.VO.BusinessLayer.Objects;
+using GALVONIA.POS.BusinessLayer.Generic;
 
 
 namespace GALVONIA.VO.App.SolFrontend.Logic

@@ -186,7 +186,7 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
             }
             else
             {
-                orderTodo = formMenu.Order;
+                orderTodo = (IBonOrder)formMenu.Order;
             }
 
             var result = itemMenu.Actions.CreateOrder(_OrderForm.LoggedInUser);

@@ -10,11 +10,11 @@ namespace GALVONIA.WelraNor.Hermes
     /// <summary>
     /// A Hermes terminal as the application sees it.
     /// </summary>
-    public interface IHermesDevice : ISynchronizeInvoke
+    public interface IHermesDevice : ISynchronizeInvoke, IDevice
     {
-        int SerialNumber { get; }
-        DeviceType DeviceType { get; }
-        object Tag { get; set; }
+        new int SerialNumber { get; }
+        new DeviceType DeviceType { get; }
+        new IDictionary<string, object> Tag { get; set; }
         Resources.IResources Resources { get; }
         Data.IData Data { get; }
 
@@ -210,7 +210,14 @@ namespace GALVONIA.WelraNor.Devices.Hermes
             get { return DeviceType.HermesSOL; }
         }
 
-        public object Tag { get; set; }
+        public IDictionary<string, object> Tag { get; set; }
+
+        object IDevice.Tag
+        {
+            get { return Tag; }
+            set { Tag = (IDictionary<string, object>)value; }
+        }
+
         public GALVONIA.WelraNor.Hermes.Resources.IResources Resources { get; internal set; }
         public GALVONIA.WelraNor.Hermes.Data.IData Data { get; internal set; }
 

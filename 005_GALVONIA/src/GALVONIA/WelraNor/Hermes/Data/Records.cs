@@ -46,11 +46,12 @@ namespace GALVONIA.WelraNor.Hermes.Data
         }
 
         /// <summary>
-        /// The definition of the string table: one text cell per record.
+        /// The definition of the string table: the text's id and the text, one record per text.
         /// </summary>
         public static RecordDefinition CreateStringTable()
         {
             RecordDefinition definition = new RecordDefinition("StringTable");
+            definition.AddCell("Id", CellType.Word);
             definition.AddCell("Text", CellType.Rawtext);
             return definition;
         }
@@ -102,6 +103,11 @@ namespace GALVONIA.WelraNor.Hermes.Data
             Id = id;
             Definition = definition;
             Name = name;
+        }
+
+        public RecordSet(int id, RecordDataDefinition definition, string name)
+            : this(id, (RecordDefinition)definition, name)
+        {
         }
 
         public int Id { get; private set; }
