@@ -263,6 +263,24 @@ create table fo_macrogrupos (
     primary key (idempresa, idrestaurante, idmacrogrupo)
 );
 
+create table fo_macrogrupos_grupos (
+    idempresa int not null,
+    idrestaurante int not null,
+    idmacrogrupo int not null,
+    idgrupo int not null,
+    orden int,
+    primary key (idempresa, idrestaurante, idmacrogrupo, idgrupo)
+);
+
+-- the macro-groups that each skin of the front office shows
+create table maefrontoffice_skin_macrogrupos (
+    idempresa int not null,
+    idrestaurante int not null,
+    idskin int not null,
+    idmacrogrupo int not null,
+    primary key (idempresa, idrestaurante, idskin, idmacrogrupo)
+);
+
 create table formaspago (
     idformapago int not null,
     descripcion varchar(255),

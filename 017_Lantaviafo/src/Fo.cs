@@ -194,12 +194,15 @@ namespace Lantavia.fo
                 LANTAVIASingleton.Instance._log(this.IP.ToString() + " - " + accion);
             }
 
+            lock (this) // the wait and the mark as one step: two threads must not send on the socket at once
+            {
             while (this._recibiendo)
             {
                 if (LANTAVIASingleton.Instance._log != null && accion != "Log") LANTAVIASingleton.Instance._log(this.IP.ToString() + " - En cola: " + accion);
                 System.Threading.Thread.Sleep(500);
             }
             this._recibiendo = true;
+            }
 
             System.Diagnostics.Stopwatch sp = System.Diagnostics.Stopwatch.StartNew();
 

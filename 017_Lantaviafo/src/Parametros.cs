@@ -26,6 +26,8 @@ namespace Lantavia.fo
 		{
 			string result = "";
 			RegistryKey rk_OpenKey;
+            lock (typeof(Parametros)) // Mono's registry drops a key's values when another thread closes the same key
+            {
             if (usar_current_user)
             {
                 rk_OpenKey = Registry.CurrentUser.OpenSubKey(claveRegistro);
@@ -41,6 +43,7 @@ namespace Lantavia.fo
 					result = o.ToString();
 				rk_OpenKey.Close();
 			}
+            }
 			return result;
 		}
 

@@ -24,6 +24,8 @@ namespace HermesTerminal
         public bool Visible;
         public bool Enabled = true;
         public bool Checked;
+        public byte EventType;
+        public HashSet<int> DisabledRows = new HashSet<int>();
         public List<string> Rows = new List<string>();
 
         public override string ToString()
@@ -43,6 +45,7 @@ namespace HermesTerminal
                 case 0x03: return "Panel";
                 case 0x04: return "Keyboard";
                 case 0x07: return "TabWidget";
+                case 0x40: return "DropDownMenu";
                 case 0x44: return "List";
                 case 0x45: return "Textbox";
                 case 0x46: return "ProgressBar";
@@ -64,9 +67,12 @@ namespace HermesTerminal
         const byte SHOW = 0x10, ENABLE = 0x11, SET_SIZE = 0x12, SET_LOCATION = 0x13, DESTROY = 0x14, BRING_TO_FRONT = 0x15,
             SET_STYLE = 0x21, SET_ICON = 0x22, CLEAR_ICON = 0x24, SET_BUTTONS = 0x31, SET_TEXT = 0x41, SET_TEXT_BY_ID = 0x42,
             SET_MODE = 0x45, SET_ALIGNMENT = 0x48, SET_FOCUS = 0x50, SET_VALUE = 0x52, SET_MAXLENGTH = 0x53, CHECK = 0x56,
-            SET_POSTBACK_BEHAVIOR = 0x57, SET_AUTOWRAP = 0x59, CREATE_FORM = 0x80, CREATE_WIDGET = 0x81, DO_POSTBACK = 0x82,
+            SET_POSTBACK_BEHAVIOR = 0x57, SET_AUTOWRAP = 0x59, CREATE_FORM = 0x80, CREATE_WIDGET = 0x81, DO_POSTBACK = 0x82, SET_EVENT_TYPE = 0x83,
             SET_STRING_TABLE = 0x04, APPEND_RECORD = 0x90, SET_RECORD_DEFINITION = 0x91, CLEAR_RECORDS = 0x97,
-            ENSURE_VISIBLE = 0x9d, SET_TOP_RECORD = 0x9f, ENABLE_SCROLLBAR = 0xae;
+            ENSURE_VISIBLE = 0x9d, SET_TOP_RECORD = 0x9f, ENABLE_SCROLLBAR = 0xae,
+            DROP_DOWN_MENU = 0x40, MENU_ADD_ITEM = 0x50, MENU_ENABLE_ITEM = 0x52, MENU_CLEAR = 0x23,
+            TAB_WIDGET = 0x07, TAB_ORIENTATION = 0xe1, TAB_ADD = 0xe2, TAB_REMOVE = 0xe3, TAB_SELECT = 0xe4, TAB_TEXT = 0xe5, TAB_SIZE = 0xe6,
+            TAB_AREA_SIZE = 0xe8, TAB_ICON = 0xe9, TAB_CLEAR_ICON = 0xea, EV_TAB_SELECTED = 0x30;
         const byte EV_CLICKED = 0x01, EV_GESTURE = 0x03, EV_CELL_EVENT = 0x20, EV_MESSAGEBUTTONCLICKED = 0x10, EV_TEXT = 0x41, EV_POSTBACK_COMPLETE = 0x50;
 
         private readonly object _lock = new object();
@@ -307,6 +313,34 @@ namespace HermesTerminal
                         case SET_CONFIG: p += 2; continue;
                     }
                 }
+                if (w != null && w.Type == DROP_DOWN_MENU)
+                {
+                    // a drop-down menu's items are its rows
+                    switch (cmd)
+                    {
+                        case MENU_ADD_ITEM: w.Rows.Add(Text(d, ref p)); continue;
+                        case MENU_ENABLE_ITEM: { int i = d[p++]; if (d[p++] != 0) w.DisabledRows.Remove(i); else w.DisabledRows.Add(i); continue; }
+                        case SET_TEXT: { int i = d[p++]; w.Rows[i] = Text(d, ref p); continue; }
+                        case SET_TEXT_BY_ID: { int i = d[p++]; w.Rows[i] = "#" + (ushort)Short(d, ref p); continue; }
+                        case SET_ICON: p += 3; continue;
+                        case CLEAR_ICON: p++; continue;
+                        case MENU_CLEAR: w.Rows.Clear(); w.DisabledRows.Clear(); continue;
+                    }
+                }
+                if (w != null && w.Type == TAB_WIDGET)
+                {
+                    // a tab widget's pages are its rows; Text is the selected page
+                    switch (cmd)
+                    {
+                        case TAB_ADD: w.Rows.Add(Text(d, ref p)); continue;
+                        case TAB_REMOVE: w.Rows.RemoveAt(d[p++]); continue;
+                        case TAB_SELECT: w.Text = d[p++].ToString(); continue;
+                        case TAB_TEXT: { int i = d[p++]; w.Rows[i] = Text(d, ref p); continue; }
+                        case TAB_SIZE: p += 3; continue;
+                        case TAB_ICON: p += 3; continue;
+                        case TAB_ORIENTATION: case TAB_AREA_SIZE: case TAB_CLEAR_ICON: p++; continue;
+                    }
+                }
                 switch (cmd)
                 {
                     case CREATE_FORM:
@@ -319,7 +353,10 @@ namespace HermesTerminal
                         if (cmd == CREATE_WIDGET) w.ParentId = (ushort)Short(d, ref p);
                         _widgets[w.Id] = w;
                         break;
-                    case SHOW: w.Visible = d[p++] != 0; break;
+                    case SHOW:
+                        w.Visible = d[p++] != 0;
+                        if (w.IsForm && w.Visible) _shownAt[w.Id] = ++_shows;
+                        break;
                     case ENABLE: w.Enabled = d[p++] != 0; break;
                     case SET_SIZE: w.Width = Short(d, ref p); w.Height = Short(d, ref p); break;
                     case SET_LOCATION: w.X = Short(d, ref p); w.Y = Short(d, ref p); break;
@@ -330,6 +367,7 @@ namespace HermesTerminal
                     case CLEAR_ICON: case BRING_TO_FRONT: case SET_FOCUS: break;
                     case SET_ALIGNMENT: case SET_AUTOWRAP: case SET_MODE: case SET_VALUE: case SET_POSTBACK_BEHAVIOR: p++; break;
                     case CHECK: w.Checked = d[p++] != 0; break;
+                    case SET_EVENT_TYPE: w.EventType = d[p++]; break;
                     case SET_RECORD_DEFINITION: Text(d, ref p); p++; break;
                     case CLEAR_RECORDS: w.Rows.Clear(); break;
                     case ENSURE_VISIBLE: case SET_TOP_RECORD: p += 2; break;
@@ -437,16 +475,30 @@ namespace HermesTerminal
         {
             lock (_lock)
             {
-                ScreenWidget w = _widgets.Values.Where(x => x.Name == name).OrderByDescending(x => x.Id).FirstOrDefault();
+                ScreenWidget w = Named(name);
                 return w == null ? null : w.MemberwiseCloneWidget();
             }
         }
+
+        /// <summary>
+        /// Forms use the same widget names: the one on the screen wins, on the form shown last.
+        /// </summary>
+        private ScreenWidget Named(string name)
+        {
+            Func<ScreenWidget, ScreenWidget> form = x => { ScreenWidget f; return _widgets.TryGetValue(x.ParentId, out f) && !x.IsForm ? f : x; };
+            Func<ScreenWidget, int> shownAt = x => { int n; return _shownAt.TryGetValue(form(x).Id, out n) ? n : 0; };
+            return _widgets.Values.Where(x => x.Name == name)
+                .OrderByDescending(x => x.Visible && form(x).Visible).ThenByDescending(shownAt).ThenByDescending(x => x.Id).FirstOrDefault();
+        }
+
+        private readonly Dictionary<int, int> _shownAt = new Dictionary<int, int>();
+        private int _shows;
 
         private ScreenWidget Visible(string name)
         {
             lock (_lock)
             {
-                ScreenWidget w = _widgets.Values.Where(x => x.Name == name).OrderByDescending(x => x.Id).FirstOrDefault();
+                ScreenWidget w = Named(name);
                 if (w == null)
                     throw new InvalidOperationException("No widget '" + name + "' on the screen");
                 ScreenWidget form;
@@ -466,8 +518,10 @@ namespace HermesTerminal
                 lock (_lock) w.Checked = !w.Checked;
                 SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED, (byte)(w.Checked ? 1 : 0) });
             }
-            else
+            else if (w.EventType != 2 /* POSTBACK */)
                 SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED });
+            if (w.EventType == 2 || w.EventType == 3 /* CLICK_POSTBACK */)
+                Postback(w.ParentId);
         }
 
         /// <summary>
@@ -492,6 +546,29 @@ namespace HermesTerminal
             short x = (short)(w.X + 10), y = (short)(w.Y + line * 40 + 10);
             SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CELL_EVENT, kind, (byte)line, (byte)(line >> 8), (byte)cell, (byte)region,
                 gestureType, (byte)x, (byte)(x >> 8), (byte)y, (byte)(y >> 8) });
+        }
+
+        /// <summary>
+        /// Picks an item of a drop-down menu.
+        /// </summary>
+        public void TapMenuItem(string menuName, int index)
+        {
+            ScreenWidget w = Visible(menuName);
+            if (index < 0 || index >= w.Rows.Count || w.DisabledRows.Contains(index))
+                throw new InvalidOperationException("Menu '" + menuName + "' has no enabled item " + index);
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED, (byte)index });
+        }
+
+        /// <summary>
+        /// Selects a page of a tab widget.
+        /// </summary>
+        public void TapTab(string tabsName, int index)
+        {
+            ScreenWidget w = Visible(tabsName);
+            if (index < 0 || index >= w.Rows.Count)
+                throw new InvalidOperationException("Tab widget '" + tabsName + "' has no page " + index);
+            lock (_lock) w.Text = index.ToString();
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_TAB_SELECTED, (byte)index });
         }
 
         public void Gesture(string name, byte gestureType)
@@ -567,7 +644,7 @@ namespace HermesTerminal
             {
                 terminal.PowerOn("127.0.0.1", port);
                 Console.WriteLine("Hermes terminal {0} powered on at 127.0.0.1:{1}.", serial, port);
-                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | quit");
+                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | menu NAME INDEX | tab NAME INDEX | quit");
                 string line;
                 while ((line = Console.ReadLine()) != null && line != "quit")
                 {
@@ -582,6 +659,8 @@ namespace HermesTerminal
                             case "gesture": terminal.Gesture(p[1], byte.Parse(p[2])); break;
                             case "cell": { string[] c = p[2].Split(' '); terminal.TapCell(p[1], int.Parse(c[0]), int.Parse(c[1])); break; }
                             case "msg": terminal.AnswerMessageBox(ushort.Parse(p[1])); break;
+                            case "menu": terminal.TapMenuItem(p[1], int.Parse(p[2])); break;
+                            case "tab": terminal.TapTab(p[1], int.Parse(p[2])); break;
                             default: Console.WriteLine("?"); break;
                         }
                     }
@@ -600,7 +679,7 @@ namespace HermesTerminal
         {
             return new ScreenWidget { Id = w.Id, ParentId = w.ParentId, IsForm = w.IsForm, Type = w.Type, Name = w.Name, Text = w.Text,
                 X = w.X, Y = w.Y, Width = w.Width, Height = w.Height, Visible = w.Visible, Enabled = w.Enabled, Checked = w.Checked,
-                Rows = new List<string>(w.Rows) };
+                Rows = new List<string>(w.Rows), EventType = w.EventType, DisabledRows = new HashSet<int>(w.DisabledRows) };
         }
     }
 }

@@ -207,7 +207,7 @@ namespace FrontOfficeVB6
 
     public static class Program
     {
-        /// <summary>FrontOfficeVB6.exe [port] [back-office connection string]</summary>
+        /// <summary>FrontOfficeVB6.exe [port] [back-office connection string] [sol [SOL resources path]]</summary>
         public static void Main(string[] args)
         {
             int puerto = args.Length > 0 ? int.Parse(args[0]) : 8088;
@@ -215,6 +215,16 @@ namespace FrontOfficeVB6
             using (var servidor = new ServidorFrontOffice(puerto, cadena))
             {
                 Console.WriteLine("FrontOffice VB6 stand-in listening on 127.0.0.1:" + servidor.Puerto + " (Ctrl+C to stop)");
+                if (args.Length > 2 && args[2] == "sol")
+                {
+                    var recursos = args.Length > 3 ? args[3] : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Sol");
+                    using (new AnfitrionSol(servidor, recursos))
+                    {
+                        Console.WriteLine("SOL app started with the resources in " + recursos + ". Enter closes it.");
+                        Console.ReadLine();
+                    }
+                    return;
+                }
                 Thread.Sleep(Timeout.Infinite);
             }
         }

@@ -22,7 +22,9 @@ namespace GALVONIA.WelraNor.Utils
         public OMConfig()
         {
             BaudRate = GALVONIA_BaudRate.Baud115200;
-            ServerPort = DefaultServerPort;
+            // the host's port for the terminals on the ethernet; the setting GALVONIA_SERVER_PORT moves it
+            string port = System.Environment.GetEnvironmentVariable("GALVONIA_SERVER_PORT");
+            ServerPort = string.IsNullOrEmpty(port) ? DefaultServerPort : int.Parse(port);
             LocalIpAddress = IPAddress.Loopback;
         }
 

@@ -44,6 +44,21 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         public event EventHandler Click;
         public event EventHandler<ButtonGestureEventArgs> Gesture;
 
+        private ButtonEventType _eventType = ButtonEventType.CLICK;
+
+        /// <summary>
+        /// What a tap does on the terminal: a click event, a postback of the form, or both.
+        /// </summary>
+        public ButtonEventType EventType
+        {
+            get { return _eventType; }
+            set
+            {
+                _eventType = value;
+                AddSetCommand(new byte[] { (byte)HermesFrontendCommand.SET_EVENT_TYPE, (byte)value });
+            }
+        }
+
         internal override IEnumerable<HermesFrontendEvent> AcceptingEvents
         {
             get { return new HermesFrontendEvent[] { HermesFrontendEvent.CLICKED, HermesFrontendEvent.GESTURE }; }

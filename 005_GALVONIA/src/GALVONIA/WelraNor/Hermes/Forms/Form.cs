@@ -138,6 +138,12 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             Device = device;
             ((HermesDevice)device).Frontend.CreateForm(this);
             Name = GetType().Name;
+            string layout = GetResourceFormName();
+            if (layout != null)
+            {
+                Name = layout;
+                FormLayout.Load(this, layout);
+            }
         }
 
         internal Form(IFrontend frontend, int id, string name)
@@ -199,12 +205,6 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             if (!_loaded)
             {
                 _loaded = true;
-                string layout = GetResourceFormName();
-                if (layout != null)
-                {
-                    Name = layout;
-                    FormLayout.Load(this, layout);
-                }
                 OnLoad();
                 OnLoaded();
             }
@@ -303,7 +303,9 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 
     /// <summary>
     /// Layout of a form: one widget a line, "name type left top width height [text]"; lines
-    /// starting with # are comments. The type is the widget class (Label, Button, Textbox, ...).
+    /// starting with # are comments. The type is the widget class (Label, Button, Textbox, ...);
+    /// a button's type may name its event type after a colon (Button:POSTBACK); a list's text is
+    /// the name of its record definition, a drop-down menu's text its items separated by |.
     /// </summary>
     internal static class FormLayout
     {
@@ -321,8 +323,11 @@ namespace GALVONIA.WelraNor.Hermes.Forms
                 string[] parts = l.Split(new[] { ' ', '\t' }, 7, StringSplitOptions.RemoveEmptyEntries);
                 if (parts.Length < 6)
                     throw new FormatException(path + ": " + line);
-                Type type = typeof(Widget).Assembly.GetType(typeof(Widget).Namespace + "." + parts[1], true);
+                string[] typeAndEvent = parts[1].Split(':');
+                Type type = typeof(Widget).Assembly.GetType(typeof(Widget).Namespace + "." + typeAndEvent[0], true);
                 Widget widget = (Widget)Activator.CreateInstance(type, new object[] { form });
+                if (typeAndEvent.Length > 1)
+                    ((Button)widget).EventType = (ButtonEventType)Enum.Parse(typeof(ButtonEventType), typeAndEvent[1], true);
                 widget.Name = parts[0];
                 widget.Left = int.Parse(parts[2]);
                 widget.Top = int.Parse(parts[3]);
@@ -330,6 +335,11 @@ namespace GALVONIA.WelraNor.Hermes.Forms
                 widget.Height = int.Parse(parts[5]);
                 if (parts.Length > 6 && widget is TextWidgetBase)
                     ((TextWidgetBase)widget).Text = parts[6];
+                else if (parts.Length > 6 && widget is List)
+                    ((List)widget).Group.Definition = form.Device.Resources.RecordDefinitions[parts[6]];
+                else if (parts.Length > 6 && widget is DropDownMenu)
+                    foreach (string item in parts[6].Split('|'))
+                        ((DropDownMenu)widget).MenuItems.Add(item.Trim());
                 Bind(form, widget);
             }
         }
