@@ -84,6 +84,7 @@ namespace GALVONIA.VO.App {
 
         private void InitBusinessLayer() {
             SOLApp.Instance.Log("Inicializando businesslayer...");
+            Lantavia.fo.LANTAVIASingleton.Instance.InicializarActiveRecord();
             BusinessFacade = new BusinessFacade();
             BusinessFacade.ProcessBonPrice += _facade_ProcessBonPrice;
             BusinessFacade.ProcessOrderPrice += _facade_ProcessOrderPrice;

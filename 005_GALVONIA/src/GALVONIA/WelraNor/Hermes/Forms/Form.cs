@@ -229,7 +229,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             if (Destroying != null)
                 Destroying(this, EventArgs.Empty);
             Frontend frontend = Parent as Frontend;
-            foreach (Widget child in ChildWidgets)
+            foreach (Widget child in new List<Widget>(ChildWidgets))
                 child.Destroy();
             if (frontend != null)
             {
@@ -305,7 +305,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
     /// Layout of a form: one widget a line, "name type left top width height [text]"; lines
     /// starting with # are comments. The type is the widget class (Label, Button, Textbox, ...);
     /// a button's type may name its event type after a colon (Button:POSTBACK); a list's text is
-    /// the name of its record definition, a drop-down menu's text its items separated by |.
+    /// the name of its record definition, a drop-down menu's or tab widget's text its items or pages
+    /// separated by |.
     /// </summary>
     internal static class FormLayout
     {
@@ -340,6 +341,9 @@ namespace GALVONIA.WelraNor.Hermes.Forms
                 else if (parts.Length > 6 && widget is DropDownMenu)
                     foreach (string item in parts[6].Split('|'))
                         ((DropDownMenu)widget).MenuItems.Add(item.Trim());
+                else if (parts.Length > 6 && widget is TabWidget)
+                    foreach (string page in parts[6].Split('|'))
+                        ((TabWidget)widget).Pages.Add(page.Trim());
                 Bind(form, widget);
             }
         }

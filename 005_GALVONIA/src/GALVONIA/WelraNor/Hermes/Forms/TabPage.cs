@@ -49,6 +49,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _text; }
             set
             {
+                if (_text == value)
+                    return; // the TabWidget sets the page's text back after its command
                 _text = value;
                 _tabWidget.SetTabText((byte)Index, value);
             }
@@ -59,6 +61,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _icon; }
             set
             {
+                if (Equals(_icon, value))
+                    return;
                 _icon = value;
                 if (value == null)
                     _tabWidget.ClearTabIcon((byte)Index);
@@ -72,6 +76,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _tabWidth; }
             set
             {
+                if (_tabWidth == value)
+                    return;
                 _tabWidth = value;
                 _tabWidget.SetTabWidth((byte)Index, (short)value);
             }
