@@ -549,6 +549,25 @@ namespace HermesTerminal
         }
 
         /// <summary>
+        /// Taps the button showing this text on the form shown last (buttons made in code have no name).
+        /// </summary>
+        public void TapText(string text)
+        {
+            ScreenWidget w;
+            lock (_lock)
+            {
+                Func<ScreenWidget, int> shownAt = x => { int n; return _shownAt.TryGetValue(x.ParentId, out n) ? n : 0; };
+                ScreenWidget form;
+                w = _widgets.Values.Where(x => !x.IsForm && x.Text == text && x.Visible && x.Type == 0x01
+                        && _widgets.TryGetValue(x.ParentId, out form) && form.Visible)
+                    .OrderByDescending(shownAt).FirstOrDefault();
+            }
+            if (w == null)
+                throw new InvalidOperationException("No button '" + text + "' on the screen");
+            SendBlock(SERVICE_FRONTEND, w.Id, new byte[] { EV_CLICKED });
+        }
+
+        /// <summary>
         /// Picks an item of a drop-down menu.
         /// </summary>
         public void TapMenuItem(string menuName, int index)
@@ -644,7 +663,7 @@ namespace HermesTerminal
             {
                 terminal.PowerOn("127.0.0.1", port);
                 Console.WriteLine("Hermes terminal {0} powered on at 127.0.0.1:{1}.", serial, port);
-                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | menu NAME INDEX | tab NAME INDEX | quit");
+                Console.WriteLine("Commands: dump | tap NAME | type NAME TEXT | cell LIST LINE CELL | gesture NAME TYPE | msg REASON | menu NAME INDEX | tab NAME INDEX | text BUTTON TEXT | quit");
                 string line;
                 while ((line = Console.ReadLine()) != null && line != "quit")
                 {
@@ -661,6 +680,7 @@ namespace HermesTerminal
                             case "msg": terminal.AnswerMessageBox(ushort.Parse(p[1])); break;
                             case "menu": terminal.TapMenuItem(p[1], int.Parse(p[2])); break;
                             case "tab": terminal.TapTab(p[1], int.Parse(p[2])); break;
+                            case "text": terminal.TapText(line.Substring(5)); break;
                             default: Console.WriteLine("?"); break;
                         }
                     }

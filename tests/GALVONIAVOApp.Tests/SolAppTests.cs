@@ -174,5 +174,61 @@ namespace GALVONIA.VO.App.Tests
             AbrirMesa("Mesa 3", "2");
             Console.WriteLine(_t.Dump());
         }
+
+        /// <summary>The terminal's string table (data/00FF): text ids to texts.</summary>
+        System.Collections.Generic.Dictionary<string, string> Textos()
+        {
+            var tabla = new System.Collections.Generic.Dictionary<string, string>();
+            byte[] datos;
+            if (_t.Files.TryGetValue("data/00FF", out datos))
+                foreach (var linea in System.Text.Encoding.UTF8.GetString(datos).Split('\n'))
+                {
+                    var c = linea.Split('\t');
+                    if (c.Length > 2) tabla[c[1]] = c[2];
+                }
+            return tabla;
+        }
+
+        /// <summary>A list's lines as the waiter reads them: cells joined by |, text ids shown as their texts.</summary>
+        System.Collections.Generic.List<string> Lineas(string lista)
+        {
+            var textos = Textos();
+            return Filas(_t, lista).Select(f => string.Join("|", f.Split('|').Skip(1).Select(c => c.Trim()).Select(c => textos.ContainsKey(c) && c != "" && !char.IsLetter(c[0]) && LineaEsTexto(c) ? textos[c] : c))).ToList();
+        }
+
+        static bool LineaEsTexto(string c) { int n; return int.TryParse(c, out n) && n > 0; }
+
+        int LineaCon(string lista, string texto)
+        {
+            var lineas = Lineas(lista);
+            int i = lineas.FindIndex(l => l.Split('|').Contains(texto));
+            Assert.GreaterOrEqual(i, 0, "'" + texto + "' not in " + lista + ": " + string.Join(" / ", lineas));
+            return i;
+        }
+
+        static System.Collections.Generic.List<dynamic> LineasTicket(int mesa)
+        {
+            return AccesoDatos.QueryDynamicList("select l.* from linticket l join cabticket c on c.idTPV=l.idTPV and c.idTicket=l.idTicket where c.idMesa=" + mesa + " order by l.idLinea").ToList();
+        }
+
+        [Test]
+        public void Comanda_ArticulosFormatoModificadorYMenuSeGrabanAlDarOK()
+        {
+            EntrarEnMesas();
+            AbrirMesa("Mesa 2", "2");
+            Esperar(t => Lineas("_menuCard").Count == 3, "no menu card");
+            _t.TapCell("_menuCard", LineaCon("_menuCard", "Agua"), 0);
+            Esperar(t => Lineas("_lstOrders").Count == 1, "Agua not ordered");
+            _t.TapCell("_menuCard", LineaCon("_menuCard", "Cerveza"), 0);
+            Esperar(t => t.Find("Jarra") != null || t.Screen.Any(w => w.Text == "Jarra" && w.Visible), "no formats");
+            _t.TapText("Jarra");
+            Esperar(t => Lineas("_lstOrders").Count == 2, "Cerveza not ordered");
+            Console.WriteLine(string.Join("\n", Lineas("_lstOrders")));
+            _t.Tap("_btOK");
+            Esperar(t => Visible("frmTables") && !Visible("frmOrders"), "orders not sent");
+            var lineas = LineasTicket(2);
+            Console.WriteLine(_t.Dump());
+            CollectionAssert.AreEqual(new[] { 100, 101 }, lineas.Select(l => (int)l.idarticulo).ToList());
+        }
     }
 }

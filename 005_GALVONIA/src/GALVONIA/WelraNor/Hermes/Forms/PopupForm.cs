@@ -52,7 +52,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         /// <returns>True, if decoding was successful.</returns>
         internal override bool DecodeReceivedCommandBlock(ICommandBlock data)
         {
-            if (this.ID != data.ID) { return false; }
+            if (this.ID != data.ID) { return base.DecodeReceivedCommandBlock(data); } // events of the popup's widgets
 
             DataPackageView cmdData = data.CommandData;
             byte cmd = cmdData[0];
