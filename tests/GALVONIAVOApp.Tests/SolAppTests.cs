@@ -59,6 +59,11 @@ namespace GALVONIA.VO.App.Tests
 
             _frontOffice = new ServidorFrontOffice(0, "Server=127.0.0.1;Port=3306;Database=lantavia_bo;User ID=lantavia;Password=lantavia");
             SOLApp.Instance.Logger = new LogConsola();
+            Inicializar();
+        }
+
+        static void Inicializar()
+        {
             _anfitrion = new AnfitrionSol(_frontOffice, Path.Combine(TestContext.CurrentContext.TestDirectory, "Resources", "Sol"));
         }
 
@@ -120,7 +125,7 @@ namespace GALVONIA.VO.App.Tests
         {
             Esperar(t => Filas(t, "_clerkList").Count >= 3 && t.Find("_btDoShow") != null, "no waiters");
             _t.TapCell("_clerkList", Linea("_clerkList", camarero), 1);
-            Esperar(t => t.Find("_tbPIN").Visible, "no PIN pad");
+            Esperar(t => t.Find("_tbPIN").Visible && t.Find("_btLogin").Enabled, "no PIN pad");
             _t.Type("_tbPIN", pin);
             _t.Tap("_btLogin");
         }
@@ -166,15 +171,6 @@ namespace GALVONIA.VO.App.Tests
             Esperar(t => Visible("frmOrders") && t.Find("_lblHeader").Text.StartsWith("Mesa"), "table not opened");
         }
 
-        [Test]
-        public void Mesas_MuestraLasLibresYLasAbiertas()
-        {
-            EntrarEnMesas();
-            Console.WriteLine(_t.Dump());
-            AbrirMesa("Mesa 3", "2");
-            Console.WriteLine(_t.Dump());
-        }
-
         /// <summary>The terminal's string table (data/00FF): text ids to texts.</summary>
         System.Collections.Generic.Dictionary<string, string> Textos()
         {
@@ -189,18 +185,17 @@ namespace GALVONIA.VO.App.Tests
             return tabla;
         }
 
-        /// <summary>A list's lines as the waiter reads them: cells joined by |, text ids shown as their texts.</summary>
-        System.Collections.Generic.List<string> Lineas(string lista)
+        /// <summary>A list's lines as the waiter reads them: cells joined by |, the text-or-id cell shown as its text.</summary>
+        System.Collections.Generic.List<string> Lineas(string lista, int celdaTexto)
         {
             var textos = Textos();
-            return Filas(_t, lista).Select(f => string.Join("|", f.Split('|').Skip(1).Select(c => c.Trim()).Select(c => textos.ContainsKey(c) && c != "" && !char.IsLetter(c[0]) && LineaEsTexto(c) ? textos[c] : c))).ToList();
+            return Filas(_t, lista).Select(f => f.Split('|').Skip(1).Select(c => c.Trim()).ToArray())
+                .Select(c => { if (c.Length > celdaTexto && textos.ContainsKey(c[celdaTexto])) c[celdaTexto] = textos[c[celdaTexto]]; return string.Join("|", c); }).ToList();
         }
 
-        static bool LineaEsTexto(string c) { int n; return int.TryParse(c, out n) && n > 0; }
-
-        int LineaCon(string lista, string texto)
+        int LineaCon(string lista, string texto, int celdaTexto = 0)
         {
-            var lineas = Lineas(lista);
+            var lineas = Lineas(lista, celdaTexto);
             int i = lineas.FindIndex(l => l.Split('|').Contains(texto));
             Assert.GreaterOrEqual(i, 0, "'" + texto + "' not in " + lista + ": " + string.Join(" / ", lineas));
             return i;
@@ -211,24 +206,142 @@ namespace GALVONIA.VO.App.Tests
             return AccesoDatos.QueryDynamicList("select l.* from linticket l join cabticket c on c.idTPV=l.idTPV and c.idTicket=l.idTicket where c.idMesa=" + mesa + " order by l.idLinea").ToList();
         }
 
+        /// <summary>Taps an item of the menu card; Cerveza asks its format.</summary>
+        void Pedir(string articulo, string formato = null)
+        {
+            int antes = Filas(_t, "_lstOrders").Count;
+            Esperar(t => Filas(t, "_menuCard").Count == 3, "no menu card");
+            _t.TapCell("_menuCard", LineaCon("_menuCard", articulo), 0);
+            if (formato != null)
+            {
+                Esperar(t => t.Screen.Any(w => w.Text == formato && w.Visible), "no formats");
+                _t.TapText(formato);
+            }
+            Esperar(t => Filas(t, "_lstOrders").Count == antes + 1, articulo + " not ordered");
+        }
+
+        void EnviarComanda()
+        {
+            _t.Tap("_btOK");
+            Esperar(t => Visible("frmTables") && !Visible("frmOrders"), "order not sent");
+        }
+
+        [Test]
+        public void AbrirMesa_ConElNumeroDeComensales()
+        {
+            EntrarEnMesas();
+            AbrirMesa("Mesa 1", "3");
+            Assert.AreEqual("Mesa 1", _t.Find("_lblHeader").Text);
+            var ticket = AccesoDatos.QueryDynamic("select * from cabticket where idMesa=1 and cerrado=0");
+            Assert.AreEqual(3, ticket.paxs);
+            Assert.AreEqual(1, ticket.idcamarero, "Ana");
+        }
+
+        [Test]
+        public void Mesas_MuestraLasAbiertasYLasLibres()
+        {
+            EntrarEnMesas();
+            AbrirMesa("Mesa 3", "2");
+            Pedir("Agua");
+            EnviarComanda();
+            Esperar(t => Filas(t, "_lstTables")[Linea("_lstTables", "Mesa 3")].StartsWith("Open:"), "Mesa 3 not open");
+            Assert.IsTrue(Filas(_t, "_lstTables")[Linea("_lstTables", "Terraza 10")].StartsWith("Default:"), "a free table");
+        }
+
         [Test]
         public void Comanda_ArticulosFormatoModificadorYMenuSeGrabanAlDarOK()
         {
             EntrarEnMesas();
             AbrirMesa("Mesa 2", "2");
-            Esperar(t => Lineas("_menuCard").Count == 3, "no menu card");
-            _t.TapCell("_menuCard", LineaCon("_menuCard", "Agua"), 0);
-            Esperar(t => Lineas("_lstOrders").Count == 1, "Agua not ordered");
-            _t.TapCell("_menuCard", LineaCon("_menuCard", "Cerveza"), 0);
-            Esperar(t => t.Find("Jarra") != null || t.Screen.Any(w => w.Text == "Jarra" && w.Visible), "no formats");
-            _t.TapText("Jarra");
-            Esperar(t => Lineas("_lstOrders").Count == 2, "Cerveza not ordered");
-            Console.WriteLine(string.Join("\n", Lineas("_lstOrders")));
-            _t.Tap("_btOK");
-            Esperar(t => Visible("frmTables") && !Visible("frmOrders"), "orders not sent");
+            Pedir("Agua");
+            Pedir("Cerveza", "Jarra");
+            Pedir("Ensalada");
+            CollectionAssert.AreEqual(new[] { "1|Agua||#32", "1|Cerveza||#32", "1|Ensalada||#32" }, Lineas("_lstOrders", 1));
+            // the minus of the Ensalada line (quantity 1) removes it
+            _t.TapCell("_lstOrders", 2, 0, 1, 0, 11 /* Gesture01 */);
+            Esperar(t => Filas(t, "_lstOrders").Count == 2, "line not removed");
+            EnviarComanda();
             var lineas = LineasTicket(2);
-            Console.WriteLine(_t.Dump());
             CollectionAssert.AreEqual(new[] { 100, 101 }, lineas.Select(l => (int)l.idarticulo).ToList());
+            Assert.AreEqual(2, lineas[1].formato, "Jarra");
+        }
+
+        [Test]
+        public void CambiarMesa_LlevaElTicketAOtraMesa()
+        {
+            EntrarEnMesas();
+            AbrirMesa("Mesa 4", "2");
+            Pedir("Agua");
+            _t.Tap("_btBill");
+            Esperar(t => Visible("frmBill") && Filas(t, "_lstOrders").Count > 0, "no bill");
+            _t.Tap("_btTransfer");
+            Esperar(t => Visible("dlgSelectTable") && Filas(t, "_lstTables").Count == 10, "no target tables");
+            _t.TapCell("_lstTables", Linea("_lstTables", "6"), 1);
+            Esperar(t => !Visible("dlgSelectTable") && t.Find("_lblHeader").Text.StartsWith("Mesa 6"), "ticket not moved");
+            var ticket = AccesoDatos.QueryDynamic("select * from cabticket where idMesa=6 and cerrado=0");
+            Assert.IsTrue(ticket.ok, "ticket on table 6");
+            Assert.IsFalse(AccesoDatos.QueryDynamic("select * from cabticket where idMesa=4 and cerrado=0").ok);
+        }
+
+        [Test]
+        public void Cuenta_MuestraLineasYTotalYCobraEnEfectivoConCambio()
+        {
+            EntrarEnMesas();
+            AbrirMesa("Mesa 5", "2");
+            Pedir("Agua");
+            Pedir("Agua");
+            _t.Tap("_btBill");
+            Esperar(t => Visible("frmBill") && t.Find("_lblTotalVal").Text != "0,00" && Filas(t, "_lstOrders").Count > 0, "no bill");
+            Assert.AreEqual(decimal.Parse(_t.Find("_lblTotalVal").Text), 3.00m);
+            _t.Tap("_btNext");
+            Esperar(t => Visible("dlgSelectTableGestures") && Filas(t, "_lstTables").Count == 2, "no payment methods");
+            _t.TapCell("_lstTables", Linea("_lstTables", "Efectivo"), 1, 1, 0, 8 /* LongTap: an amount */);
+            Esperar(t => Visible("frmTeclado") && t.Find("_textBox").Text != "", "no amount asked");
+            _t.Type("_textBox", "5");
+            _t.Tap("_btOK");
+            Esperar(t => t.MessageBoxVisible, "no change shown");
+            StringAssert.Contains("Cambio:2", _t.MessageBoxText.Replace(" ", ""));
+            _t.AnswerMessageBox(1);
+            Esperar(t => !Visible("frmBill"), "bill not closed");
+            var ticket = AccesoDatos.QueryDynamic("select * from cabticket where idMesa=5 order by idTicket desc");
+            Assert.AreEqual(1, ticket.cerrado);
+        }
+
+        [Test]
+        public void Bloqueo_BloqueaYDesbloqueaLaPantalla()
+        {
+            EntrarEnMesas();
+            _t.Tap("_btBloqueo");
+            Esperar(t => Visible("frmBloqueo") && t.Find("boton") != null, "screen not locked");
+            _t.Gesture("boton", 3 /* SingleClick */);
+            Esperar(t => !Visible("frmBloqueo") && Visible("frmTables"), "screen not unlocked");
+        }
+
+        [Test]
+        public void Logout_VuelveAlLoginTrasConfirmar()
+        {
+            EntrarEnMesas();
+            _t.Tap("_btLogout");
+            Esperar(t => t.MessageBoxVisible, "no confirmation");
+            _t.AnswerMessageBox(4 /* Yes */);
+            Esperar(t => !Visible("frmTables") && Visible("frmLogin"), "not logged out");
+        }
+
+        [Test]
+        public void Close_TerminaLaRedDeTerminales()
+        {
+            EntrarEnMesas();
+            _anfitrion.Dispose();
+            _anfitrion = null;
+            try
+            {
+                using (var otro = new Terminal(4999))
+                    Assert.Throws<SocketException>(() => otro.PowerOn("127.0.0.1", _puerto), "the host still listens");
+            }
+            finally
+            {
+                Inicializar();
+            }
         }
     }
 }

@@ -67,7 +67,23 @@ namespace GALVONIA.WelraNor.Hermes.Data
 
     public class RecordCell
     {
-        public object Value { get; set; }
+        private object _value;
+
+        /// <summary>
+        /// Told when the value changes (a list line sends itself anew).
+        /// </summary>
+        internal Action Changed;
+
+        public object Value
+        {
+            get { return _value; }
+            set
+            {
+                _value = value;
+                if (Changed != null)
+                    Changed();
+            }
+        }
     }
 
     public class Record : IRecord

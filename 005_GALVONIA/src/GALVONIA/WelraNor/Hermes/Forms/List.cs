@@ -91,17 +91,37 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         private ListGroup _childGroup;
         private bool _expanded;
 
+        private string _templateName;
+
         public ListItem(RecordDefinition definition)
         {
             Definition = definition;
             foreach (CellDefinition cell in definition.Cells)
-                _cells.Add(new RecordCell());
+                _cells.Add(new RecordCell { Changed = OnChanged });
             TemplateName = "Default";
         }
 
         public RecordDefinition Definition { get; private set; }
         public object Tag { get; set; }
-        public string TemplateName { get; set; }
+
+        public string TemplateName
+        {
+            get { return _templateName; }
+            set
+            {
+                _templateName = value;
+                OnChanged();
+            }
+        }
+
+        /// <summary>
+        /// A cell or the template changed: the list shows the line anew.
+        /// </summary>
+        private void OnChanged()
+        {
+            if (Group != null)
+                Group.ItemChanged();
+        }
         public ListGroup Group { get; internal set; }
 
         public IList<RecordCell> Cells
@@ -364,6 +384,11 @@ namespace GALVONIA.WelraNor.Hermes.Data
         public ListItem this[int index]
         {
             get { return _items[index]; }
+        }
+
+        internal void ItemChanged()
+        {
+            Changed();
         }
 
         private void Changed()
