@@ -34,7 +34,7 @@ insert into articulo_generico (idarticulogenerico, idarticulogalvoniasol, descri
     (200, 5, 'Ensalada', 0, 'N', 0, 10, 0, 1, 'V', 0, 2, 3, '', 'N', 'N'),
     (201, 6, 'Filete', 0, 'N', 0, 10, 0, 2, 'V', 0, 2, 4, '', 'N', 'N'),
     (202, 7, 'Flan', 0, 'N', 0, 10, 0, 3, 'V', 0, 2, 5, '', 'N', 'N'),
-    (300, 8, 'Menu del dia', 1, 'M', 0, 10, 0, 0, 'V', 0, 3, 6, '', 'N', 'N'),
+    (300, 8, 'Menu del dia', 3, 'M', 0, 10, 0, 0, 'V', 0, 3, 6, '', 'N', 'N'),
     (400, 9, 'Gin tonic', 0, 'C', 0, 10, 0, 0, 'CV', 0, 1, 1, 'S', 'N', 'N'),
     (401, 10, 'Tonica', 0, 'N', 0, 10, 0, 0, 'C', 0, 1, 1, '', 'N', 'N'),
     (402, 11, 'Limon', 0, 'N', 0, 10, 0, 0, 'C', 0, 1, 1, '', 'N', 'N'),

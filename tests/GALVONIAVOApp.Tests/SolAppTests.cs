@@ -107,6 +107,26 @@ namespace GALVONIA.VO.App.Tests
             return _t;
         }
 
+        /// <summary>A widget of the form of that name (forms use the same widget names).</summary>
+        static HermesTerminal.ScreenWidget En(Terminal t, string formulario, string nombre)
+        {
+            var pantalla = t.Screen;
+            var f = pantalla.LastOrDefault(w => w.IsForm && w.Name == formulario);
+            return f == null ? null : pantalla.LastOrDefault(w => w.ParentId == f.Id && w.Name == nombre);
+        }
+
+        static bool Habilitado(Terminal t, string nombre)
+        {
+            var w = t.Find(nombre);
+            return w != null && w.Enabled;
+        }
+
+        static string Texto(Terminal t, string nombre)
+        {
+            var w = t.Find(nombre);
+            return w == null ? null : w.Text;
+        }
+
         static System.Collections.Generic.List<string> Filas(Terminal t, string lista)
         {
             var w = t.Find(lista);
@@ -125,7 +145,7 @@ namespace GALVONIA.VO.App.Tests
         {
             Esperar(t => Filas(t, "_clerkList").Count >= 3 && t.Find("_btDoShow") != null, "no waiters");
             _t.TapCell("_clerkList", Linea("_clerkList", camarero), 1);
-            Esperar(t => t.Find("_tbPIN").Visible && t.Find("_btLogin").Enabled, "no PIN pad");
+            Esperar(t => En(t, "frmLogin", "_tbPIN") != null && En(t, "frmLogin", "_tbPIN").Visible && Habilitado(t, "_btLogin"), "no PIN pad");
             _t.Type("_tbPIN", pin);
             _t.Tap("_btLogin");
         }
@@ -165,10 +185,10 @@ namespace GALVONIA.VO.App.Tests
         void AbrirMesa(string mesa, string paxs)
         {
             _t.TapCell("_lstTables", Linea("_lstTables", mesa), 1);
-            Esperar(t => Visible("frmTeclado") && t.Find("_textBox").Text == "0", "no keyboard for the guests");
+            Esperar(t => Visible("frmTeclado") && Texto(t, "_textBox") == "0", "no keyboard for the guests");
             _t.Type("_textBox", paxs);
             _t.Tap("_btOK");
-            Esperar(t => Visible("frmOrders") && t.Find("_lblHeader").Text.StartsWith("Mesa"), "table not opened");
+            Esperar(t => Visible("frmOrders") && Texto(t, "_lblHeader").StartsWith("Mesa"), "table not opened");
         }
 
         /// <summary>The terminal's string table (data/00FF): text ids to texts.</summary>
@@ -248,6 +268,15 @@ namespace GALVONIA.VO.App.Tests
             Assert.IsTrue(Filas(_t, "_lstTables")[Linea("_lstTables", "Terraza 10")].StartsWith("Default:"), "a free table");
         }
 
+        /// <summary>Opens a group of the groups tab (Entrantes, Menus) from its root list.</summary>
+        void AbrirGrupo(string grupo)
+        {
+            _t.TapTab("_tabItems", 2);
+            Esperar(t => Filas(t, "_itemGroups").Any(f => f.Contains("| " + grupo + " |")), "no groups");
+            _t.TapCell("_itemGroups", Linea("_itemGroups", grupo), 0);
+            Esperar(t => !Filas(t, "_itemGroups").Any(f => f.Contains("| " + grupo + " |")), "group " + grupo + " not opened");
+        }
+
         [Test]
         public void Comanda_ArticulosFormatoModificadorYMenuSeGrabanAlDarOK()
         {
@@ -255,15 +284,42 @@ namespace GALVONIA.VO.App.Tests
             AbrirMesa("Mesa 2", "2");
             Pedir("Agua");
             Pedir("Cerveza", "Jarra");
+
+            // a dish with its modifiers (the right part of the line asks them)
+            AbrirGrupo("Entrantes");
+            _t.TapCell("_itemGroups", LineaCon("_itemGroups", "Filete"), 0, 2 /* region click */, 1);
+            Esperar(t => Visible("frmModificadores") && En(t, "frmModificadores", "_lstTables") != null && En(t, "frmModificadores", "_lstTables").Rows.Count == 3 && En(t, "frmModificadores", "Button137") != null, "no modifiers");
+            _t.TapCell("_lstTables", Linea("_lstTables", "Al punto"), 1);
+            Esperar(t => Habilitado(t, "Button137"), "modifier not taken");
+            _t.Tap("Button137");
+            Esperar(t => Visible("frmOrders") && !Visible("frmModificadores") && Filas(t, "_lstOrders").Count == 3, "Filete not ordered");
+
+            // the set menu: how many, then one dish a course (the menu goes on to the next course by itself)
+            AbrirGrupo("Menus");
+            _t.TapCell("_itemGroups", 0, 0);
+            Esperar(t => Visible("frmTeclado") && Texto(t, "_textBox") == "1", "no quantity of menus");
+            _t.Tap("_btOK");
+            for (int curso = 0; curso < 3; curso++)
+            {
+                Esperar(t => Visible("frmMenu") && Texto(t, "_tabs") == curso.ToString() && Filas(t, "_lista").Count > 0 && Filas(t, "_lista")[0].Contains("| 0 |"), "course " + curso + " not shown");
+                _t.TapCell("_lista", 0, 1);
+            }
+            Esperar(t => Filas(t, "_lista")[0].Contains("| 1 |"), "dessert not taken");
+            _t.Tap("_btOK");
+            Esperar(t => Visible("frmOrders") && !Visible("frmMenu") && Filas(t, "_lstOrders").Count == 4, "menu not ordered");
+
             Pedir("Ensalada");
-            CollectionAssert.AreEqual(new[] { "1|Agua||#32", "1|Cerveza||#32", "1|Ensalada||#32" }, Lineas("_lstOrders", 1));
+            CollectionAssert.AreEqual(new[] { "1|Agua||#32", "1|Cerveza||#32", "1|Filete||#32", "1|Menu del dia||#32", "1|Ensalada||#32" }, Lineas("_lstOrders", 1));
             // the minus of the Ensalada line (quantity 1) removes it
-            _t.TapCell("_lstOrders", 2, 0, 1, 0, 11 /* Gesture01 */);
-            Esperar(t => Filas(t, "_lstOrders").Count == 2, "line not removed");
+            _t.TapCell("_lstOrders", 4, 0, 1, 0, 11 /* Gesture01 */);
+            Esperar(t => Filas(t, "_lstOrders").Count == 4, "line not removed");
             EnviarComanda();
+
             var lineas = LineasTicket(2);
-            CollectionAssert.AreEqual(new[] { 100, 101 }, lineas.Select(l => (int)l.idarticulo).ToList());
+            CollectionAssert.AreEqual(new[] { 100, 101, 201, 300 }, lineas.Select(l => (int)l.idarticulo).ToList());
             Assert.AreEqual(2, lineas[1].formato, "Jarra");
+            Assert.AreEqual("Al punto", AccesoDatos.QueryDynamic("select * from linmodif where idTicket=" + lineas[2].idticket + " and idLinea=" + lineas[2].idlinea).descripcion);
+            CollectionAssert.AreEquivalent(new[] { 200, 201, 202 }, ((System.Collections.Generic.IEnumerable<dynamic>)AccesoDatos.QueryDynamicList("select * from linsubticket where idTicket=" + lineas[3].idticket + " and idLinea=" + lineas[3].idlinea)).Select(l => (int)l.idarticulogenerico).ToList());
         }
 
         [Test]
@@ -275,9 +331,9 @@ namespace GALVONIA.VO.App.Tests
             _t.Tap("_btBill");
             Esperar(t => Visible("frmBill") && Filas(t, "_lstOrders").Count > 0, "no bill");
             _t.Tap("_btTransfer");
-            Esperar(t => Visible("dlgSelectTable") && Filas(t, "_lstTables").Count == 10, "no target tables");
+            Esperar(t => Visible("dlgSelectTable") && En(t, "dlgSelectTable", "_lstTables") != null && En(t, "dlgSelectTable", "_lstTables").Rows.Count == 10, "no target tables");
             _t.TapCell("_lstTables", Linea("_lstTables", "6"), 1);
-            Esperar(t => !Visible("dlgSelectTable") && t.Find("_lblHeader").Text.StartsWith("Mesa 6"), "ticket not moved");
+            Esperar(t => !Visible("dlgSelectTable") && Texto(t, "_lblHeader").StartsWith("Mesa 6"), "ticket not moved");
             var ticket = AccesoDatos.QueryDynamic("select * from cabticket where idMesa=6 and cerrado=0");
             Assert.IsTrue(ticket.ok, "ticket on table 6");
             Assert.IsFalse(AccesoDatos.QueryDynamic("select * from cabticket where idMesa=4 and cerrado=0").ok);
@@ -291,12 +347,12 @@ namespace GALVONIA.VO.App.Tests
             Pedir("Agua");
             Pedir("Agua");
             _t.Tap("_btBill");
-            Esperar(t => Visible("frmBill") && t.Find("_lblTotalVal").Text != "0,00" && Filas(t, "_lstOrders").Count > 0, "no bill");
+            Esperar(t => Visible("frmBill") && Texto(t, "_lblTotalVal") != "0,00" && Filas(t, "_lstOrders").Count > 0, "no bill");
             Assert.AreEqual(decimal.Parse(_t.Find("_lblTotalVal").Text), 3.00m);
             _t.Tap("_btNext");
-            Esperar(t => Visible("dlgSelectTableGestures") && Filas(t, "_lstTables").Count == 2, "no payment methods");
+            Esperar(t => Visible("dlgSelectTableGestures") && En(t, "dlgSelectTableGestures", "_lstTables") != null && En(t, "dlgSelectTableGestures", "_lstTables").Rows.Count == 2, "no payment methods");
             _t.TapCell("_lstTables", Linea("_lstTables", "Efectivo"), 1, 1, 0, 8 /* LongTap: an amount */);
-            Esperar(t => Visible("frmTeclado") && t.Find("_textBox").Text != "", "no amount asked");
+            Esperar(t => Visible("frmTeclado") && Texto(t, "_textBox") != "", "no amount asked");
             _t.Type("_textBox", "5");
             _t.Tap("_btOK");
             Esperar(t => t.MessageBoxVisible, "no change shown");
@@ -343,5 +399,6 @@ namespace GALVONIA.VO.App.Tests
                 Inicializar();
             }
         }
+
     }
 }
