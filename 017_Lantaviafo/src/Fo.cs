@@ -194,7 +194,9 @@ namespace Lantavia.fo
                 LANTAVIASingleton.Instance._log(this.IP.ToString() + " - " + accion);
             }
 
-            lock (this) // the wait and the mark as one step: two threads must not send on the socket at once
+            System.Diagnostics.Stopwatch sp = System.Diagnostics.Stopwatch.StartNew();
+
+            lock (this) // one request at a time on the socket, from the wait to the answer read
             {
             while (this._recibiendo)
             {
@@ -202,9 +204,6 @@ namespace Lantavia.fo
                 System.Threading.Thread.Sleep(500);
             }
             this._recibiendo = true;
-            }
-
-            System.Diagnostics.Stopwatch sp = System.Diagnostics.Stopwatch.StartNew();
 
             string sendRawData = Newtonsoft.Json.JsonConvert.SerializeObject(param);
             string recvRawData = EnviaPeticion(sendRawData);
@@ -232,6 +231,8 @@ namespace Lantavia.fo
                     if (LANTAVIASingleton.Instance._errorProvider == null) throw ex;
                     LANTAVIASingleton.Instance._errorProvider(this, ex);
                 }
+            }
+
             }
 
             if (rst != null && accion != "Log")
