@@ -155,7 +155,7 @@ namespace Lantavia.fo
 						if (!socket_aux._zombie && socket_aux.estaOcupado()) { 
 							if (socket_aux.esMismaPeticion(accion, param))
 							{
-                                LANTAVIASingleton.Instance.Log("Reaprovecho socket " + socket_aux.IP.Port);
+                                if (accion != "Log") LANTAVIASingleton.Instance.Log("Reaprovecho socket " + socket_aux.IP.Port);
 								socket = socket_aux;
 								break;
 							}
@@ -183,7 +183,7 @@ namespace Lantavia.fo
 					foreach( SocketsVB6 socket_aux in SocketsVB6 )
 					{
 						if (!socket_aux._zombie && !socket_aux.estaOcupado()) { 
-                            LANTAVIASingleton.Instance.Log("Uso socket libre " + socket_aux.IP.Port);
+                            if (accion != "Log") LANTAVIASingleton.Instance.Log("Uso socket libre " + socket_aux.IP.Port);
 							socket = socket_aux;
 							break;
 						}
@@ -195,7 +195,7 @@ namespace Lantavia.fo
 						foreach( SocketsVB6 socket_aux in SocketsVB6 )
 						{
 							if (!socket_aux._zombie) { 
-                                LANTAVIASingleton.Instance.Log("Todos están ocupados, uso socket principal " + SocketVB6.IP.Port);
+                                if (accion != "Log") LANTAVIASingleton.Instance.Log("Todos están ocupados, uso socket principal " + SocketVB6.IP.Port);
 								socket = socket_aux;
 							}
 						}
