@@ -58,6 +58,7 @@ namespace GALVONIA.VO.App.Tests
             Environment.SetEnvironmentVariable("GALVONIA_SERVER_PORT", _puerto.ToString());
 
             _frontOffice = new ServidorFrontOffice(0, "Server=127.0.0.1;Port=3306;Database=lantavia_bo;User ID=lantavia;Password=lantavia");
+            // the app's log lines go to the test output through its logging hook, not one by one to the FrontOffice
             SOLApp.Instance.Logger = new LogConsola();
             Inicializar();
         }
