@@ -98,7 +98,7 @@ namespace GALVONIA.VO.App {
 
                 //Opcionalmente elimina los checksums cesta vez, re-enviando todo de nuevo.
                 if (resetChkSums) {
-                    string[] filePaths = Directory.GetFiles(Business.ResourcesPath, "*.chksum.txt");
+                    string[] filePaths = Directory.GetFiles(Business.ApplicationStartPath, "*.chksum.txt"); // PowerOn writes them there
                     foreach (string filePath in filePaths)
                         File.Delete(filePath);
                 }
