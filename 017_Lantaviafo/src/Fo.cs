@@ -194,14 +194,16 @@ namespace Lantavia.fo
                 LANTAVIASingleton.Instance._log(this.IP.ToString() + " - " + accion);
             }
 
+            System.Diagnostics.Stopwatch sp = System.Diagnostics.Stopwatch.StartNew();
+
+            lock (this) // one request at a time on the socket, from the wait to the answer read
+            {
             while (this._recibiendo)
             {
                 if (LANTAVIASingleton.Instance._log != null && accion != "Log") LANTAVIASingleton.Instance._log(this.IP.ToString() + " - En cola: " + accion);
                 System.Threading.Thread.Sleep(500);
             }
             this._recibiendo = true;
-
-            System.Diagnostics.Stopwatch sp = System.Diagnostics.Stopwatch.StartNew();
 
             string sendRawData = Newtonsoft.Json.JsonConvert.SerializeObject(param);
             string recvRawData = EnviaPeticion(sendRawData);
@@ -229,6 +231,8 @@ namespace Lantavia.fo
                     if (LANTAVIASingleton.Instance._errorProvider == null) throw ex;
                     LANTAVIASingleton.Instance._errorProvider(this, ex);
                 }
+            }
+
             }
 
             if (rst != null && accion != "Log")

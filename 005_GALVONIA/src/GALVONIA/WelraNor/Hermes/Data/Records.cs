@@ -46,11 +46,12 @@ namespace GALVONIA.WelraNor.Hermes.Data
         }
 
         /// <summary>
-        /// The definition of the string table: one text cell per record.
+        /// The definition of the string table: the text's id and the text, one record per text.
         /// </summary>
         public static RecordDefinition CreateStringTable()
         {
             RecordDefinition definition = new RecordDefinition("StringTable");
+            definition.AddCell("Id", CellType.Word);
             definition.AddCell("Text", CellType.Rawtext);
             return definition;
         }
@@ -66,7 +67,23 @@ namespace GALVONIA.WelraNor.Hermes.Data
 
     public class RecordCell
     {
-        public object Value { get; set; }
+        private object _value;
+
+        /// <summary>
+        /// Told when the value changes (a list line sends itself anew).
+        /// </summary>
+        internal Action Changed;
+
+        public object Value
+        {
+            get { return _value; }
+            set
+            {
+                _value = value;
+                if (Changed != null)
+                    Changed();
+            }
+        }
     }
 
     public class Record : IRecord
@@ -102,6 +119,11 @@ namespace GALVONIA.WelraNor.Hermes.Data
             Id = id;
             Definition = definition;
             Name = name;
+        }
+
+        public RecordSet(int id, RecordDataDefinition definition, string name)
+            : this(id, (RecordDefinition)definition, name)
+        {
         }
 
         public int Id { get; private set; }

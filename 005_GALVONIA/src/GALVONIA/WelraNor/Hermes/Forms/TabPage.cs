@@ -50,7 +50,7 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             set
             {
                 if (_text == value)
-                    return;
+                    return; // the TabWidget sets the page's text back after its command
                 _text = value;
                 _tabWidget.SetTabText((byte)Index, value);
             }
@@ -61,6 +61,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _icon; }
             set
             {
+                if (Equals(_icon, value))
+                    return;
                 _icon = value;
                 if (value == null)
                     _tabWidget.ClearTabIcon((byte)Index);
@@ -74,6 +76,8 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             get { return _tabWidth; }
             set
             {
+                if (_tabWidth == value)
+                    return;
                 _tabWidth = value;
                 _tabWidget.SetTabWidth((byte)Index, (short)value);
             }
