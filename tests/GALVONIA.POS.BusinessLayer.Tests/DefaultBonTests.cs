@@ -162,6 +162,15 @@ namespace GALVONIA.POS.BusinessLayer.Tests
             bon.ProcessCommands(new List<ICommand> { move });
             CollectionAssert.AreEqual(new object[] { 3 }, bon.Orders.Select(o => o.ID).ToArray());
             CollectionAssert.AreEqual(new object[] { 1 }, other.Orders.Select(o => o.ID).ToArray());
+            Assert.AreSame(other, first.Parent);
+
+            // saved and loaded, each order names the bon it stands on
+            _builder.Persistor.PersistBon(bon, false);
+            _builder.Persistor.PersistBon(other, false);
+            _builder.Persistor = NewPersistor();
+            foreach (IBon back in _builder.Persistor.RestoreOpenBons())
+                foreach (IOrder order in back.Orders)
+                    Assert.AreSame(back, order.Parent, "order " + order.ID);
         }
     }
 }

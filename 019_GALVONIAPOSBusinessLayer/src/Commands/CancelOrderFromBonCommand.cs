@@ -82,6 +82,7 @@ public class CancelOrderFromBonCommand : ICancelOrderFromBonCmd
     }
     else
     {
+      this.Order.Parent = bon;
       lock(bon.OrdersList)
       {
         for (int m = 0; m < bon.OrdersList.Count; m++)

@@ -57,6 +57,7 @@ namespace GALVONIA.POS.BusinessLayer.Commands
 					if (source.OrdersList.Remove(Order))
 					{
 						target.OrdersList.Add(Order);
+						Order.Parent = target;
 						// set bons dirty flag
 						target.IsModified = true;
 						source.IsModified = true;
