@@ -20,6 +20,8 @@ namespace Garverio.Sockets
         public event LogEvent OnLog;
 
         private const int BUFFER_SIZE = 8192;
+        // codepage a 8 bit (Windows-1252) dei testi e dei registratori
+        private static readonly Encoding _encoding = Encoding.GetEncoding(1252);
 
         private string _ip;
         private int _port;
@@ -139,7 +141,7 @@ namespace Garverio.Sockets
                 return;
             }
 
-            string data = Encoding.ASCII.GetString(state.Buffer, 0, bytesRead);
+            string data = _encoding.GetString(state.Buffer, 0, bytesRead);
             try
             {
                 DoDataReceived(state.Handler, ref data);
@@ -180,7 +182,7 @@ namespace Garverio.Sockets
             if (string.IsNullOrEmpty(data))
                 return;
             DoOnLog("Inviato a " + handler.RemoteEndPoint + ": " + data);
-            handler.Send(Encoding.ASCII.GetBytes(data));
+            handler.Send(_encoding.GetBytes(data));
         }
 
         protected void DoOnLog(string data)
