@@ -98,6 +98,7 @@ namespace Garverio.Mobile.ClientApp
             // cmbDest
             // 
             this.cmbDest.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.cmbDest.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDest.Font = new System.Drawing.Font("Tahoma", 14F, System.Drawing.FontStyle.Regular);
             this.cmbDest.Location = new System.Drawing.Point(292, 165);
             this.cmbDest.Name = "cmbDest";

@@ -143,6 +143,25 @@ namespace HotelMobile.Tests
         }
 
         [Test]
+        public void TypedPrintDestination_IsRefused()
+        {
+            _ui.Dialogs["LoginForm"] = delegate(Form login)
+            {
+                Ui.Get<TextBox>(login, "txtPassword").Text = "test";
+                Ui.Get<ComboBox>(login, "cmbDest").Text = "Terrazza";
+                // posted, so that the refusal's message box is answered by the next tick
+                login.BeginInvoke(new MethodInvoker(delegate
+                {
+                    Ui.Click(login, "btnLogin_Click");
+                    Ui.Click(login, "btnCancel_Click");
+                }));
+            };
+            Start();
+            Ui.WaitFor(delegate { return _ui.MessageBoxes.Contains("Selezionare una destinazione di stampa"); }, "the refusal");
+            Assert.IsNull(AppCore.LoggedOperator);
+        }
+
+        [Test]
         public void ChargedExtras_ReachTheHost_AndTheReservationIsFreed()
         {
             LogIn();
