@@ -83,6 +83,9 @@ namespace ECRHost
                 CRServer.Stop();
             if (LogManager != null)
                 LogManager.Add(string.Format(Properties.Resources.APP_RESTARTING, Application.ProductName));
+            foreach (Form form in Application.OpenForms)
+                if (form is MainForm)
+                    ((MainForm)form).HideTrayIcon();
             Application.Restart();
         }
     }
