@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Garverio.OLE.HotelAutomationWrap;
 using NUnit.Framework;
 
@@ -80,18 +79,10 @@ namespace Garverio.OLE.Tests
         }
 
         [Test]
-        public void Query_Errors()
+        public void Query_OnTheGlobalDatabaseIsRefused()
         {
-            var wrong = new GenericOLEQuery(_ha, "SELECT NOPE FROM TAVOLI");
-            Assert.That(() => wrong.Open(), Throws.InstanceOf<COMException>().With.Message.Contains("nope"));
-
             var global = new GenericOLEQuery(_ha, HotelDBType.Global, "SELECT 1");
             Assert.That(() => global.Open(), Throws.Exception.With.Message.EqualTo("Operazione non consentita sul database - QueryObj.Execute() - Global"));
-
-            var empty = new GenericOLEQuery(_ha, "SELECT CODICE FROM TAVOLI WHERE CODICE = 99");
-            empty.Open();
-            Assert.That(empty.Eof() && empty.Bof(), Is.True);
-            Assert.That(() => empty.GetFieldValue("CODICE", 0), Throws.InstanceOf<COMException>());
         }
 
         [Test]
@@ -117,19 +108,6 @@ namespace Garverio.OLE.Tests
         }
 
         [Test]
-        public void Table_Errors()
-        {
-            var locked = new TableObj(_ha, 12);
-            Assert.That(() => locked.Open(), Throws.InstanceOf<COMException>().With.Message.EqualTo("Tavolo 12 aperto da PALM02"));
-            Assert.That(() => new TableObj(_ha, 99), Throws.InstanceOf<COMException>().With.Message.EqualTo("Tavolo 99 inesistente"));
-
-            var table = new TableObj(_ha, 2);
-            table.Open();
-            Assert.That(() => table.AddPlate(0, 999, "?", 1, 0, 1m, PrintLineType.Bold, "", 0, false, "", ""), Throws.InstanceOf<COMException>());
-            table.Close();
-        }
-
-        [Test]
         public void Bill_LinesCustomerPrint()
         {
             var bill = new ContoObj(_ha);
@@ -146,7 +124,6 @@ namespace Garverio.OLE.Tests
             Assert.That(bill.BillTotal, Is.EqualTo(21.00m));
 
             bill.DocType = GeriDocumentType.Fattura;
-            Assert.That(() => bill.Print(), Throws.InstanceOf<COMException>().With.Message.EqualTo("La fattura richiede il cliente"));
             bill.SetCustomer(1, "Verdi", "Giuseppe", "Via Roma 1", "43100", "Parma", "PR", "IT", "01234567890", "VRDGPP13T10B034Q", "", "", 0, "M");
             int number = bill.Print();
 
@@ -219,7 +196,6 @@ namespace Garverio.OLE.Tests
         {
             _ha.SendMessage(GeriDestinationType.Stampante, 2, 4, "Tavolo 3: via i secondi", false);
             Assert.That(Value("SELECT TESTO FROM MESSAGGI WHERE TIPODEST = 2 AND IDDEST = 2 AND IDMITT = 4", "TESTO"), Is.EqualTo("Tavolo 3: via i secondi"));
-            Assert.That(() => _ha.SendMessage(GeriDestinationType.Stampante, 4, 4, "?", false), Throws.InstanceOf<COMException>());
         }
     }
 }

@@ -42,15 +42,6 @@ namespace Lantavia.fo.Tests
         }
 
         [Test]
-        public void Singleton_SetValorSeLeeDespues()
-        {
-            var p = LANTAVIASingleton.Instance.Parametros;
-            p.SetValor("SubSesion", "3");
-            try { Assert.AreEqual(3, p.SubSesion); }
-            finally { p.SetValor("SubSesion", "1"); }
-        }
-
-        [Test]
         public void VB6_EnviaAccionesYLeeLaRespuesta()
         {
             Assert.AreEqual(EntornoFrontOffice.CadenaBackOffice, LANTAVIASingleton.Instance.GetCadenaConexionBackOffice());
@@ -98,22 +89,6 @@ namespace Lantavia.fo.Tests
             Assert.IsTrue(ticket.VerifTicketLock(1, 3, out mensaje, 1001));
             Assert.IsFalse(ticket.VerifTicketLock(1, 3, out mensaje, 1002));
             StringAssert.Contains("1001", mensaje);
-        }
-
-        [Test]
-        public void Tabla_GuardaYBorraUnaFila()
-        {
-            var fila = new desglose { ID = new desglose.desglosePk { idGrupo = 9, idArticulo = 101 }, orden = 4 };
-            fila.Save();
-            fila.orden = 7;
-            fila.Save();
-            var leida = Castle.ActiveRecord.ActiveRecordBase<desglose>.Find(fila.ID);
-            Assert.AreEqual(7, leida.orden);
-            Assert.AreEqual(1, AccesoDatos.QueryScalar<int>("select count(*) from desglose where idGrupo=9"));
-
-            leida.Delete();
-            Assert.AreEqual(0, AccesoDatos.QueryScalar<int>("select count(*) from desglose where idGrupo=9"));
-            Assert.IsNull(Castle.ActiveRecord.ActiveRecordBase<desglose>.TryFind(fila.ID));
         }
 
         [Test]

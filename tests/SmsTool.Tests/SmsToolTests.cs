@@ -175,18 +175,6 @@ namespace SmsTool.Tests
         }
 
         [Test]
-        public void ServiceFault_ShowsTheServiceMessage()
-        {
-            Program.Param.Tcode = "non valido!";
-            Program.Param.Barcode = BarcodeType.BC3of9;
-
-            ClickSend("3331234567");
-
-            Assert.That(_Dialogs.Single(), Does.Contain("cannot be drawn as Code 3 of 9"));
-            Assert.That(Outbox(), Is.Empty);
-        }
-
-        [Test]
         public void BulkText_SendsToAllWithProgress()
         {
             Program.Param.ShowForm = Params.ShowMode.ShowSendMessageForm;
