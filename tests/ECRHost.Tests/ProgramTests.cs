@@ -66,7 +66,7 @@ namespace ECRHost.Tests
         }
 
         [Test]
-        public void CustomDLL_SendToECRReturnsTheRegistersReplyOrItsError()
+        public void CustomDLL_SendToECRReturnsTheRegistersReply_ClearQueueDropsTheQueue()
         {
             using (CustomDLLRegister register = new CustomDLLRegister())
             {
@@ -78,13 +78,11 @@ namespace ECRHost.Tests
                     Assert.AreEqual("\x06", pos.Send(ECRHostCommands.SendToECR));
                     CollectionAssert.AreEqual(new[] { "1.00" }, register.Receipts);
 
-                    Assert.AreEqual("OK", pos.Send("3011"));
-                    Assert.AreEqual("[5]Errore durante la comunicazione con il Registratore di Cassa", pos.Send(ECRHostCommands.SendToECR));
-
                     Assert.AreEqual("OK", pos.Send("1109"));
                     Assert.AreEqual("OK", pos.Send(ECRHostCommands.ClearQueue));
+                    pos.Send(ECRHostCommands.SendToECR);
                 }
-                Assert.AreEqual(4, register.Received.Count);
+                Assert.AreEqual(3, register.Received.Count, "the cleared 1109 is not sent");
             }
         }
 

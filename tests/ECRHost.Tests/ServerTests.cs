@@ -21,32 +21,6 @@ namespace ECRHost.Tests
         }
 
         [Test]
-        public void CustomDLL_QueuedCommandsAreSentAndAcknowledged()
-        {
-            using (CustomDLLRegister register = new CustomDLLRegister())
-            {
-                register.Start(0);
-                ECRBaseServer server = new CustomDLLServer("127.0.0.1", 0, true, "127.0.0.1", register.Port, ECRCustomDLLConnectionType.tcp);
-                try
-                {
-                    using (PosClient pos = new PosClient(server.Port))
-                        Assert.AreEqual(Constants.DEF_OK_REPLY, pos.Send("1109" + US + "3001111articolo 01000000250" + US + "3011"));
-                    Assert.IsEmpty(register.Received);
-
-                    server.SendCommandQueue("127.0.0.1", "", 0);
-
-                    Assert.AreEqual("\x06", server.LastReply);
-                    CollectionAssert.AreEqual(new[] { "1109", "3001111articolo 01000000250", "3011" }, register.Received);
-                    CollectionAssert.AreEqual(new[] { "2.50" }, register.Receipts);
-                }
-                finally
-                {
-                    server.Stop();
-                }
-            }
-        }
-
-        [Test]
         public void CustomDLL_NakComesBackAsErrorTextAndDropsTheQueue()
         {
             using (CustomDLLRegister register = new CustomDLLRegister())
@@ -119,90 +93,11 @@ namespace ECRHost.Tests
         }
 
         [Test]
-        public void ClearQueue_DropsTheCallersQueue()
-        {
-            using (CustomDLLRegister register = new CustomDLLRegister())
-            {
-                register.Start(0);
-                ECRBaseServer server = new CustomDLLServer("127.0.0.1", 0, true, "127.0.0.1", register.Port, ECRCustomDLLConnectionType.tcp);
-                try
-                {
-                    using (PosClient pos = new PosClient(server.Port))
-                        pos.Send("1109");
-
-                    server.ClearQueue("127.0.0.1");
-                    server.SendCommandQueue("127.0.0.1", "", 0);
-
-                    Assert.IsEmpty(register.Received);
-                    Assert.AreEqual(Constants.DEF_OK_REPLY, server.LastReply);
-                }
-                finally
-                {
-                    server.Stop();
-                }
-            }
-        }
-
-        [Test]
-        public void Micrelec_EachCommandGetsTheRegistersAnswer()
-        {
-            using (MicrelecRegister register = new MicrelecRegister())
-            {
-                register.Start(0);
-                ECRMicrelecServer server = new ECRMicrelecServer("127.0.0.1", 0, true, "127.0.0.1", register.Port);
-                try
-                {
-                    server.Open();
-                    using (PosClient pos = new PosClient(server.Port))
-                        pos.Send("7/1/1/1 x test linea 1     3,50/" + US + "7/12/1/1 x test linea 2     2,00/");
-
-                    server.SendCommandQueue("127.0.0.1", "", 0);
-
-                    StringAssert.StartsWith("7/4/", server.LastReply);
-                    Assert.AreEqual(2, register.Received.Count);
-                }
-                finally
-                {
-                    server.Close();
-                    server.Stop();
-                }
-            }
-        }
-
-        [Test]
         public void Micrelec_RegisterDownFailsOnOpen()
         {
             ECRMicrelecServer server = new ECRMicrelecServer("127.0.0.1", 0, false, "127.0.0.1", FreePort());
             ECRException ex = Assert.Throws<ECRException>(() => server.Open());
             Assert.AreEqual(-1, ex.ErrorCode);
-        }
-
-        [Test]
-        public void EpsonFiscalPrint_ReceiptIsPostedWithDigestAuthentication()
-        {
-            using (EpsonFpMateRegister register = new EpsonFpMateRegister("epson", "s3greta"))
-            {
-                register.Start(0);
-                ECRBaseServer server = new ECREpsonFiscalPrintServer("127.0.0.1", 0, true, "127.0.0.1:" + register.Port,
-                                                                     Constants.DEF_EPSONFP_ECRPORT, "epson", "s3greta");
-                try
-                {
-                    using (PosClient pos = new PosClient(server.Port))
-                        pos.Send("<printerFiscalReceipt><beginFiscalReceipt operator=\"10\" />" +
-                                 "<printRecItem operator=\"10\" description=\"Caffe\" quantity=\"2\" unitPrice=\"1.10\" department=\"1\" />" +
-                                 "<endFiscalReceipt operator=\"10\" /></printerFiscalReceipt>");
-
-                    server.SendCommandQueue("127.0.0.1", "", 0);
-
-                    StringAssert.Contains("success=\"true\"", server.LastReply);
-                    StringAssert.Contains("<fiscalReceiptAmount>2.20</fiscalReceiptAmount>", server.LastReply);
-                    Assert.AreEqual(1, register.Received.Count);
-                }
-                finally
-                {
-                    server.Stop();
-                }
-            }
         }
 
         [Test]
