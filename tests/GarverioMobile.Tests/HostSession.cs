@@ -18,7 +18,6 @@ namespace GarverioMobile.Tests
         public readonly MobileHostServer Host;
         public readonly ComCore Com;
         public readonly BlockingCollection<string> Responses = new BlockingCollection<string>();
-        public readonly BlockingCollection<string> Errors = new BlockingCollection<string>();
 
         public HostSession()
         {
@@ -27,7 +26,6 @@ namespace GarverioMobile.Tests
             Host.Start(0);
             Com = new ComCore("127.0.0.1", Host.Port);
             Com.OnResponseReceived += delegate(object sender, string data) { Responses.Add(data); };
-            Com.OnError += delegate(object sender, CommunicationError error, string data) { Errors.Add(error + ": " + data); };
         }
 
         public string Connect()

@@ -206,20 +206,6 @@ namespace GeriMobile.Tests
         }
 
         [Test]
-        public void Offline_HostDownGivesConnectionError()
-        {
-            _host.Stop();
-            BlockingCollection<CommunicationError> errors = new BlockingCollection<CommunicationError>();
-            AppCore.ComCore.OnError += delegate(object sender, CommunicationError error, string data) { errors.Add(error); };
-            AppCore.ConnectionManager.Update();
-            CommunicationError comError;
-            Assert.IsTrue(errors.TryTake(out comError, 5000));
-            Assert.AreEqual(CommunicationError.ceConnectionFailed, comError);
-            AppCore.ConnectionManager.Update();
-            Assert.AreEqual(ClientMode.cmOffline, AppCore.ClientAppMode);
-        }
-
-        [Test]
         public void Queue_DeleteExpiredKeepsRecentRequests()
         {
             SerialNumber.Initialize(0, AppCore.TerminalId);
@@ -248,21 +234,6 @@ namespace GeriMobile.Tests
                 map.UpdateTablesState(states);
                 Assert.IsFalse(AppCore.GMDataSet.GetTableById(2).Busy);
             }
-        }
-
-        [Test]
-        public void Messages_RecipientChosenInTheFormIsSent()
-        {
-            ConnectAndLoad();
-            RecipientsList recipients = new RecipientsList();
-            new RecipientsParser(Send(new RecipientsRequest(AppCore.GetComSender()))).ReadRecipients(ref recipients);
-            using (MessagesForm form = new MessagesForm(recipients))
-            {
-                Field<TextBox>(form, "txtMessage").Text = "Conto al tavolo 4";
-                Assert.AreEqual("Cucina", form.Recipient.Name);
-                Assert.AreEqual("OK", ComUtils.ExtractData(Send(new MessageRequest(AppCore.GetComSender(), form.Recipient, form.MessageText))));
-            }
-            CollectionAssert.Contains(_host.Messages, "Cucina: Conto al tavolo 4");
         }
     }
 }

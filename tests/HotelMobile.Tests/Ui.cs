@@ -75,20 +75,6 @@ namespace HotelMobile.Tests
             return (T)Get(target, name);
         }
 
-        public static void Set(object target, string name, object value)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any);
-                if (f != null)
-                {
-                    f.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new MissingMemberException(target.GetType().Name, name);
-        }
-
         /// <summary>Calls an event handler or method of a form, as a click would</summary>
         public static void Click(object target, string method)
         {
