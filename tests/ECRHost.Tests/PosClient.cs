@@ -17,11 +17,11 @@ namespace ECRHost.Tests
 
         public string Send(string message)
         {
-            byte[] data = Encoding.ASCII.GetBytes(message);
+            byte[] data = Encoding.GetEncoding(1252).GetBytes(message);
             _client.GetStream().Write(data, 0, data.Length);
             byte[] buffer = new byte[8192];
             int n = _client.GetStream().Read(buffer, 0, buffer.Length);
-            return Encoding.ASCII.GetString(buffer, 0, n);
+            return Encoding.GetEncoding(1252).GetString(buffer, 0, n);
         }
 
         public void Dispose()

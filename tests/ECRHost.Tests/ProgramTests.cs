@@ -81,8 +81,12 @@ namespace ECRHost.Tests
                     Assert.AreEqual("OK", pos.Send("1109"));
                     Assert.AreEqual("OK", pos.Send(ECRHostCommands.ClearQueue));
                     pos.Send(ECRHostCommands.SendToECR);
+                    Assert.AreEqual(3, register.Received.Count, "the cleared 1109 is not sent");
+
+                    // the register's error text reaches the POS in the registers' code page
+                    Assert.AreEqual("OK", pos.Send("1109" + US + "3001111articolo 0100000010X"));
+                    Assert.AreEqual("[3]Uno dei parametri attuali non è ammissibile in questa procedura", pos.Send(ECRHostCommands.SendToECR));
                 }
-                Assert.AreEqual(3, register.Received.Count, "the cleared 1109 is not sent");
             }
         }
 
