@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using GALVONIA.WelraNor.Settings;
 using Com.Fenvivia.Danube.Systemcenteragent.Protobuf;
+using GALVONIA.WelraNor.Devices.Rubicon;
 
 namespace GALVONIA.WelraNor.Devices.Galvonia7
 {

@@ -5,19 +5,6 @@ using Com.Fenvivia.Danube.Systemcenteragent.Protobuf;
 
 namespace GALVONIA.WelraNor.Devices.Galvonia7
 {
-    internal interface IRubiconChannel
-    {
-        /// <summary>
-        /// A stream for writing requests to the Galvonia 7 device
-        /// </summary>
-        Stream GetRequestStream();
-
-        /// <summary>
-        /// A stream for reading responses from the Galvonia 7 device
-        /// </summary>
-        Stream GetResponseStream();
-    }
-
     /// <summary>
     /// What an upload puts on the Galvonia 7.
     /// </summary>

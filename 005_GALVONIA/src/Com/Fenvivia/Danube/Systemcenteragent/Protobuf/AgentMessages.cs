@@ -2,101 +2,6 @@
 namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
 {
 
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"SendFileRequest")]
-  internal class SendFileRequest : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private string _destination_path = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"destination_path", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string DestinationPath
-    {
-      get { return _destination_path; }
-      set { _destination_path = value; }
-    }
-
-    private long _file_size = 0L;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"file_size", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((long)0L)]
-    public long FileSize
-    {
-      get { return _file_size; }
-      set { _file_size = value; }
-    }
-
-    private byte[] _file_content = null;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"file_content", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public byte[] FileContent
-    {
-      get { return _file_content; }
-      set { _file_content = value; }
-    }
-
-    private ChunkType _chunk_type = ChunkType.CHUNKOTHER;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"chunk_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(ChunkType.CHUNKOTHER)]
-    public ChunkType ChunkType
-    {
-      get { return _chunk_type; }
-      set { _chunk_type = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"InstallFirmwareRequest")]
-  internal class InstallFirmwareRequest : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private string _package_url = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"package_url", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string PackageUrl
-    {
-      get { return _package_url; }
-      set { _package_url = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"InstallAppRequest")]
-  internal class InstallAppRequest : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private string _package_url = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"package_url", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string PackageUrl
-    {
-      get { return _package_url; }
-      set { _package_url = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"UninstallAppRequest")]
-  internal class UninstallAppRequest : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private string _name = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string Name
-    {
-      get { return _name; }
-      set { _name = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"SetEmulationMenuCardRequest")]
   internal class SetEmulationMenuCardRequest : global::ProtoBuf.IExtensible
   {
@@ -330,74 +235,6 @@ namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
   internal class SetDeviceNameRequest : global::ProtoBuf.IExtensible
   {
     private global::ProtoBuf.IExtension extensionObject;
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"SendFileResponse")]
-  internal class SendFileResponse : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private Result _result = null;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"result", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public Result Result
-    {
-      get { return _result; }
-      set { _result = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"InstallFirmwareResponse")]
-  internal class InstallFirmwareResponse : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private Result _result = null;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"result", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public Result Result
-    {
-      get { return _result; }
-      set { _result = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"InstallAppResponse")]
-  internal class InstallAppResponse : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private Result _result = null;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"result", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public Result Result
-    {
-      get { return _result; }
-      set { _result = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"UninstallAppResponse")]
-  internal class UninstallAppResponse : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private Result _result = null;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"result", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public Result Result
-    {
-      get { return _result; }
-      set { _result = value; }
-    }
-
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -793,50 +630,6 @@ namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"FileInfo")]
-  internal class FileInfo : global::ProtoBuf.IExtensible
-  {
-    private global::ProtoBuf.IExtension extensionObject;
-    private FileInfoType _type = FileInfoType.FILE;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(FileInfoType.FILE)]
-    public FileInfoType Type
-    {
-      get { return _type; }
-      set { _type = value; }
-    }
-
-    private string _name = "";
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string Name
-    {
-      get { return _name; }
-      set { _name = value; }
-    }
-
-    private long _file_size = 0L;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"file_size", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((long)0L)]
-    public long FileSize
-    {
-      get { return _file_size; }
-      set { _file_size = value; }
-    }
-
-    private int _md5hash = 0;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"md5hash", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(0)]
-    public int Md5hash
-    {
-      get { return _md5hash; }
-      set { _md5hash = value; }
-    }
-
-    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-
   [global::ProtoBuf.ProtoContract(Name = @"ChunkType")]
   internal enum ChunkType
   {
@@ -860,19 +653,6 @@ namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
   {
     [global::ProtoBuf.ProtoEnum(Name = @"NONE", Value = 0)]
     NONE = 0,
-  }
-
-  [global::ProtoBuf.ProtoContract(Name = @"DeviceType")]
-  internal enum DeviceType
-  {
-    [global::ProtoBuf.ProtoEnum(Name = @"STANDARD", Value = 0)]
-    STANDARD = 0,
-    [global::ProtoBuf.ProtoEnum(Name = @"PROFESSIONAL", Value = 1)]
-    PROFESSIONAL = 1,
-    [global::ProtoBuf.ProtoEnum(Name = @"MSR", Value = 2)]
-    MSR = 2,
-    [global::ProtoBuf.ProtoEnum(Name = @"BARCODE", Value = 3)]
-    BARCODE = 3,
   }
 }
 

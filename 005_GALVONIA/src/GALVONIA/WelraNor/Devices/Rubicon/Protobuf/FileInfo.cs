@@ -1,4 +1,4 @@
-namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
+namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
 {
     using ProtoBuf;
     using System;
@@ -15,7 +15,7 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
         /// <summary>
         /// FILE is value 0, so an entry with no type field reads as a file.
         /// </summary>
-        private GALVONIA.WelraNor.Devices.Rubicon.Protobuf.FileInfoType _type = GALVONIA.WelraNor.Devices.Rubicon.Protobuf.FileInfoType.FILE;
+        private Com.Fenvivia.Danube.Systemcenteragent.Protobuf.FileInfoType _type = Com.Fenvivia.Danube.Systemcenteragent.Protobuf.FileInfoType.FILE;
         private string _name = "";
         private long _fileSize = 0L;
         private int _md5hash = 0;
@@ -23,8 +23,8 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
         /// <summary>
         /// The enum goes on the wire as a varint of its numeric value.
         /// </summary>
-        [ProtoMember(1, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement), DefaultValue(GALVONIA.WelraNor.Devices.Rubicon.Protobuf.FileInfoType.FILE)]
-        public GALVONIA.WelraNor.Devices.Rubicon.Protobuf.FileInfoType Type
+        [ProtoMember(1, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement), DefaultValue(Com.Fenvivia.Danube.Systemcenteragent.Protobuf.FileInfoType.FILE)]
+        public Com.Fenvivia.Danube.Systemcenteragent.Protobuf.FileInfoType Type
         {
             get
             {

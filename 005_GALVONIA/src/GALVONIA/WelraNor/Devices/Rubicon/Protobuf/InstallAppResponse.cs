@@ -1,4 +1,4 @@
-namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
+namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
 {
     using ProtoBuf;
     using System;
@@ -11,13 +11,13 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
     internal class InstallAppResponse : IExtensible
     {
         private IExtension extensionObject;
-        private GALVONIA.WelraNor.Devices.Rubicon.Protobuf.Result _result = null;
+        private Com.Fenvivia.Danube.Systemcenteragent.Protobuf.Result _result = null;
 
         /// <summary>
         /// Null is the default, so callers must check Result for null before reading it.
         /// </summary>
         [DefaultValue(null), ProtoMember(1, IsRequired=false, Name="result", DataFormat=DataFormat.Default)]
-        public GALVONIA.WelraNor.Devices.Rubicon.Protobuf.Result Result
+        public Com.Fenvivia.Danube.Systemcenteragent.Protobuf.Result Result
         {
             get
             {

@@ -1,4 +1,4 @@
-namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
+namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
 {
     using ProtoBuf;
     using System;

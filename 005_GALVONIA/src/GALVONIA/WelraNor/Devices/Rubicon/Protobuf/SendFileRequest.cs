@@ -1,4 +1,4 @@
-namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
+namespace Com.Fenvivia.Danube.Systemcenteragent.Protobuf
 {
     using ProtoBuf;
     using System;
@@ -17,6 +17,7 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
         /// Content is null until set, and null is not serialized.
         /// </summary>
         private byte[] _fileContent = null;
+        private ChunkType _chunkType = ChunkType.CHUNKOTHER;
 
         [ProtoMember(1, IsRequired=false, Name="destination_path", DataFormat=DataFormat.Default), DefaultValue("")]
         public string DestinationPath
@@ -60,6 +61,19 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
             set
             {
                 this._fileContent = value;
+            }
+        }
+
+        [ProtoMember(4, IsRequired=false, Name="chunk_type", DataFormat=DataFormat.TwosComplement), DefaultValue(ChunkType.CHUNKOTHER)]
+        public ChunkType ChunkType
+        {
+            get
+            {
+                return this._chunkType;
+            }
+            set
+            {
+                this._chunkType = value;
             }
         }
 
