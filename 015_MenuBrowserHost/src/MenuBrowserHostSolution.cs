@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using Garverio.Mobile.Metadata;
 
 namespace MenuBrowserHost
 {

@@ -11,6 +11,7 @@ namespace Garverio.Mobile.Metadata
         private int _idMainPMix;
         private string _billRef;
         private bool _noPrint;
+        private string _price;
 
         public Order(int plateId, string amount, int sequence, String description, 
                     int idPoolMenu, int idMovTav, int idMainPMix, string billRef, bool noPrint)
@@ -24,6 +25,14 @@ namespace Garverio.Mobile.Metadata
 	        _idMainPMix = idMainPMix;
 	        _billRef = billRef;
             _noPrint = noPrint;
+        }
+
+        public Order(int plateId, string amount, int sequence, String description,
+                    int idPoolMenu, int idMovTav, int idMainPMix, string billRef, string price, bool isCompPMix,
+                    int progrSeq, bool noPrint, int codPiattoKit, int omaggio, string note, int origineOmaggio, string card)
+            : this(plateId, amount, sequence, description, idPoolMenu, idMovTav, idMainPMix, billRef, noPrint)
+        {
+            _price = price;
         }
         
         public int PlateId 
@@ -55,6 +64,10 @@ namespace Garverio.Mobile.Metadata
         {
             get { return _noPrint; }
             set { _noPrint = value; }
+        }
+        public string Price
+        {
+            get { return _price; }
         }
     }
 }
