@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using SmsTool.SmsService;
+using Garverio.IO.Cryptography;
 
 namespace SmsTool
 {

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BCService;
+using Garverio.IO.Cryptography;
 using NUnit.Framework;
 using SmsTool.SmsService;
 

@@ -33,6 +33,11 @@ namespace Garverio.IO.Cryptography
             return crc ^ 0xFFFFFFFF;
         }
 
+        public static uint Compute(string text)
+        {
+            return Compute(System.Text.Encoding.UTF8.GetBytes(text));
+        }
+
         public static uint ComputeMasked(byte[] data)
         {
             uint crc = Compute(data);
