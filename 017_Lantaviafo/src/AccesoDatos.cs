@@ -69,10 +69,11 @@ namespace Lantavia.fo
         }
 
         /// <summary>
-        /// Runs accion on a new command; a failure is handed to _errorProvider (when controlErrores is
-        /// set) and logged with the SQL before it reaches the caller.
+        /// Runs accion on a new command with the parametros (an IDictionary or an object's properties);
+        /// a failure is handed to _errorProvider (when controlErrores is set) and logged with the SQL
+        /// before it reaches the caller.
         /// </summary>
-        private static R Ejecuta<R>(string sql, string cadena, Func<DbCommand, R> accion, bool controlErrores = true)
+        private static R Ejecuta<R>(string sql, string cadena, Func<DbCommand, R> accion, bool controlErrores = true, object parametros = null)
         {
             try
             {
@@ -80,6 +81,13 @@ namespace Lantavia.fo
                 using (var cmd = cn.CreateCommand())
                 {
                     cmd.CommandText = sql;
+                    foreach (DictionaryEntry p in ToDictionary(parametros))
+                    {
+                        var parametro = cmd.CreateParameter();
+                        parametro.ParameterName = (string)p.Key;
+                        parametro.Value = p.Value;
+                        cmd.Parameters.Add(parametro);
+                    }
                     return accion(cmd);
                 }
             }
@@ -92,7 +100,7 @@ namespace Lantavia.fo
             }
         }
 
-        private static List<Dictionary<string, object>> Filas(string sql, string cadena, bool controlErrores = true)
+        private static List<Dictionary<string, object>> Filas(string sql, string cadena, bool controlErrores = true, object parametros = null)
         {
             return Ejecuta(sql, cadena, cmd =>
             {
@@ -106,7 +114,7 @@ namespace Lantavia.fo
                         filas.Add(fila);
                     }
                 return filas;
-            }, controlErrores);
+            }, controlErrores, parametros);
         }
         #endregion
 
@@ -116,9 +124,9 @@ namespace Lantavia.fo
             return Filas(sql, cadena, controlErrores).Select(f => (T)Mapea(typeof(T), f)).ToList();
         }
 
-        public static T QueryScalar<T>(string sql, T valorDefecto = default(T), string cadena = "")
+        public static T QueryScalar<T>(string sql, T valorDefecto = default(T), string cadena = "", object parametros = null)
         {
-            var filas = Filas(sql, cadena);
+            var filas = Filas(sql, cadena, true, parametros);
             if (filas.Count == 0 || filas[0].Count == 0) return valorDefecto;
             var valor = filas[0].Values.First();
             if (valor == null) return valorDefecto;
@@ -177,8 +185,8 @@ namespace Lantavia.fo
         {
             try
             {
-                var traduccion = QueryScalar<string>("select traduccion from idiomes where idioma=" + LANTAVIASingleton.Instance.Parametros.Idioma
-                    + " and text='" + (texto ?? "").Replace("'", "''") + "'", null);
+                var traduccion = QueryScalar<string>("select traduccion from idiomes where idioma=@idioma and text=@texto", null, "",
+                    new { idioma = LANTAVIASingleton.Instance.Parametros.Idioma, texto = texto ?? "" });
                 return String.IsNullOrEmpty(traduccion) ? texto : traduccion;
             }
             catch (Exception)
