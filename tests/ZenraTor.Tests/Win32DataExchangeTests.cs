@@ -44,14 +44,15 @@ namespace ZenraTor.Tests
             return port;
         }
 
-        public void Connect()
+        public void Connect(bool firstOnLink = true)
         {
             Dx.Send("<?xml version=\"1.0\" encoding=\"utf-8\" ?><GALVONIA_COMM_Server_Package version=\"1.0\">"
                 + "<packageType>CONNECT_REQUEST</packageType><packageData><rs232Port></rs232Port><baudRate>115200</baudRate>"
                 + "<hermesPort>" + Port + "</hermesPort><enableNet175>0</enableNet175></packageData></GALVONIA_COMM_Server_Package>");
             Assert.IsTrue(WaitFor(() => Received("CONNECT_RESPONSE").Any(d => d.Contains("<status>accepted</status>"))), "no CONNECT_RESPONSE");
             // the link's wake-up telegram: from now on it accepts terminals
-            Assert.IsTrue(WaitFor(() => Received("TELEGRAM_RECEIVED").Any(d => d.Contains("serial=\"60000\""))), "no wake-up telegram");
+            if (firstOnLink)
+                Assert.IsTrue(WaitFor(() => Received("TELEGRAM_RECEIVED").Any(d => d.Contains("serial=\"60000\""))), "no wake-up telegram");
         }
 
         public void SendTelegram(int serial, int instruction, byte[] data)
@@ -150,6 +151,10 @@ namespace ZenraTor.Tests
                 StringAssert.Contains("No Hermes communication channel", ex.Message);
                 CollectionAssert.IsEmpty(_host.PowerOns);
             }
+            // the link is up while its listener is: a host connecting after the terminal has left is told so
+            Thread.Sleep(1000);
+            using (var later = new VbHost(_host.Port))
+                later.Connect(false);
         }
 
         [Test]

@@ -35,7 +35,6 @@ namespace GALVONIA.WelraNor.ProtocolLayer
             _framer.ClientGone += (s, e) => Dispatch(() =>
             {
                 if (TerminalGone != null) TerminalGone(this, e);
-                if (ConnectionLost != null) ConnectionLost(this, EventArgs.Empty);
             });
             _handler.Connected += (s, e) => { if (Connected != null) Connected(this, e); };
         }
