@@ -89,6 +89,8 @@ namespace RestoFrontApiGalvonia.Tests
             Assert.AreEqual(3, order.Guests.Count);
             Assert.AreEqual("Galvonia", order.OriginName);
             Assert.IsTrue(_terminal.WaitFor(t => Shown("lstOrders").Rows.Count == 3), Dump());
+            // the quick menu's tabs carry the captions the plug-in sets
+            Assert.AreEqual("||Popular|Menu", string.Join("|", Shown("tabItems").Rows), Dump());
         }
 
         private void TapMenu(int line)

@@ -7,13 +7,15 @@ namespace GALVONIA.WelraNor.Hermes.Forms
 {
     /// <summary>
     /// A page of a TabWidget; holds the widgets shown while the page is selected.
-    /// Its tab text, icon and width are commands of the owning TabWidget.
+    /// Its tab text it sends itself (the TabWidget takes its own SET_TABTEXT for a doublette);
+    /// icon and width are commands of the owning TabWidget.
     /// </summary>
     public class TabPage : IWidgetContainer
     {
         private readonly TabWidget _tabWidget;
         private readonly List<Widget> _children = new List<Widget>();
         private string _text;
+        private bool _textModified;
         private Image _icon;
         private int _tabWidth;
 
@@ -50,9 +52,9 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             set
             {
                 if (_text == value)
-                    return; // the TabWidget sets the page's text back after its command
+                    return;
                 _text = value;
-                _tabWidget.SetTabText((byte)Index, value);
+                _textModified = true;
             }
         }
 
@@ -103,6 +105,9 @@ namespace GALVONIA.WelraNor.Hermes.Forms
         internal ICommand GetCommands(bool clear)
         {
             ICommandList cmds = ProtocolLayer.ProtocolFactory.CreateCommandList();
+            if (_textModified)
+                cmds.Add(ProtocolLayer.ProtocolFactory.CreateCommand(TabWidget.CreateSetTabTextCommand((byte)Index, _text)));
+            _textModified &= !clear;
             foreach (Widget w in _children)
             {
                 foreach (CommandBlock block in w.GetCommandBlocks(clear))
