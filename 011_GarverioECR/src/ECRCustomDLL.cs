@@ -267,7 +267,7 @@ namespace Garverio.ECR
 
             PrintConsoleLog("BEGIN WriteSocket");
             String packet = BuildPacket(command);
-            byte[] outStream = Encoding.ASCII.GetBytes(packet);
+            byte[] outStream = Encoding.GetEncoding(1252).GetBytes(packet); // 8 bit, come conta CalculateChecksum
 
             switch (_connectionType)
             {

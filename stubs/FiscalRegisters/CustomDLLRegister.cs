@@ -1,5 +1,6 @@
 // Stand-in for a fiscal register spoken to by Garverio.ECR.ECRCustomDLL over TCP.
-// Each frame is STX, 2-digit counter, '0', command, 2-digit checksum (sum of the chars % 100), ETX.
+// Each frame is STX, 2-digit counter, '0', command, 2-digit checksum (sum of the chars % 100), ETX,
+// in the registers' 8-bit code page (Windows-1252).
 // The register answers ACK, or NAK followed by "ERRnn" with the ECRCustomDLLError code of the fault.
 // It keeps the state of the fiscal receipt: 1109 opens it, 3001 (item) and 3004 (payment) need it open,
 // 3011 closes it.
@@ -34,7 +35,7 @@ namespace FiscalRegisters
                     frame.Add(buffer[i]);
                     if (buffer[i] != 3)
                         continue;
-                    byte[] reply = Answer(Encoding.ASCII.GetString(frame.ToArray()));
+                    byte[] reply = Answer(Encoding.GetEncoding(1252).GetString(frame.ToArray()));
                     frame.Clear();
                     stream.Write(reply, 0, reply.Length);
                 }
@@ -49,8 +50,8 @@ namespace FiscalRegisters
             string body = frame.Substring(start + 1, frame.Length - start - 4);
             string sum = frame.Substring(frame.Length - 3, 2);
             int s = 0;
-            foreach (char c in body)
-                s += (byte)c;
+            foreach (byte b in Encoding.GetEncoding(1252).GetBytes(body))
+                s += b;
             if ((s % 100).ToString("00") != sum)
                 return Nak(ERR_CHK_SUM);
             if (!char.IsDigit(body[0]) || !char.IsDigit(body[1]) || body[2] != '0')

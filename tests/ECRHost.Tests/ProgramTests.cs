@@ -74,9 +74,10 @@ namespace ECRHost.Tests
                 StartHost("ECRType=16 ECRIP=127.0.0.1 ECRPort=" + register.Port + " CustomDLLConnectionType=0");
                 using (PosClient pos = new PosClient(_hostPort))
                 {
-                    Assert.AreEqual("OK", pos.Send("1109" + US + "3001111articolo 01000000100" + US + "3011"));
+                    Assert.AreEqual("OK", pos.Send("1109" + US + "3001111Caffè Perù   000000100" + US + "3011"));
                     Assert.AreEqual("\x06", pos.Send(ECRHostCommands.SendToECR));
                     CollectionAssert.AreEqual(new[] { "1.00" }, register.Receipts);
+                    Assert.AreEqual("3001111Caffè Perù   000000100", register.Received[1]);
 
                     Assert.AreEqual("OK", pos.Send("1109"));
                     Assert.AreEqual("OK", pos.Send(ECRHostCommands.ClearQueue));
