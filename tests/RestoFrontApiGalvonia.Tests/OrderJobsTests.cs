@@ -135,6 +135,7 @@ namespace RestoFrontApiGalvonia.Tests
             _terminal.Tap("btnReady");
             Assert.IsTrue(_terminal.WaitFor(t => IsVisible("lstReadyOrders")), Dump());
             Assert.AreEqual(0, Shown("lstReadyOrders").Rows.Count);
+            Assert.AreEqual("Cancel|OK", Shown("btnCancel").Text + "|" + Shown("btnOk").Text);
 
             _host.CompleteCooking(order.Id);
             Assert.IsTrue(_terminal.WaitFor(t => Shown("lstReadyOrders").Rows.Count == 1), Dump());
@@ -187,7 +188,8 @@ namespace RestoFrontApiGalvonia.Tests
             Assert.IsEmpty(_host.GetOrderById(order.Id).Items);
 
             _terminal.TapCell("lstModifiers", 1, 2);     // Mayonnaise
-            Assert.IsTrue(_terminal.WaitFor(t => Shown("btnOK").Enabled), Dump());
+            // the form's OK goes out enabled, then disabled: the picked amount comes after both
+            Assert.IsTrue(_terminal.WaitFor(t => Shown("lstModifiers").Rows.Any(r => r.Contains("| 1 |") && r.Contains("Mayonnaise")) && Shown("btnOK").Enabled), Dump());
             _terminal.Tap("btnOK");
             Assert.IsTrue(_terminal.WaitFor(t => _host.GetOrderById(order.Id).Items.Count == 1), Dump());
             var steak = (IOrderProductItem)_host.GetOrderById(order.Id).Items.Single();
@@ -262,8 +264,7 @@ namespace RestoFrontApiGalvonia.Tests
             var order = OrderWithEspresso();
             MarkEspresso();
             _terminal.TapMenuItem("ddMenu", 2);
-            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtComment")), Dump());
-            Assert.AreEqual("Espresso", Shown("lblProduct").Text);
+            Assert.IsTrue(_terminal.WaitFor(t => IsVisible("txtComment") && Shown("lblProduct").Text == "Espresso"), Dump());
             System.Threading.Thread.Sleep(300);
 
             _terminal.Type("txtComment", "no sugar");
