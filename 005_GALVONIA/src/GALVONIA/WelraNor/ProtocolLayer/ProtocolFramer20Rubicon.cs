@@ -946,6 +946,9 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 			{
 				foreach (ThreadTcpClientData data in this.mDictSerialToClientData.Values)
 				{
+					// the telegrams still queued for the terminal go out before its connection closes
+					for (int i = 0; data.IsSending && i < 100; i++)
+						Thread.Sleep(20);
 					data.Client.Close();
 				}
 
