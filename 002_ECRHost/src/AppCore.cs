@@ -83,9 +83,13 @@ namespace ECRHost
                 CRServer.Stop();
             if (LogManager != null)
                 LogManager.Add(string.Format(Properties.Resources.APP_RESTARTING, Application.ProductName));
+            // l'icona chiusa toglie la sua finestra da OpenForms: si cerca prima la finestra principale
+            MainForm mainForm = null;
             foreach (Form form in Application.OpenForms)
                 if (form is MainForm)
-                    ((MainForm)form).HideTrayIcon();
+                    mainForm = (MainForm)form;
+            if (mainForm != null)
+                mainForm.HideTrayIcon();
             Application.Restart();
         }
     }
