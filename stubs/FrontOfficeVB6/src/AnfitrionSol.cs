@@ -1,7 +1,7 @@
 // Stand-in for the VB6 FrontOffice program's part as host of the SOL handheld app (a COM client here
 // made in-process, as Mono has no COM): it creates the COM class VB6Galvonia, registers its own
 // FrontOffice server as the instance the app's VB6 bridge talks to, sends "Inicializa" with the
-// resources path and, at the end, "Close".
+// resources path and, at the end, "Close", then lets the app go.
 using System;
 using GALVONIA.VO.App;
 using Lantavia.fo;
@@ -30,6 +30,8 @@ namespace FrontOfficeVB6
         {
             var resultado = new DiccionarioNET();
             Sol.EjecutaInstruccionDotNET("Close", new DiccionarioNET(), ref resultado);
+            // the host lets the app go, as VB6 releasing the COM object
+            SOLApp.Instance.Dispose();
         }
     }
 }
