@@ -1,5 +1,5 @@
 // Stand-in for a fiscal register spoken to by Garverio.ECR.ECRCustomDLL over TCP.
-// Each frame is STX, 2-digit counter, '0', command, 2-digit checksum (sum of the chars % 100), ETX,
+// Each frame is STX, 2-digit counter, '0', command, 2-digit checksum (sum of the bytes % 100), ETX,
 // in the registers' 8-bit code page (Windows-1252).
 // The register answers ACK, or NAK followed by "ERRnn" with the ECRCustomDLLError code of the fault.
 // It keeps the state of the fiscal receipt: 1109 opens it, 3001 (item) and 3004 (payment) need it open,
