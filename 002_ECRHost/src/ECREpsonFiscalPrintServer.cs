@@ -32,9 +32,6 @@ namespace ECRHost
               DoOnLog("Printer --> EcrHost (DUMP): " + ecrHost2);
             }
           }
-          foreach (KeyValuePair<string, string> kvp in remCommand) {
-            _commandQueue.Remove(kvp);
-          }
         }
         catch (ECRException ex) {
           LastError = ex.ErrorCode;
@@ -42,9 +39,14 @@ namespace ECRHost
           DoOnError(ex.Message);
         }
         catch (Exception ex) {
-          LastError = 0;
+          LastError = -1;
           LastReply = "[" + LastError.ToString() + "] " + ex.Message;
           DoOnError(ex.Message);
+        }
+        finally {
+          foreach (KeyValuePair<string, string> kvp in remCommand) {
+            _commandQueue.Remove(kvp);
+          }
         }
       }
     }
