@@ -37,9 +37,6 @@ namespace ECRHost {
               DoOnLog("Printer --> EcrHost (DUMP): " + ecrHost2);
             }
           }
-          foreach (System.Collections.Generic.KeyValuePair<string, string> kvp in remCommand) {
-            _commandQueue.Remove(kvp);
-          }
         }
         catch (ECRException ex) {
           LastError = ex.ErrorCode;
@@ -47,9 +44,14 @@ namespace ECRHost {
           DoOnError(ex.Message);
         }
         catch (Exception ex) {
-          LastError = 0;
+          LastError = -1;
           LastReply = "[" + LastError.ToString() + "] " + ex.Message;
           DoOnError(ex.Message);
+        }
+        finally {
+          foreach (System.Collections.Generic.KeyValuePair<string, string> kvp in remCommand) {
+            _commandQueue.Remove(kvp);
+          }
         }
       }
     }
