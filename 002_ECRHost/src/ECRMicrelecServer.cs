@@ -38,9 +38,6 @@ namespace ECRHost {
               DoOnLog("Printer --> EcrHost (DUMP): " + ecrHost2);
             }
           }
-          foreach (KeyValuePair<string, string> kvp in remCommand) {
-            _commandQueue.Remove(kvp);
-          }
         }
         catch (ECRException ex) {
           LastError = ex.ErrorCode;
@@ -51,6 +48,11 @@ namespace ECRHost {
           LastError = -1;
           LastReply = "[" + LastError.ToString() + "] " + ex.Message;
           DoOnError(ex.Message);
+        }
+        finally {
+          foreach (KeyValuePair<string, string> kvp in remCommand) {
+            _commandQueue.Remove(kvp);
+          }
         }
       }
     }
