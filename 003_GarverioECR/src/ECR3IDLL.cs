@@ -211,7 +211,7 @@ namespace Garverio.ECR
                 CheckECRException((ECR3IDLLError)iRespLen);
 
             if(iRespLen > 0)
-                return System.Text.Encoding.Default.GetString(sBuffer).Substring(0,iRespLen);
+                return System.Text.Encoding.Default.GetString(sBuffer, 0, iRespLen);
             else
                 return "No response (RET CODE: 0)";
 
@@ -223,7 +223,7 @@ namespace Garverio.ECR
         /// <returns></returns>
         public String GetVersion()
         {
-            StringBuilder strVer = new StringBuilder();
+            StringBuilder strVer = new StringBuilder(Constants.DEF_BUFFER_SIZE);
 
             int ret = Ecrcom3IdllImport.ecr_get_ver(strVer);
 
