@@ -272,6 +272,9 @@ namespace Garverio.ECR
             }
             catch (Exception e)
             {
+                if (_tcpClient != null)
+                    _tcpClient.Close();
+                _tcpClient = null;
                 _lastErrorCode = -1;
                 throw new ECRException("Errore durante l'apertura della socket (" + _ip + ", " + Convert.ToString(_port) + "): " + e.Message, (int)_lastErrorCode);
             }
@@ -328,7 +331,8 @@ namespace Garverio.ECR
                 System.Threading.Thread.Sleep(10); // check every 10 ms if we have data available
                 if (sw.ElapsedMilliseconds > _tcpClient.ReceiveTimeout)
                 {
-                    break;
+                    _lastErrorCode = -1;
+                    throw new ECRException("Timeout durante la lettura della risposta", (int)_lastErrorCode);
                 }
             }
 
