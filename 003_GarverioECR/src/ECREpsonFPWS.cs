@@ -80,7 +80,7 @@ namespace Garverio.ECR
             {
                 if (ip == "")
                     ip = _ip;
-                System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
+                System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding(false);
                 string postData = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
                 postData += "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\">";
                 postData += "<s:Body>";
@@ -100,17 +100,19 @@ namespace Garverio.ECR
                 myRequest.Headers.Add(HttpRequestHeader.ContentEncoding, "UTF-8");
                 myRequest.Headers.Add("SOAPAction", "\"\"");
 
-                if (!_username.Trim().Equals(null) && !_password.Trim().Equals(null))
+                if (!String.IsNullOrEmpty(_username) && _password != null)
                 {
                     CredentialCache credCache = new CredentialCache();
                     credCache.Add(new Uri(Url), "Digest", new NetworkCredential(_username, _password));
                     myRequest.Credentials = credCache;
                 }
 
-                Stream newStream = myRequest.GetRequestStream(); // Open up a connection stream with the web server...
-                // ... so we can send the command over to it...
-                newStream.Write(data, 0, data.Length);
-                newStream.Close();
+                using (Stream newStream = myRequest.GetRequestStream()) // Open up a connection stream with the web server...
+                {
+                    // ... so we can send the command over to it...
+                    newStream.Write(data, 0, data.Length);
+                    newStream.Close();
+                }
 
                 HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse(); // Get a response stream...
 
