@@ -7,7 +7,7 @@ using System.IO.Compression;
 
 namespace Brotli
 {
-    class BrotliCompressor : ICompressor
+    class BrotliCompressor : ICompressor, System.IDisposable
     {
         MemoryStream msCompress = new MemoryStream();
         MemoryStream msDecompress = new MemoryStream();
@@ -43,13 +43,25 @@ namespace Brotli
             this.msDecompress.Flush();
             // Rewound so the decoder reads the newly written input from its start.
             this.msDecompress.Seek(0, System.IO.SeekOrigin.Begin);
-            byte[] buffer = new byte[1024];
-            // One Read into the 1024-byte buffer; the result is trimmed to the bytes actually
-            // read, at most 1024.
-            int size = this.bsDecompress.Read(buffer, 0, 1024);
-            byte[] uncompressed = new byte[size];
-            System.Array.Copy(buffer, uncompressed, size);
+            byte[] buffer = new byte[65536];
+            // The decoder stops once this input is consumed, even with output still pending, so
+            // the buffer must hold the whole message; reads until the decoder yields no more.
+            MemoryStream msOut = new MemoryStream();
+            int size;
+            while ((size = this.bsDecompress.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                msOut.Write(buffer, 0, size);
+            }
+            byte[] uncompressed = msOut.ToArray();
             return uncompressed;
+        }
+
+        public void Dispose()
+        {
+            this.bsCompress.Dispose();
+            this.bsDecompress.Dispose();
+            this.msCompress.Dispose();
+            this.msDecompress.Dispose();
         }
     }
 }
