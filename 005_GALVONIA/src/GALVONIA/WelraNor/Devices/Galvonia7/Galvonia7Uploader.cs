@@ -307,7 +307,15 @@ namespace GALVONIA.WelraNor.Devices.Galvonia7
         public RubiconChannel( IPAddress address )
         {
             _endPoint = new IPEndPoint( address, rubiconPort );
-            Connect();
+            try
+            {
+                Connect();
+            }
+            catch
+            {
+                ( ( IDisposable )_client ).Dispose();
+                throw;
+            }
         }
 
         void Connect()
