@@ -267,6 +267,8 @@ namespace GALVONIA.WelraNor.Devices.Hermes
 
 			if ( Features.SupportsScripting )
 			{
+				if ( _scripting != null )
+					((GALVONIA.WelraNor.Hermes.Perform.ScriptingService)_scripting).Dispose();
                 _scripting = new GALVONIA.WelraNor.Hermes.Perform.ScriptingService( this );
 				_scriptingIsRunning = Features.SupportsScripting && 
                     ( ( (Reserved0)_pwOnData.Reserved0Options ) & Reserved0.SupportScripting ) == Reserved0.SupportScripting;
@@ -276,6 +278,8 @@ namespace GALVONIA.WelraNor.Devices.Hermes
 
 			if ( ( _pwOnData.HardwareOptions & HardwareOptions.OrdercardAvailable ) != 0 )
 			{
+				if ( _ordercard != null )
+					_ordercard.Dispose();
 				_ordercard = new GALVONIA.WelraNor.Hermes.Ordercard.OrdercardImpl( this );
 			}
 			else if ( _ordercard != null )
