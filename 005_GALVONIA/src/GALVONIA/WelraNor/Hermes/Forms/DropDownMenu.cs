@@ -641,14 +641,14 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             {
                 if (value != itemTextId)
                 {
-                    if (0 <= value && value <= 65536)
+                    if (0 <= value && value <= 65535)
                     {
                         itemTextId = (ushort)value.Value;
                         itemText = null;
                         parent.SetTextById((byte)index, itemTextId.Value);
                     }
                     else
-                        throw new ArgumentOutOfRangeException("TextId must be between 0 and 65536");
+                        throw new ArgumentOutOfRangeException("TextId must be between 0 and 65535");
                 }
             }
         }
