@@ -146,14 +146,14 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             {
                 _text.Value = null;
 
-                if (0 <= value && value <= 0x010000)
+                if (0 <= value && value <= 0xFFFF)
                 {
 
                     _textId.Value = (ushort)value.Value;
                     AddSetCommand(CreateSetTextByIdCommand((ushort)value.Value));
                 }
                 else
-                    throw new ArgumentOutOfRangeException("TextIt must be between 0 and 65536");
+                    throw new ArgumentOutOfRangeException("TextIt must be between 0 and 65535");
             }
         }
 
