@@ -71,10 +71,14 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public override void Write(string data)
 		{
-			if(_logFileEnabled)
+			Stream logStream = _logStream;
+			if(_logFileEnabled && logStream != null)
 			{
-				lock (_logStream) 
+				lock (logStream) 
 				{
+					if (_logStream != logStream)
+						return;
+
 					byte[] ptr = Encoding.ASCII.GetBytes(data);
 				
 					_logStream.Write(ptr, 0, ptr.Length);
