@@ -16,7 +16,15 @@ namespace ZalmetroLib.Rubicon
         {
            _endPoint = new IPEndPoint(address, rubiconPort);
           
-            Connect();
+            try
+            {
+                Connect();
+            }
+            catch
+            {
+                ((IDisposable)_client).Dispose();
+                throw;
+            }
         }
         private void Connect()
         {
