@@ -61,7 +61,7 @@ namespace Garverio.IO.Cryptography
             value = Base64.Decode(value);
             for (int i = 0; i < value.Length; i++)
             {
-                res += (char) (value[i] ^ (15 * (i + 1)));
+                res += (char) (value[i] ^ ((15 * (i + 1)) & 0xFF));
             }
             return res;
         }
@@ -75,7 +75,7 @@ namespace Garverio.IO.Cryptography
             string res = "";
             for (int i = 0; i < value.Length; i++)
             {
-                res += (char) (value[i] ^ (15 * (i + 1)));
+                res += (char) (value[i] ^ ((15 * (i + 1)) & 0xFF));
             }
             res = Base64.Encode(res);
             return res;
