@@ -79,13 +79,14 @@ namespace Garverio.IO
             {
                 if (_active && _fileName.Trim() != "")
                 {
-                    var tw = new StreamWriter(_fileName, false);
-
-                    foreach (string line in _content)
+                    using (var tw = new StreamWriter(_fileName, false))
                     {
-                        tw.WriteLine(line);
+                        foreach (string line in _content)
+                        {
+                            tw.WriteLine(line);
+                        }
+                        tw.Close();
                     }
-                    tw.Close();
                 }
             }
             catch
