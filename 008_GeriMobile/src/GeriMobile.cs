@@ -569,6 +569,9 @@ namespace GeriMobile
 						}
 					}
 
+					if (AppCore.CompanyInfo == null)
+						LoadSetupInfoFromFile();
+
 					if (this._ordersForm == null || this._mapForm == null)
 					{
 						UpdateInfo("Caricamento dell'interfaccia grafica...");
@@ -844,6 +847,8 @@ namespace GeriMobile
 		{
 			UpdateLists(response);
 			SaveListsToFile(response);
+			if (AppCore.GMDataSet.Tables.Count == 0)
+				return;
 
 			UpdateInfo("Attesa login...");
 			if (ShowLogin())
