@@ -404,6 +404,11 @@ namespace HotelMobile
                         }
                     }
 
+                    if (AppCore.CompanyInfo == null)
+                    {
+                        LoadSetupInfoFromFile();
+                    }
+
                     //inizializzo le finestre (ci perdo un po' a caricarle ma poi non ho lentezze durante l'esecuzione)
                     if (_ordersForm == null || _mapForm == null)
                     {
@@ -691,6 +696,10 @@ namespace HotelMobile
 
             //salvo le liste
             SaveListsToFile(response);
+			if (AppCore.HMDataSet.Reservations.Count == 0)
+			{
+				return;
+			}
 
 			if (ShowLogin())
 			{
