@@ -59,7 +59,7 @@ namespace Garverio.ECR
                 {
                     ip = _ip;
                 }
-                System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
+                System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding(false);
                 string soapenv = "<?xml version=\"1.0\" encoding=\"utf-8\"?><s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + command + "</s:Body></s:Envelope>";
                 byte[] buffer = encoding.GetBytes(soapenv);
                 Uri webU = new Uri("http://" + ip + "/cgi-bin/fpmate.cgi");
@@ -69,15 +69,16 @@ namespace Garverio.ECR
                 webRequest.ContentLength = buffer.Length;
                 webRequest.Headers.Add(System.Net.HttpRequestHeader.ContentEncoding, "UTF-8");
                 webRequest.Headers.Add("SOAPAction", "\"\"");
-                if ((_username.Trim() != null) && (_password.Trim() != null))
+                if (!string.IsNullOrWhiteSpace(_username) && (_password != null))
                 {
                     CredentialCache credentialCache = new CredentialCache();
                     credentialCache.Add(webU, "Digest", new NetworkCredential(_username, _password));
                     webRequest.Credentials = credentialCache;
                 }
-                Stream myWriter = webRequest.GetRequestStream();
-                myWriter.Write(buffer, 0, buffer.Length);
-                myWriter.Close();
+                using (Stream myWriter = webRequest.GetRequestStream())
+                {
+                    myWriter.Write(buffer, 0, buffer.Length);
+                }
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
                 try
                 {
