@@ -98,6 +98,7 @@ namespace Garverio.ECR
 
         public string Send(string command)
         {
+            _lastErrorCode = (int)ECRMicrelecError.NO_ERR;
             byte[] response = WriteSocket(command);
             CheckECRException((ECRMicrelecError)_lastErrorCode);
             return Encoding.ASCII.GetString(response);
@@ -126,6 +127,11 @@ namespace Garverio.ECR
 
                 IPAddress a = IPAddress.Parse(_ip);
                 IPEndPoint epServer = new IPEndPoint(a, _port);
+                if (_socket != null)
+                {
+                    _socket.Close();
+                    _socket = null;
+                }
                 _socket = new Socket(a.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 _socket.ReceiveTimeout = 10000;//10 seconds
                 _socket.SendTimeout = 10000;//10 seconds
@@ -133,6 +139,11 @@ namespace Garverio.ECR
             }
             catch (Exception ex)
             {
+                if (_socket != null)
+                {
+                    _socket.Close();
+                    _socket = null;
+                }
                 _lastErrorCode = -1;
                 throw new ECRException("Errore durante l'apertura della socket (" + _ip + ", " + Convert.ToString(_port) + "): " + ex.Message, _lastErrorCode);
             }
@@ -142,11 +153,20 @@ namespace Garverio.ECR
         {
             try
             {    
-                if (_socket != null && _socket.Connected)
+                if (_socket != null)
                 {
-                    _socket.Shutdown(SocketShutdown.Both);
-                    _socket.Close();
-                    _socket = null;
+                    try
+                    {
+                        if (_socket.Connected)
+                        {
+                            _socket.Shutdown(SocketShutdown.Both);
+                        }
+                    }
+                    finally
+                    {
+                        _socket.Close();
+                        _socket = null;
+                    }
                 }
             }
             catch (Exception ex)
@@ -163,7 +183,8 @@ namespace Garverio.ECR
 
             _socket.Send(outStream);
             _lastResponse = new byte[Constants.DEF_BUFFER_SIZE];
-            _socket.Receive(_lastResponse, _lastResponse.Length, SocketFlags.None);
+            int received = _socket.Receive(_lastResponse, _lastResponse.Length, SocketFlags.None);
+            Array.Resize(ref _lastResponse, received);
             PrintConsoleLog("END WriteSocket (SOCKET)");
             return _lastResponse;
         }
