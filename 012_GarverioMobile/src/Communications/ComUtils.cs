@@ -28,7 +28,7 @@ namespace Garverio.Mobile.Communications
 
         public static int ExtractSerial(string dump)
         {
-            if (dump.Length > Constants.COMDUMP_SNR_START)
+            if (dump.Length >= Constants.COMDUMP_SNR_START + Constants.COMDUMP_SNR_LENGTH)
             {
                 string snr = dump.Substring(Constants.COMDUMP_SNR_START, Constants.COMDUMP_SNR_LENGTH);
 
