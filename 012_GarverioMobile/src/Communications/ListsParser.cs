@@ -156,6 +156,8 @@ namespace Garverio.Mobile.Communications
             string[] strings = ExtractList(GeriMobileListType.Waiters);
             foreach (string sRow in strings)
             {
+                if (sRow.Trim() == "")
+                    continue;
                 string[] stringComponents = sRow.Split('\u001D');
 
                 WaiterRights waiterRights = WaiterRights.Unknown;
@@ -195,6 +197,8 @@ namespace Garverio.Mobile.Communications
             string[] strings = ExtractList(GeriMobileListType.MapZones);
             foreach (string sRow in strings)
             {
+                if (sRow.Trim() == "")
+                    continue;
                 string[] stringComponents = sRow.Split('\u001D');
                 mapZones.Add(new MapZone(Convertions.StringToIntDef(stringComponents[0], 0), stringComponents[1]));
             }
@@ -248,6 +252,8 @@ namespace Garverio.Mobile.Communications
             string[] strings = ExtractList(GeriMobileListType.Tables);
             foreach (string sRow in strings)
             {
+                if (sRow.Trim() == "")
+                    continue;
                 string[] stringComponents = sRow.Split('\u001D');
                 tables.Add(new Table(Convertions.StringToIntDef(stringComponents[0], 0), stringComponents[1], 
                     Convertions.StringToIntDef(stringComponents[2], 0), Convertions.StringToIntDef(stringComponents[3], -1)));
