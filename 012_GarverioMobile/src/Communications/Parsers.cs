@@ -125,6 +125,8 @@ namespace Garverio.Mobile.Communications
             foreach (string tableData in tablesData)
             {
                 string[] reservationsData = tableData.Split((char)CommunicationSeparator.FieldsItem);
+                if (reservationsData.Length < 4)
+                    continue;
                 List<string> reservationList = new List<string>();
                 if (reservationsData[3].Trim() != "")
                 {
@@ -261,7 +263,7 @@ namespace Garverio.Mobile.Communications
 
             string[] recipientsData = _data.Split((char)CommunicationSeparator.FieldsList);
 
-            if (recipientsData.Length == 0)
+            if (recipientsData.Length == 0 || _data == "")
                 return;
 
             for (int i = 0; i < recipientsData.Length; i++)
@@ -396,13 +398,13 @@ namespace Garverio.Mobile.Communications
         public void ReadStepSequence(ref int stepSequence)
         {
             string[] value = ExtractList(OpenTableListResponseType.StepSequence);
-            stepSequence = Convertions.StringToIntDef(value[0], 0);
+            stepSequence = Convertions.StringToIntDef(TryGetValue(value, 0), 0);
         }
 
         public void ReadProgSequence(ref int progSequence)
         {
             string[] value = ExtractList(OpenTableListResponseType.ProgSequence);
-            progSequence = Convertions.StringToIntDef(value[0], 0);
+            progSequence = Convertions.StringToIntDef(TryGetValue(value, 0), 0);
         }
     }
 
