@@ -82,7 +82,7 @@ namespace Garverio.Mobile.Device
                     _level = BatteryLevel.VeryHigh;
 
                 BatteryChargeStatus bcs = SystemInformation2.PowerStatus.BatteryChargeStatus;
-                _isCharging = bcs == BatteryChargeStatus.Charging;
+                _isCharging = bcs != BatteryChargeStatus.Unknown && (bcs & BatteryChargeStatus.Charging) == BatteryChargeStatus.Charging;
             }
             else
             {
