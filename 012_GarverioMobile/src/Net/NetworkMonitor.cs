@@ -84,7 +84,7 @@ namespace Garverio.Mobile.Net
         public int Interval 
         {
             get { return interval; }
-            set { interval = value; }
+            set { interval = value; internalTimer.Interval = value; }
         }
 
         public Boolean Enabled   
