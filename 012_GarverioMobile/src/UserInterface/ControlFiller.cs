@@ -586,6 +586,8 @@ namespace Garverio.Mobile.UserInterface
                         break;
                 }
 
+                txtDescr = txtDes2;
+
                 if (tablesStateList != null)
                 {
                     TableState tableState = tablesStateList.GetTableStateByTableId(item.Table.Id);
