@@ -163,11 +163,12 @@ namespace Garverio.Mobile.UserInterface {
             try {
 
                 // Image mode needs both images to be non-null. If either one is missing, the code
-                // falls back to the colour background and border. The source rectangle is always
-                // sized from BackgroundImage.
+                // falls back to the colour background and border. The source rectangle is sized
+                // from the image being drawn.
                 if (backgroundMode == BackgroundMode.Image && backgroundImage != null && backgroundImageDown != null) {
 
-                    e.Graphics.DrawImage((state == ImageButtonState.Up ? backgroundImage : backgroundImageDown), ClientRectangle, new Rectangle(0, 0, backgroundImage.Width, backgroundImage.Height), GraphicsUnit.Pixel);
+                    Image image = (state == ImageButtonState.Up ? backgroundImage : backgroundImageDown);
+                    e.Graphics.DrawImage(image, ClientRectangle, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 
                 } else {
 
@@ -181,6 +182,7 @@ namespace Garverio.Mobile.UserInterface {
 
                     SolidBrush brush = new SolidBrush(backgroundColor);
                     e.Graphics.FillRectangle(brush, rect);
+                    brush.Dispose();
 
                     Pen pen = new Pen(borderColor, borderWidth);
                     // The bottom and right edges always use the base width. Only the top and left
@@ -195,6 +197,7 @@ namespace Garverio.Mobile.UserInterface {
 
                     e.Graphics.DrawLine(pen, rect.X, rect.Y, rect.Width, rect.Y);
                     e.Graphics.DrawLine(pen, rect.X, rect.Y, rect.X, rect.Height);
+                    pen.Dispose();
                 }
 
             } catch {
@@ -229,6 +232,8 @@ namespace Garverio.Mobile.UserInterface {
                         // of 28 gives 20-14=6.
                         float pointY = rect.Height / 2 - cH / 2;
 
+                        SolidBrush textBrush = new SolidBrush(foregroundColor);
+
                         for (Int32 i = 0; i < textCollection.Count; i++) {
 
                             float width = e.Graphics.MeasureString(textCollection[i], Font).Width;
@@ -253,14 +258,14 @@ namespace Garverio.Mobile.UserInterface {
                             }
 
                             float lineY;
-                            // Only the centred case moves each line down by height*i. Near and Far
-                            // give every line the same y, 0 or rect.Height-height.
+                            // Every case moves each line down by height*i from the top of the
+                            // block, which starts at 0, rect.Height-cH or the centred pointY.
                             switch (lineAlignment) {
                                 case StringAlignment.Near:
-                                    lineY = 0;
+                                    lineY = height * i;
                                     break;
                                 case StringAlignment.Far:
-                                    lineY = rect.Height - height;
+                                    lineY = rect.Height - cH + height * i;
                                     break;
                                 default:
                                     lineY = (pointY + height * i);
@@ -274,8 +279,10 @@ namespace Garverio.Mobile.UserInterface {
                             // If a coordinate falls outside the client area, it is replaced by 0.
                             // A line wider than the button, or one pushed past the edge by the
                             // press shift, starts at the left or top edge.
-                            e.Graphics.DrawString(textCollection[i], Font, new SolidBrush(foregroundColor), (pointX >= 0 && pointX <= rect.Width ? pointX : 0), (lineY >= 0 && lineY <= rect.Height ? lineY : 0));
+                            e.Graphics.DrawString(textCollection[i], Font, textBrush, (pointX >= 0 && pointX <= rect.Width ? pointX : 0), (lineY >= 0 && lineY <= rect.Height ? lineY : 0));
                         }
+
+                        textBrush.Dispose();
                     }
 
                 } else {
