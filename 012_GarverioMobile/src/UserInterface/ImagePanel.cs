@@ -47,6 +47,9 @@ namespace Garverio.Mobile.UserInterface {
         /// </summary>
         private void SetupComponent() {
             text = "";
+            if (font != null) {
+                font.Dispose();
+            }
             font = new Font("Tahoma", 8, FontStyle.Regular);
             foreColor = System.Drawing.Color.White;
             backgroundImage = new Bitmap(1, 1);
@@ -132,10 +135,12 @@ namespace Garverio.Mobile.UserInterface {
                 // client area, centred vertically, with its horizontal position taken from the
                 // alignment field.
                 if (Text != "") {
-                    StringFormat stringFormat = new StringFormat();
-                    stringFormat.Alignment = alignment;
-                    stringFormat.LineAlignment = StringAlignment.Center;
-                    e.Graphics.DrawString(text, font, new SolidBrush(foreColor), ClientRectangle, stringFormat);
+                    using (StringFormat stringFormat = new StringFormat())
+                    using (SolidBrush brush = new SolidBrush(foreColor)) {
+                        stringFormat.Alignment = alignment;
+                        stringFormat.LineAlignment = StringAlignment.Center;
+                        e.Graphics.DrawString(text, font, brush, ClientRectangle, stringFormat);
+                    }
                 }
 
             } catch {
