@@ -31,13 +31,33 @@ namespace Garverio.Mobile.UserInterface
             this._drawingSurface = new Bitmap(width,height);
             this._drawingGraphics = Graphics.FromImage(this._drawingSurface);
 
-            this._drawingGraphics.FillRectangle(new SolidBrush(Color.White),0,0,width, height);
+            using (SolidBrush brush = new SolidBrush(Color.White))
+                this._drawingGraphics.FillRectangle(brush,0,0,width, height);
 
             base.Image = this._drawingSurface;
         }
 
         private Bitmap _drawingSurface;
         private Graphics _drawingGraphics;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (this._drawingGraphics != null)
+                {
+                    this._drawingGraphics.Dispose();
+                    this._drawingGraphics = null;
+                }
+                base.Image = null;
+                if (this._drawingSurface != null)
+                {
+                    this._drawingSurface.Dispose();
+                    this._drawingSurface = null;
+                }
+            }
+            base.Dispose(disposing);
+        }
 
         private Point _point = Point.Empty;
 
@@ -52,7 +72,8 @@ namespace Garverio.Mobile.UserInterface
 
         private void DrawSegment(Graphics g, Segment segment)
         {
-            _drawingGraphics.DrawLine(new Pen(_penColor), segment.Start.X, segment.Start.Y, segment.Stop.X, segment.Stop.Y);
+            using (Pen pen = new Pen(_penColor))
+                _drawingGraphics.DrawLine(pen, segment.Start.X, segment.Start.Y, segment.Stop.X, segment.Stop.Y);
 
             base.Invalidate();
         }
@@ -101,7 +122,7 @@ namespace Garverio.Mobile.UserInterface
                 for (int x = 0; x < image.Width; x++)
                 {
                     Color pixel = image.GetPixel(x, y);
-                    if (pixel.ToArgb() == Color.Black.ToArgb())
+                    if (pixel.ToArgb() == _penColor.ToArgb())
                     {
                         cached += x.ToString() + verticalSep;
                     }
@@ -119,6 +140,7 @@ namespace Garverio.Mobile.UserInterface
                 }
 
             }
+            image.Dispose();
 
             if (signature.EndsWith(horizontalSep))
             {
