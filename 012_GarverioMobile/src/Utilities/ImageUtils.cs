@@ -10,7 +10,8 @@ namespace Garverio.Mobile.Utilities
         {
             Bitmap bitmap = new Bitmap(1, 1);
             Graphics g = Graphics.FromImage(bitmap);
-            g.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, bitmap.Width, bitmap.Height);
+            using (SolidBrush brush = new SolidBrush(Color.Transparent))
+                g.FillRectangle(brush, 0, 0, bitmap.Width, bitmap.Height);
             g.Dispose();
             return bitmap;
         }
