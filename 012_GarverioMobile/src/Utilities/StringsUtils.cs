@@ -39,7 +39,7 @@ namespace Garverio.Mobile.Utilities
         {
             SizeF sizeF = graphics.MeasureString(text, font);
 
-            while (sizeF.Width > size.Width)
+            while (sizeF.Width > size.Width && text.Length > 3)
             {
                 text = text.Substring(0, text.Length - 4) + "...";
                 sizeF = graphics.MeasureString(text, font);
