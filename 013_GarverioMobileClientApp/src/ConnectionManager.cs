@@ -90,12 +90,18 @@ namespace Garverio.Mobile.ClientApp
         {
             try
             {
-                Enabled = false;
-                if (_internalTimer.Enabled)
+                try
                 {
-                    _internalTimer.Enabled = false;
+                    Enabled = false;
                 }
-                _internalTimer.Dispose();
+                finally
+                {
+                    if (_internalTimer.Enabled)
+                    {
+                        _internalTimer.Enabled = false;
+                    }
+                    _internalTimer.Dispose();
+                }
             }
             catch
             {
