@@ -202,7 +202,7 @@ namespace Garverio.Mobile.ClientApp
 
             _mnuItmStandard.Text = "Standard";
             _mnuItmStandard.Click += new EventHandler(mnuItmView_Click);
-            _mnuPrintRF.NumTag = 0;
+            _mnuItmStandard.NumTag = 0;
 
             _mnuItmLeftHanded.Text = "Per mancini";
             _mnuItmLeftHanded.Click += new EventHandler(mnuItmView_Click);
