@@ -67,6 +67,7 @@ namespace Garverio.Mobile.ClientApp
                     if (this.IsCurrentPlatePoolMenu())
                     {
                         int i = this.grdOrders.CurrentCell.RowNumber + 1;
+                        while (i < this._dtOrders.Rows.Count && this.IsRowVariation(i)) i++;
                         while (i < this._dtOrders.Rows.Count && this.GetRowValueAt(i, "Description").Contains(">"))
                         {
                             if (this.GetRowValueAt(i, "IdMovTav", 0) == 0 || this.IsRowVariation(i))
@@ -83,6 +84,7 @@ namespace Garverio.Mobile.ClientApp
                     else if (this.IsCurrentPlatePMix())
                     {
                         int j = this.grdOrders.CurrentCell.RowNumber + 1;
+                        while (j < this._dtOrders.Rows.Count && this.IsRowVariation(j)) j++;
                         while (j < this._dtOrders.Rows.Count && this.GetRowValueAt(j, "IdMainPMix", 0) > 0)
                         {
                             if (this.GetRowValueAt(j, "IdMovTav", 0) == 0 || this.IsRowVariation(j))
