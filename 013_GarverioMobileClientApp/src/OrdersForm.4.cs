@@ -31,6 +31,7 @@ namespace Garverio.Mobile.ClientApp
                     if (IsCurrentPlatePoolMenu())
                     {
                         int k = grdOrders.CurrentCell.RowNumber + 1;
+                        while (k < _dtOrders.Rows.Count && IsRowVariation(k)) k++;
                         while (k < _dtOrders.Rows.Count
                             && GetRowValueAt(k, "Description").Contains(">"))
                         {
@@ -435,7 +436,7 @@ namespace Garverio.Mobile.ClientApp
 
             for (int n = rowIndex + 1; n < _dtOrders.Rows.Count; n++)
             {
-                GetOrderFromRow(n);
+                resList.Add(GetOrderFromRow(n));
             }
 
             return resList;
