@@ -117,7 +117,7 @@ namespace Garverio.Mobile.ClientApp {
           _userRequest = CommunicationType.CHARGEOFF;
 
           Waiter currWaiter = AppCore.LoggedOperator as Waiter;
-          if (currWaiter.PrintDest > -1) {
+          if (currWaiter != null && currWaiter.PrintDest > -1) {
             foreach (PrintDestination pd in AppCore.GMDataSet.PrnDests) {
               if (pd.Id == currWaiter.PrintDest) {
                 _printDest = pd;
@@ -228,7 +228,9 @@ namespace Garverio.Mobile.ClientApp {
         // se va modificato un PoolMenu potrebbe essere necessario modificare anche le righe di descrizione coi piatti personalizzati
         if (IsCurrentPlatePoolMenu()) {
           DataGridCell cur = grdOrders.CurrentCell;
-          for (int i = cur.RowNumber + 1; i < _dtOrders.Rows.Count && GetRowValueAt(i, "Description").Contains(">"); i++) {
+          int first = cur.RowNumber + 1;
+          while (first < _dtOrders.Rows.Count && IsRowVariation(first)) first++;
+          for (int i = first; i < _dtOrders.Rows.Count && GetRowValueAt(i, "Description").Contains(">"); i++) {
             SetRowValueAt(i, "Sequence", GetLastSelNum().ToString());
           }
         }
