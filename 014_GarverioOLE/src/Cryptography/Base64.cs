@@ -67,7 +67,7 @@ namespace Garverio.OLE.Cryptography
             {
                 if (remind == 4 && remind * 8 > subPattern.Length) // Converte la lunghezza in 1
                     remind = 1;
-                subPattern = subPattern.Substring(0, remind * 8);
+                subPattern = subPattern.Substring(0, subPattern.Length - subPattern.Length % 8);
             }
 
             return Base2.Decode(subPattern);
