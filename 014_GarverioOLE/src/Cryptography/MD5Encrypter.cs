@@ -13,6 +13,7 @@ namespace Garverio.OLE.Cryptography
             MD5 md5Hasher = MD5.Create();
 
             byte[] data = md5Hasher.ComputeHash(System.Text.Encoding.Default.GetBytes(input)); ;
+            md5Hasher.Dispose();
 
             // Return the hexadecimal string.
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
