@@ -60,7 +60,7 @@ namespace Garverio.OLE.Cryptography
 
             for (int i = 0; i < value.Length; i++)
             {
-                stringRes += ((char)((value[i]) ^ (15 * (i + 1)))).ToString();
+                stringRes += ((char)((value[i]) ^ ((15 * (i + 1)) & 0xFF))).ToString();
             }
 
             return stringRes;
@@ -73,7 +73,7 @@ namespace Garverio.OLE.Cryptography
 
             for (int i = 0; i < value.Length; i++)
             {
-                stringRes += ((char)(value[i] ^ (15 * (i + 1)))).ToString();
+                stringRes += ((char)(value[i] ^ ((15 * (i + 1)) & 0xFF))).ToString();
             }
 
             return Base64.Encode(stringRes);
