@@ -49,7 +49,7 @@ namespace Garverio.OLE.HotelAutomationWrap
                     sql += "AND ";
 
                 }
-                sql += String.Format("{0}", conditions[i]);
+                sql += String.Format("{0} ", conditions[i]);
 
             }
 
