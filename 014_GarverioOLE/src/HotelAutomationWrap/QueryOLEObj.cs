@@ -63,6 +63,9 @@ namespace Garverio.OLE.HotelAutomationWrap
 
         public void Execute()
         {
+            if (_qry != null && Marshal.IsComObject(_qry))
+                Marshal.ReleaseComObject(_qry);
+            _qry = null;
             switch (_dbType)
             {
                 case HotelDBType.Azienda:
