@@ -431,6 +431,7 @@ namespace MenuBrowserHost
             {
                 string filepath = DB.GetFieldValue("FILE_PATH", "");
 
+                if (File.Exists(download_folder_immpath + filepath))
                 dtcategories.Rows.Add(new object[] { DB.GetFieldValue("ID_CATEGORIA", "0"),
                  filepath,
                  File.ReadAllBytes(download_folder_immpath + filepath) });
@@ -452,6 +453,7 @@ namespace MenuBrowserHost
                     string filepath = DB2.GetFieldValue("FILE_PATH", "");
                     int filtered_id_cat = GetExportIdSubCategories(DB2.GetFieldValue("ID_CATEGORIA",0));
 
+                    if (File.Exists(download_folder_immpatha + filepath))
                     dtcategories.Rows.Add(new object[] { filtered_id_cat,
                      filepath,
                      File.ReadAllBytes(download_folder_immpatha + filepath) });
@@ -482,6 +484,7 @@ namespace MenuBrowserHost
             {
                 string filepath = DB3.GetFieldValue("FILE_PATH", "");
 
+                if (File.Exists(download_folder_immparts + filepath))
                 dtarticles.Rows.Add(new object[] { DB3.GetFieldValue("ID_ARTICOLO", "0"),
                  filepath,
                  File.ReadAllBytes(download_folder_immparts + filepath) });
