@@ -124,6 +124,8 @@ namespace MenuBrowserHost
                 XmlNode artslocs = CreateNode("articlesloc","");
                 foreach (DataRow r in ds.Tables["Articles_Loc"].Rows)
                 {
+                    if (!langs.ContainsKey(Convert.ToInt16(r["ID_LINGUA"])))
+                        continue;
                     XmlNode art = CreateNode("articleloc","");
                     XmlNode artid = CreateNode("id", r["ID_ARTICOLI"].ToString());
                     XmlNode artlang = CreateNode("language", langs[Convert.ToInt16(r["ID_LINGUA"])]);
@@ -276,6 +278,8 @@ namespace MenuBrowserHost
                 XmlNode artslocs = CreateNode("articlesloc", "");
                 foreach (DataRow r in ds.Tables["Articles_Loc"].Rows)
                 {
+                    if (!langs.ContainsKey(Convert.ToInt16(r["ID_LINGUA"])))
+                        continue;
                     XmlNode art = CreateNode("articleloc", "");
                     XmlNode artid = CreateNode("id", r["ID_ARTICOLI"].ToString());
                     XmlNode artlang = CreateNode("language", langs[Convert.ToInt16(r["ID_LINGUA"])]);
