@@ -375,6 +375,7 @@ namespace MobileConfig
             chkEnableSignature.Checked = (AppCore.Settings.GetValue("EnableSignature", 0) == 1);
             cmbSignaturePrintType.SelectedIndex = AppCore.Settings.GetValue("SignaturePrintType", 0);
             cmbSequenceMode.SelectedIndex = AppCore.Settings.GetValue("SequenceMode", 0);
+            cmbProgClientType_SelectedIndexChanged(cmbProgClientType, EventArgs.Empty);
         }
         
         /// <summary>
@@ -549,6 +550,8 @@ namespace MobileConfig
             chkOfflineWarning.Enabled = true;
             chkEnableSignature.Enabled = true;
             cmbSignaturePrintType.Enabled = true;
+            chkEnableSignature.Visible = true;
+            cmbSignaturePrintType.Visible = true;
             // The index is shifted by one, matching the 1-based value SaveSettings stores.
             var programClientType = (ProgramClientType)(cmbProgClientType.SelectedIndex + 1);
             switch (programClientType)
@@ -629,11 +632,17 @@ namespace MobileConfig
                         // Offset and length come straight from the spinners, for example the
                         // defaults give offset 32 and length 2.
                         TCard.ReadInfos = new ChipCardReader.Utils.SmartCardMapping.SmartCardFieldInfo(Convert.ToInt32(cmbCardOffset.Value), Convert.ToInt32(cmbNumCaratteri.Value));
-                        TCard.TryToRead();
-                        // The reader is released and dropped right after the single read attempt,
-                        // so each test press builds a fresh reader.
-                        TCard.Free();
-                        TCard = null;
+                        try
+                        {
+                            TCard.TryToRead();
+                        }
+                        finally
+                        {
+                            // The reader is released and dropped right after the single read attempt,
+                            // so each test press builds a fresh reader.
+                            TCard.Free();
+                            TCard = null;
+                        }
                         break;
                 }
 
