@@ -58,7 +58,7 @@ namespace Lantavia.fo
             {
                 if (campos.ContainsKey(p.Name)) return; //No permitimos añadir 2 veces una propiedad
 
-                string valorStr = SqlHelper.GetSqlValorFormateado(v).Trim();
+                string valorStr = SqlHelper.GetSqlValorFormateado(v, "NULL", v is string || v is DateTime).Trim();
                 if (valorStr.Length > 0)
                 {
                     campos.Add(p.Name, valorStr);
@@ -78,7 +78,7 @@ namespace Lantavia.fo
 
             var tipo = typeof(ENTIDAD);
             var propiedades = tipo.GetProperties();
-            var tabla = tipo.GetCustomAttributes(false).Select(x => (x as Castle.ActiveRecord.ActiveRecordAttribute).Table).FirstOrDefault();
+            var tabla = tipo.GetCustomAttributes(false).OfType<Castle.ActiveRecord.ActiveRecordAttribute>().Select(x => x.Table).FirstOrDefault();
             foreach (var prop in propiedades)
             {
                 valor = prop.GetValue(entity, null);
@@ -220,6 +220,7 @@ namespace Lantavia.fo
                     LANTAVIASingleton.Instance._log(this.IP.ToString() + " - Error al desserializar la respuesta del FrontOffice (" + ex.Message + "):");
                     LANTAVIASingleton.Instance._log(recvRawData);
                 }
+                this._recibiendo = false;
                 _ocupado = false;
                 _zombie = true;
                 if (LANTAVIASingleton.Instance.hayInstanciasActivas())
@@ -351,6 +352,8 @@ namespace Lantavia.fo
             {
                 if (!this.Conectar())
                 {
+                    this._recibiendo = false;
+                    this._ocupado = false;
                     throw new Exception("No se ha recibido respuesta del socket");
                 }
             }
