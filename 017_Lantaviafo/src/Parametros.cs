@@ -13,10 +13,10 @@ namespace Lantavia.fo
 			RegistryKey rk;
             if (usar_current_user)
             {
-                rk = Registry.CurrentUser.OpenSubKey(claveRegistro, true);
+                rk = Registry.CurrentUser.CreateSubKey(claveRegistro);
             }
             else {
-				rk = Registry.LocalMachine.OpenSubKey(claveRegistro, true);
+				rk = Registry.LocalMachine.CreateSubKey(claveRegistro);
 			}
 			rk.SetValue(parametro, valor);
 			rk.Close();
