@@ -143,7 +143,17 @@ public class SocketListener
         Socket handler = state.workSocket;
 
         // Read data from the client socket.   
-        int bytesRead = handler.EndReceive(ar);
+        int bytesRead;
+        try
+        {
+            bytesRead = handler.EndReceive(ar);
+        }
+        catch (SocketException e)
+        {
+            Console.WriteLine(e.ToString());
+            handler.Close();
+            return;
+        }
 
         // A read of zero bytes means the client has closed its side; nothing is echoed and no
         // further read is posted.
@@ -174,6 +184,10 @@ public class SocketListener
                 handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                 new AsyncCallback(ReadCallback), state);
             }
+        }
+        else
+        {
+            handler.Close();
         }
     }
 
