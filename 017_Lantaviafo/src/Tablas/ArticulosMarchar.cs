@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Castle.ActiveRecord;
 using Newtonsoft.Json;
@@ -116,7 +117,7 @@ namespace Lantavia.fo.Tablas
 
                 if (!item.Cantidad.Equals("") && !item.Cantidad.Equals("0"))
                 {
-                    float replace = float.Parse(item.Cantidad.Replace(".", ","));
+                    float replace = float.Parse(item.Cantidad, CultureInfo.InvariantCulture);
                     if (Math.Abs(decimal.Round(AccesoDatos.ToDecimal(replace), 0) - decimal.Round(AccesoDatos.ToDecimal(replace), 2)) > decimal.Parse("0.09"))
                     {
                         item.Descripcion = decimal.Round(AccesoDatos.ToDecimal(replace), 2) + " x " + item.Descripcion;
@@ -281,7 +282,7 @@ namespace Lantavia.fo.Tablas
 
                 AccesoDatos.ExecuteNonQuery(consulta, AccesoDatos.ConnectionStringBackOffice);
 
-                foreach (fo_imppantalla fo_imppantalla in fo_imppantalla.GetEntidades(ticket.ID.idTPV, ticket.ID.idTicket, "isnull(Servido,0)=0 and isnull(Marcado,0)=1 and idArticulo=" + item.idArticulo))
+                foreach (fo_imppantalla fo_imppantalla in fo_imppantalla.GetEntidades(ticket.ID.idTPV, ticket.ID.idTicket, "isnull(Servido,0)=0 and isnull(Marcado,0)=1 and idArticulo=" + item.idArticulo + " and isnull(idTipoPlato,0)=" + item.idTipoPlato))
                 {
                     fo_imppantalla.Servido = 1;
                     fo_imppantalla.HoraServido = DateTime.Now;
