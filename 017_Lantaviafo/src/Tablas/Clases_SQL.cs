@@ -185,14 +185,14 @@ namespace Lantavia.fo.Tablas
         [CompositeKey]
         public tarifasPk ID { get; set; }
 
-        [Property]
+        [Property(Insert = false, Update = false)]
         public int idArticulo
         {
             get { return _idArticulo; }
             set { _idArticulo = value; }
         }
 
-        [Property]
+        [Property(Insert = false, Update = false)]
         public int tarifa
         {
             get { return _tarifa; }
@@ -267,7 +267,7 @@ namespace Lantavia.fo.Tablas
         {
             if (idArticulo == 0)
             {
-                if (tipos_plato != null)
+                if (tipos_plato != null && orden == "Orden, idTipoPlato")
                     return tipos_plato;
             }
 
@@ -289,7 +289,7 @@ namespace Lantavia.fo.Tablas
             sql += " order by " + orden;
 
             var query = AccesoDatos.Query<TipoPlatos>(sql);
-            if (idArticulo == 0)
+            if (idArticulo == 0 && orden == "Orden, idTipoPlato")
                 tipos_plato = query;
             return query;
         }

@@ -20,6 +20,9 @@ namespace Castle.ActiveRecord
         public PropertyAttribute() { }
         public PropertyAttribute(string column) { Column = column; }
         public string Column { get; set; }
+        // Save leaves out the columns of the key already, so these only mark a key column mapped again.
+        public bool Insert { get; set; } = true;
+        public bool Update { get; set; } = true;
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
