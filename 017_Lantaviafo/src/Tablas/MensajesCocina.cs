@@ -8,7 +8,6 @@ namespace Lantavia.fo.Tablas
     public class MensajesCocina : ActiveRecordBase<MensajesCocina>
     {
         private int _idMensaje;
-        [Property()]
         [PrimaryKey(PrimaryKeyType.Native)]
         public int idMensaje
         {
