@@ -137,7 +137,7 @@ namespace Lantavia.fo.Tablas
 
 
 
-            dynamic prioridad = AccesoDatos.QueryDynamic("select cbtick.idMesa,cabticket.idSala " +
+            dynamic prioridad = AccesoDatos.QueryDynamic("select cbtick.idMesa,cbtick.idSala " +
                 " From cabticket  inner join cabticket as cbTick on cabTicket.idunticket=cbtick.idTicket and cabticket.iduntpv=cbtick.idtpv " +
                 " where cabticket.idMesa = " + ticket.idMesa + " and cabticket.idSala=" + ticket.idSala + " And Not cabticket.idunticket = 0 And cabticket.iduncerrado Is Null ");
             if (prioridad.ok)
