@@ -145,7 +145,7 @@ namespace Lantavia.fo.Tablas
           int idArticulo = (int)t.idArticulo;
           //Multiplicamos la cantidad por Paxs si el parámetro MultCantPacks=1        
           if (LANTAVIASingleton.Instance.Parametros.GetValor("MultCantPacks", @"SOFTWARE\LANTAVIA\FrontOffice") == "1"
-              && Paxs!=0) cant=cant * Paxs.Value;
+              && Paxs.GetValueOrDefault(0)!=0) cant=cant * Paxs.Value;
           AddNuevaLineaTicket(idArticulo, cant);
         }
     }
