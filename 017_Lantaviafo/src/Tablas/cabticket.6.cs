@@ -168,6 +168,9 @@ namespace Lantavia.fo.Tablas
                             LANTAVIASingleton.Instance._log("Cerrando ticket en local (" + reg.idTPV.ToString("000") + "-" + reg.idTicket.ToString("00000000") + ")");
                             AccesoDatos.ExecuteNonQuery(cerrar, "");
                         }
+                        retorno = AccesoDatos.Query<cabticket>("select c.* from cabticket c" +
+                        " inner join mesas on c.idSala=mesas.idSala and c.idMesa=mesas.idMesa " +
+                        " where " + consulta);
                     }
 
 
@@ -220,7 +223,7 @@ namespace Lantavia.fo.Tablas
             if (LANTAVIASingleton.Instance.ComCentral())
             {
                 string consulta = "update maemes set idTPVLock=" + LANTAVIASingleton.Instance.TPV +
-                  ",     idCamareroLock=" + idCamareroBloq.ToString() +
+                  ",     idCamareroLock=" + (string.IsNullOrEmpty(Convert.ToString(idCamareroBloq)) ? "null" : Convert.ToString(idCamareroBloq)) +
                   ",     GalvoniaSNRLock='" + deviceSerialNumber.ToString() + "' where empresa=" + LANTAVIASingleton.Instance.Empresa + " and " +
                         "       restaurante=" + LANTAVIASingleton.Instance.Restaurante + " and " +
                         "       sala=" + idSala + " and mesa=" + idMesa;
