@@ -67,7 +67,6 @@ namespace Lantavia.fo.Tablas
         }
 
         private int _idCamarero;
-        [Property]
         [PrimaryKey(PrimaryKeyType.Native)]
         public int idCamarero
         {
