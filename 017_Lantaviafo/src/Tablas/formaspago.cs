@@ -24,7 +24,7 @@ namespace Lantavia.fo.Tablas
                     if (strTypes.Length > 0) strTypes += ",";
                     strTypes += "'" + tipo + "'";
                 }
-                sql2 += " and Tipo in (" + strTypes + ")";
+                sql2 += " and Tipo in (" + (strTypes.Length > 0 ? strTypes : "NULL") + ")";
 
 
             }
