@@ -42,11 +42,12 @@ namespace Lantavia.fo.Tablas
         {
             IList<object> ret;
             List<object> elementos;
-            if (_cache_ElementosGrupo.ContainsKey(idGrupo))
+            bool enCache;
+            lock (_cache_ElementosGrupo)
             {
-                ret = _cache_ElementosGrupo[idGrupo];
+                enCache = _cache_ElementosGrupo.TryGetValue(idGrupo, out ret);
             }
-            else
+            if (!enCache)
             {
                 elementos = new List<object>();
                 try
@@ -118,9 +119,12 @@ namespace Lantavia.fo.Tablas
                 {
                     throw e;
                 }
-                if (!_cache_ElementosGrupo.ContainsKey(idGrupo))
+                lock (_cache_ElementosGrupo)
                 {
-                    _cache_ElementosGrupo[idGrupo] = elementos;
+                    if (!_cache_ElementosGrupo.ContainsKey(idGrupo))
+                    {
+                        _cache_ElementosGrupo[idGrupo] = elementos;
+                    }
                 }
                 ret = elementos;
             }
