@@ -11,7 +11,6 @@ namespace Lantavia.fo.Tablas
 	{
 		private int _Grupo;
 		[PrimaryKey(PrimaryKeyType.Native)]
-		[Property]
 		public int Grupo
 		{
 			get { return _Grupo; }
