@@ -117,7 +117,7 @@ namespace Lantavia.fo.Tablas
                         (idTPV == p.idTPV) && (idLinea == p.idLinea) &&
                         (idArticuloGenerico == p.idArticuloGenerico) &&
                         (ArtRefMenu == p.ArtRefMenu) && (Tipo_Plato == p.Tipo_Plato) && 
-						(idGrupo == p.idGrupo));
+						(idGrupo == p.idGrupo) && (Orden == p.Orden));
             }
 
             public override int GetHashCode()
