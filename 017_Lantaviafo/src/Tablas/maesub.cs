@@ -9,7 +9,7 @@ namespace Lantavia.fo.Tablas
 	[
 	ActiveRecord("maesub")
 	]
-	public class maesub : ActiveRecordBase<articulo_generico>
+	public class maesub : ActiveRecordBase<maesub>
 	{
 		[Serializable]
 		public class maesubPk
