@@ -37,7 +37,10 @@ namespace Lantavia.fo
                 IDictionary resultado = socket.EnviaPeticion("Ping", param_test, null);
                 if (resultado == null) throw new Exception("No se ha recibido respuesta del FrontOffice");
                 if (AccesoDatos.ToBoolean(resultado["ok"], false)) {
-                    SocketsVB6.Add(socket);
+                    lock (SocketsVB6)
+                    {
+                        SocketsVB6.Add(socket);
+                    }
                     return true;
                 }
             }
@@ -95,8 +98,13 @@ namespace Lantavia.fo
 
             });
             task.Start();
-            if (callback != null) task.ContinueWith( (x) => { 
-                callback(result);
+            task.ContinueWith( (x) => { 
+                if (x.IsFaulted)
+                {
+                    LANTAVIASingleton.Instance.Log("ERROR: Async " + accion + ": " + x.Exception.GetBaseException().Message);
+                    return;
+                }
+                if (callback != null) callback(result);
             });
         }
 
