@@ -237,8 +237,10 @@ namespace GALVONIA.VO.BusinessLayer.Actions
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                Debug.WriteLine("Exception in AccountActions.SearchOpenedBon: " + exc.ToString());
+                throw;
             }
             return null;
         }
