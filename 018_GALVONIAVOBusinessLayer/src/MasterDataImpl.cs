@@ -66,6 +66,7 @@ namespace GALVONIA.VO.BusinessLayer
                 }catch(Exception ex)
                 {
                     LANTAVIASingleton.Instance.Log("===== ERROR EN LA CREACIÓN DEL CACHÉ======\n\nError:\n" + ex.Message + "\n\nStack trace:\n" +ex.StackTrace.ToString());
+                    throw;
                 }
             });
             task_items.Start();
@@ -87,6 +88,8 @@ namespace GALVONIA.VO.BusinessLayer
 
 
             while (!task_items.IsCompleted) { }
+            if (task_items.IsFaulted)
+                throw task_items.Exception.InnerException;
             LANTAVIASingleton.Instance.Log("--- Creación del caché finalizada correctamente");
 
         }
@@ -125,7 +128,10 @@ namespace GALVONIA.VO.BusinessLayer
                 throw ex;
             }
 
-            _objectData.Add(t, itemData);
+            lock (_objectData)
+            {
+                _objectData.Add(t, itemData);
+            }
             LANTAVIASingleton.Instance.Log(t.Name + " cached");
         }
 
