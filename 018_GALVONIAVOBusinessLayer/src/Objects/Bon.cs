@@ -21,7 +21,10 @@ namespace GALVONIA.VO.BusinessLayer.Objects
         {
             if (Ticket == null)
                 return base.Equals(obj);
-            return Ticket.ID.Equals(((Bon)obj).Ticket.ID);
+            Bon other = obj as Bon;
+            if (other == null || other.Ticket == null)
+                return false;
+            return Ticket.ID.Equals(other.Ticket.ID);
         }
         public cabticket Ticket
         {
