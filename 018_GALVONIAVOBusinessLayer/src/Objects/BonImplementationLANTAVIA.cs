@@ -201,7 +201,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
 		}
 		public override int GetHashCode()
 		{
-            return this._id.GetHashCode() ^ _subIndex.GetHashCode() ^ _isOpen.GetHashCode() ^ _isModified.GetHashCode();
+            return base.GetHashCode();
 		}
 
         public virtual void Open()
