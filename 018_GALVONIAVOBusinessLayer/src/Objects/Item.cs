@@ -307,12 +307,14 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                 {
                     continue;
                 }
+                bool primeroMenu = true;
                 foreach (Item item in todosLosItemsDic[itemGroupMenu.Articulo_Menu.idArticuloGalvoniaSol])
                 {
                     item.Menu = itemGroupMenu;
                     Lantavia.fo.Tablas.articulo_generico menu = itemGroupMenu.Articulo_Menu;
-                    if (menu == null)
+                    if (menu == null || !primeroMenu)
                         continue;
+                    primeroMenu = false;
                     Lantavia.fo.LANTAVIASingleton.Instance.Log("Cargando grupo menú " + itemGroupMenu.Name
                         + ", tipos plato:" + itemGroupMenu.TiposPlato.Count);
                     try
@@ -423,7 +425,13 @@ namespace GALVONIA.VO.BusinessLayer.Objects
             get
             {
                 if (_formatos == null)
+                {
+                    if (LantaviaObject == null)
+                    {
+                        this.LantaviaObject = this.GetArticuloGenerico();
+                    }
                     _formatos = LantaviaObject.Formatos.ToArray();
+                }
                 if (_formatos.Count() == 0)
                     return null;
                 return _formatos;
