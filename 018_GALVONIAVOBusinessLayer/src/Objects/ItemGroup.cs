@@ -66,7 +66,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
             get
             {
                 // Buscamos Elementos de grupo especiales
-                if (_elementosGrupo == null)
+                if (_elementosGrupo == null || _elementosGrupo.Count == 0)
                 {
                     return this.Items.Select(x => (IItemOrGroup)x).ToList();
                 }
