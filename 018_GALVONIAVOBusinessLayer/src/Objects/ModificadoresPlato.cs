@@ -11,6 +11,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
 
         public ModificadoresPlato()
         {
+            CantidadesPlatoPorGrupo = new Dictionary<int, decimal>();
         }
 
         public ModificadoresPlato(int _idTicket, int _idTPV, int _idLinea, int _idArticuloPlato, int _idArticuloMenu, decimal _cantidadMenus)
@@ -84,8 +85,9 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                     {
                         if (CantidadesPlatoPorGrupo[g] > 0)
                         {
-                            CantidadesPlatoPorGrupo[g] -= 1;
-                            cantReducir--;
+                            decimal quitar = Math.Min(CantidadesPlatoPorGrupo[g], cantReducir);
+                            CantidadesPlatoPorGrupo[g] -= quitar;
+                            cantReducir -= quitar;
                         }
                         else
                         {
@@ -465,22 +467,22 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                 {
                     if (cantCodificar != 0)
                     {
-                        var d = lineaTicket.GetLinSubTicket_Desglose(arg.idArticuloGenerico, keyGrupo).FirstOrDefault();
+                        var d = lineaTicket.GetLinSubTicket_Desglose(idArticuloPlato, keyGrupo).FirstOrDefault();
                         if (d == null)
-                            lineaTicket.AddSubLinTicket_desglose(idArticuloPlato, idTipoPlato ?? 0, 0, cantCodificar);
+                            lineaTicket.AddSubLinTicket_desglose(idArticuloPlato, idTipoPlato ?? 0, keyGrupo, cantCodificar);
                     }
                 }
                 else
                 {
+                    var idSubLinea = 0;
                     foreach (Item modif in modificadoresGrupo)
                     {
-                        var idSubLinea = 0;
 
                         if (cantCodificar > 0)
                         {
-                            var d = lineaTicket.GetLinSubTicket_Desglose(modif.GetIdArticuloLANTAVIA(), keyGrupo).FirstOrDefault();
+                            var d = lineaTicket.GetLinSubTicket_Desglose(idArticuloPlato, keyGrupo).FirstOrDefault();
                             if (d == null)
-                                lineaTicket.AddSubLinTicket_desglose(idArticuloPlato, idTipoPlato ?? 0, keyGrupo, CantidadesPlatoPorGrupo[keyGrupo]);
+                                lineaTicket.AddSubLinTicket_desglose(idArticuloPlato, idTipoPlato ?? 0, keyGrupo, cantCodificar);
 
                             if (modif.Modificador != null)
                             {
