@@ -90,7 +90,8 @@ namespace GALVONIA.VO.BusinessLayer.Objects
 
         public void RemoveSideOrder(ISideOrder sideOrder)
         {
-            this._orders.Remove(sideOrder);
+            if (this._orders != null)
+                this._orders.Remove(sideOrder);
         }
 
         private List<IOrder> _orders = null;
@@ -161,6 +162,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                                         {
                                             
                                             dynamic o = articulo_generico.GetCombinaciones(_lineaTicket.idArticulo.GetValueOrDefault(),0, plato.ID.idArticuloGenerico.ToString()).ToList().FirstOrDefault();
+                                            if (o == null) continue;
                                             o.AumentoPrecio = plato.AumentoPrecio.GetValueOrDefault();
                                             o.Item = (Item)MasterData.GetItem(plato.ID.idArticuloGenerico.ToString());
                                             
@@ -198,6 +200,9 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                 catch (Exception ex)
                 {
                     LANTAVIASingleton.Instance.CtrlError(ex);
+                    List<IOrder> parcial = _orders;
+                    _orders = null;
+                    return new ReadOnlyCollection<IOrder>(parcial);
                 }
 
                 return new ReadOnlyCollection<IOrder>(_orders);
@@ -232,7 +237,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
                 }
                 if (idTipoPlato!=0 && idTipoPlato!=null)
                 {
-                    try { abrTipoPlato = TipoPlatos.getTipoPlato((int)idTipoPlato).Descripcion.Substring(0, 3).ToUpper().PadRight(4); }
+                    try { abrTipoPlato = new string(TipoPlatos.getTipoPlato((int)idTipoPlato).Descripcion.Take(3).ToArray()).ToUpper().PadRight(4); }
                     catch (Exception) { }
                 }
 		    }
@@ -256,7 +261,7 @@ namespace GALVONIA.VO.BusinessLayer.Objects
 		        // si el parámetro COM.SeleccionPreviaTipoPlato == 2, coger el grupo de cocina y convertir a abreviatura (de 3 caracteres mayúsculas).
                 if (idGrupoCocina != null && idGrupoCocina != 0)
                 {
-                    try { abrTipoPlato = GruposCocina.getGrupoCocina((int)idGrupoCocina).Descripcion.Substring(0, 3).ToUpper().PadRight(4); }
+                    try { abrTipoPlato = new string(GruposCocina.getGrupoCocina((int)idGrupoCocina).Descripcion.Take(3).ToArray()).ToUpper().PadRight(4); }
                     catch (Exception) { }
                 }
 		    }
