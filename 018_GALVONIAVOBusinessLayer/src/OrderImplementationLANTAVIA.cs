@@ -122,7 +122,7 @@ namespace GALVONIA.VO.BusinessLayer
 		}
         public override int GetHashCode()
         {
-            int result = _id.GetHashCode() ^ _quantity.GetHashCode() ^ _wrappedItem.GetHashCode();
+            int result = _id == null ? base.GetHashCode() : _id.ToString().GetHashCode();
             return result;
         }
 		#endregion
