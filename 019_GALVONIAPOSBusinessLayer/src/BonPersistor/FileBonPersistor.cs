@@ -168,6 +168,8 @@ namespace GALVONIA.POS.BusinessLayer.BonPersistor
 				_restoreDataBuilder = this._dataBuilder;
 			if ( _restoreMasterData == null )
 				_restoreMasterData = this._masterData;
+			if ( _restoredBons == null )
+				_restoredBons = new Dictionary<object, IBon>();
 
 			string bonDataPath		= bonPath + @"\" + BON_DATA_FILE_NAME;
 			string bonDataOldPath	= bonPath + @"\" + BON_DATA_OLD_FILE_NAME;
@@ -322,9 +324,11 @@ namespace GALVONIA.POS.BusinessLayer.BonPersistor
 				catch ( Exception ex )
 				{
 					Debug.Assert(false, ex.ToString());
+					throw;
 				}
 				
-				if ( !bon.IsOpen )
+				string openBonPath = this._openBonDir + @"\" + bon.ID.ToString();
+				if ( !bon.IsOpen && File.Exists(openBonPath + @"\" + BON_DATA_FILE_NAME) )
 				{
 					MoveBonToArchive(bon, GetBonPath(bon));
 				}
