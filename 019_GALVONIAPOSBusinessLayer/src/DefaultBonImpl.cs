@@ -48,10 +48,7 @@ public class DefaultBonImpl : IBon
 
   public override int GetHashCode()
   {
-    return _id.GetHashCode() ^ 
-           _subIndex.GetHashCode() ^
-           _isOpen.GetHashCode() ^
-           _isModified.GetHashCode();
+    return base.GetHashCode();
   }
 
   public virtual void Open()
@@ -211,6 +208,7 @@ public class DefaultBonImpl : IBon
     catch(Exception ex)
     {
       System.Diagnostics.Debug.Assert(false, ex.ToString());
+      throw;
     }
   }
 
