@@ -27,7 +27,7 @@ public class DefaultOrderImpl : IOrder
     IOrder other = obj as IOrder;
     if (other != null)
     {
-      if (other.ID == this.ID &&
+      if (object.Equals(other.ID, this.ID) &&
           other.Quantity == this.Quantity)
       {
         if (other.Clerk != null && this.Clerk != null)
@@ -42,7 +42,7 @@ public class DefaultOrderImpl : IOrder
             return false;
 
           for (int i = 0; i < thisOrders.Count; i++)
-            if (otherOrders[i] != thisOrders[i])
+            if (!object.Equals(otherOrders[i], thisOrders[i]))
               return false;
         }
 
@@ -79,7 +79,7 @@ public class DefaultOrderImpl : IOrder
 
   public override int GetHashCode()
   {
-    return this._id.GetHashCode() ^ this._quantity.GetHashCode() ^ this._wrappedItem.GetHashCode();
+    return (this._id != null ? this._id.GetHashCode() : 0) ^ this._quantity.GetHashCode();
   }
 
   [Ignore]
