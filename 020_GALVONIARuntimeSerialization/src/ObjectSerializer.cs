@@ -36,9 +36,15 @@ namespace GALVONIA.Runtime.Serialization
 		{
 			_logger.Debug("ObjectSerializer.Serialize - path=" + path + "; obj=" + objToSerialize.ToString());
 			XmlTextWriter writer = new XmlTextWriter(path, Encoding.UTF8);
-			writer.WriteStartDocument(true);
-			this.Serialize(writer, objToSerialize);
-			writer.Close();
+			try
+			{
+				writer.WriteStartDocument(true);
+				this.Serialize(writer, objToSerialize);
+			}
+			finally
+			{
+				writer.Close();
+			}
 		}
 
 		public object DeSerialize(string path)
@@ -125,7 +131,7 @@ namespace GALVONIA.Runtime.Serialization
 			{
 				Type objectType = objToSerialize.GetType();
 			
-				if(objectType.IsPrimitive || objectType == typeof(string)
+				if(objectType.IsPrimitive || objectType == typeof(string) || objectType.IsEnum
 					|| objectType == typeof(DateTime) || objectType == typeof(decimal))
 				{
 					writer.WriteStartElement("primitive");
@@ -293,8 +299,10 @@ namespace GALVONIA.Runtime.Serialization
 					{
 						dataType = Assembly.GetExecutingAssembly().GetType(typeName, true);
 					}
-					catch(Exception)
+					catch(Exception e)
 					{
+						if(asm == null)
+							throw new Exception("ObjectSerializer.ReadAttributeInfos - not able to load type " + typeName + " from assembly " + asmName, e);
 						Type[] types = asm.GetTypes();
 						foreach(Type t in types)
 						{
@@ -374,6 +382,7 @@ namespace GALVONIA.Runtime.Serialization
 				   string typeName = "";
 				   string dataValue = "";
 				   int depth = reader.Depth;
+				   bool isEmptyElement = reader.IsEmptyElement;
 				   Type dataType;
 
 
@@ -385,6 +394,8 @@ namespace GALVONIA.Runtime.Serialization
 							return dataValue;
 						else if(typeof(DateTime) == dataType)
 							return DateTime.Parse(dataValue);
+						else if(dataType.IsEnum)
+							return Enum.Parse(dataType, dataValue);
 						else
 							return Convert.ChangeType(dataValue, dataType, DateTimeFormatInfo.CurrentInfo);
 				   }
@@ -397,8 +408,10 @@ namespace GALVONIA.Runtime.Serialization
 						  {
 							   object dataObj = null;
 							   dataObj = instanceBuilder(dataType, attribDict);
-							   if(reader.IsEmptyElement)
+							   if(isEmptyElement)
 							   {
+									if(dataType.IsArray)
+										return ((ArrayList)dataObj).ToArray(dataType.GetElementType());
 									_logger.Debug("ObjectSerializer.DeSerializeElementData <-return-objectToFill1=" + dataObj.ToString());
 									return dataObj;
 							   }
@@ -416,8 +429,8 @@ namespace GALVONIA.Runtime.Serialization
 						  else if(name == "object")
 						  {
 							  object dataObj = instanceBuilder(dataType, attribDict);
-							  if(reader.IsEmptyElement)
-								return null;
+							  if(isEmptyElement)
+								return dataObj;
 							  object retObjDD = this.DeSerializeObject(reader, dataObj, depth, instanceBuilder, primKeyBuilder);
 							  _logger.Debug("ObjectSerializer.DeSerializeElementData <-return-DeSerializeObject=" + retObjDD.ToString());
 							  return retObjDD;
@@ -538,8 +551,9 @@ namespace GALVONIA.Runtime.Serialization
 						Assembly asm = Assembly.Load(typeargAssemblyList[i]);
 						typeargs[i] = asm.GetType(typeargList[i], true);
 					}
-					catch(Exception)
+					catch(Exception e)
 					{
+						throw new Exception("ObjectSerializer.DefaultInstanceBuilder - not able to load type argument " + typeargList[i] + " of type " + t.ToString(), e);
 					}
 				}
 
@@ -548,8 +562,9 @@ namespace GALVONIA.Runtime.Serialization
 				{
 					return System.Activator.CreateInstance(newType);
 				}
-				catch(Exception)
+				catch(Exception e)
 				{
+					throw new Exception("ObjectSerializer.DefaultInstanceBuilder - not able to create instance of type " + newType.ToString() + " with the System.Activator. Maybe the constructor is not accessible?", e);
 				}
 
 				return null;
