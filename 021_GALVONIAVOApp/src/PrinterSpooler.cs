@@ -50,6 +50,7 @@ namespace GALVONIA.VO.App {
         /// Handler for doing the next printout in queue (if any)
         /// </summary>
         private void DoNextPrintout() {
+            lock (_printQueue) {
             if (_printJobInProgress == null) {
                 PrintData dataToPrint = null;
                 lock (_printQueue) {
@@ -59,6 +60,7 @@ namespace GALVONIA.VO.App {
                 }
                 if (dataToPrint != null)
                     _printJobInProgress = dataToPrint.Device.BeginInvoke(new printerHandlerDeleagate(PrintOnBeltPrinter), new object[] { dataToPrint });
+            }
             }
         }
 
@@ -72,7 +74,7 @@ namespace GALVONIA.VO.App {
             string    str       = builder.ToString();
             int       newLength = str.Length - targetLength;
 
-            if (newLength < 0)
+            if (newLength < 0 || source.Length >= targetLength)
                 return source;
             else
                 return str.Substring(newLength);
@@ -119,8 +121,10 @@ namespace GALVONIA.VO.App {
                 Console.WriteLine("ERROR printing on the BeltPrinter: Code=" + e.ErrorCode.ToString());
             }
             beltPrinterJob.Close();
-            _currentJobDevice.EndInvoke(_printJobInProgress);
-            _printJobInProgress = null;
+            lock (_printQueue) {
+                _currentJobDevice.EndInvoke(_printJobInProgress);
+                _printJobInProgress = null;
+            }
             DoNextPrintout();
         }
     }
