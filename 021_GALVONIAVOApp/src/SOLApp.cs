@@ -45,7 +45,7 @@ namespace GALVONIA.VO.App {
             galvoniaCOMVB6 = null;
             Business = null;
             Logger = null;
-            if (_zalmetro != null) _zalmetro.Dispose();
+            if (_zalmetro != null) { _zalmetro.Dispose(); _zalmetro = null; }
             Dispose();
         }
 
@@ -108,6 +108,7 @@ namespace GALVONIA.VO.App {
             } catch (Exception ex) {
                 Log("Init ex=" + ex.ToString());
                 Dispose();
+                throw;
             }
         }
 
