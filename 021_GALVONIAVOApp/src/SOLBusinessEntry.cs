@@ -63,7 +63,7 @@ namespace GALVONIA.VO.App {
         private string _applicationStartPath;
         public string ApplicationStartPath {
             get {
-                if (_applicationStartPath == "") _applicationStartPath = System.Windows.Forms.Application.ExecutablePath;
+                if (string.IsNullOrEmpty(_applicationStartPath)) _applicationStartPath = System.Windows.Forms.Application.ExecutablePath;
                 return _applicationStartPath; }
             set { _applicationStartPath = value; }
         }
@@ -99,7 +99,10 @@ namespace GALVONIA.VO.App {
             else
                 Console.WriteLine("\t" + bon.Actions.GetPrice().Data.ToString());
 
-            ISol sol = _deviceHandler.GetByLoggedInClerk(clerk) as ISol;
+            ISol sol;
+            lock (_deviceHandler) {
+                sol = _deviceHandler.GetByLoggedInClerk(clerk) as ISol;
+            }
             if (sol != null) {
                 if (sol.Bluetooth != null) {
 
