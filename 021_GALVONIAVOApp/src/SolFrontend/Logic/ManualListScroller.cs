@@ -32,6 +32,8 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
             }
 
             _hostItems.AddRange(startupItems);
+            foreach (var item in _hostItems)
+                ConnectItemEvents(item);
             if (_hostItems.Count > 0)
                 MakeVisible(_hostItems.Count - 1, false);
         }
