@@ -33,6 +33,7 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
         private AddOrderProcessor _addOrderProcessor;
         private RefreshOrderProcessor _refreshOrderProcessor;
         private frmMenu formMenu;
+        private Dictionary<dlgSingleSideSelection, EventHandler> _selFormHiddenHandlers = new Dictionary<dlgSingleSideSelection, EventHandler>();
 
 
         private Bon _bon;
@@ -381,7 +382,7 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
 
                 dlgSingleSideSelection selForm = new dlgSingleSideSelection(Device, touchLocation, itemgroup);
                 selForm.PopupCancelled += new EventHandler(selForm_PopupCancelled);
-                selForm.Hidden += (object sender, EventArgs e) =>
+                EventHandler hiddenHandler = (object sender, EventArgs e) =>
                 {
                     try
                     {
@@ -389,6 +390,8 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
                     }
                     catch (Exception ex) { CtrlError(ex); }
                 };
+                _selFormHiddenHandlers[selForm] = hiddenHandler;
+                selForm.Hidden += hiddenHandler;
 
                 selForm.Tag = item;
                 selForm.Show();
@@ -435,14 +438,12 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
                 }
             }
             selForm.PopupCancelled -= selForm_PopupCancelled;
-            selForm.Hidden -= (object sender, EventArgs e) =>
+            EventHandler hiddenHandler;
+            if (_selFormHiddenHandlers.TryGetValue(selForm, out hiddenHandler))
             {
-                try
-                {
-                    HandlePopUpInput(selForm);
-                }
-                catch (Exception ex) { CtrlError(ex); }
-            };
+                selForm.Hidden -= hiddenHandler;
+                _selFormHiddenHandlers.Remove(selForm);
+            }
             selForm.Destroy();
         }
 
