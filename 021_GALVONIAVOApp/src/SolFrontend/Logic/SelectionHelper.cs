@@ -317,7 +317,7 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
         {
             Console.WriteLine("HandleCellEvent");
             ToggleButton checkedButt = GetCheckedButton();
-            if (_directAction != null)
+            if (checkedButt == null && _directAction != null)
             {
                 EventHandleType handleType = EventHandleType.DIRECT;
                 if (_preHandleCellClick != null) handleType = _preHandleCellClick(this, cellIndex);
