@@ -72,7 +72,7 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
                     if (!_textToId.ContainsKey(text)) _textToId.Add(text, Convert.ToUInt16(id));
                     else
                     {
-                        if (_idToText[(ushort)id].ToString() != text) {
+                        if (_textToId[text] != Convert.ToUInt16(id)) {
                             //Metemos un log para poder corregir el id
                             LANTAVIASingleton.Instance.Log("Id " + id + " ya utilizado en StringTable (" + text + "). Texto sustituido:" + _idToText[(ushort)id].ToString());
                         }
