@@ -155,6 +155,10 @@ namespace GALVONIA.VO.App.SolFrontend
                         {
                             importarCallback();
                         }
+                        else
+                        {
+                            ShowWontGoOnMsgBox();
+                        }
                     });
             }
             else
