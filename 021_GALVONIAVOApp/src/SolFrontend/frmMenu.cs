@@ -260,8 +260,8 @@ namespace GALVONIA.VO.App.SolFrontend
             Order = (GALVONIA.VO.BusinessLayer.Objects.Order)cmd.OrderOriginal;
             Init(bon, (Item)cmd.Order.Item, AccesoDatos.ToInt(cmd.Order.Quantity), false);
             Menu = ((Item)cmd.Order.Item).Menu;
-            ElementosSeleccionadosIniciales = cmd.Platos;
             ElementosSeleccionados = cmd.Platos;
+            copiaElementosSeleccionadosIniciales();
             ModificadoresPlatosMenu = cmd.ModificadoresPlatosMenu;
 
             #region SelcIndexChanged
@@ -719,7 +719,7 @@ namespace GALVONIA.VO.App.SolFrontend
                                 if(texto!="")texto+=", ";texto+=m.Name;
                             });
                         int n = AccesoDatos.ToInt(
-                            modificadoresPlato.CantidadesPlatoPorGrupo[x.Key]
+                            modificadoresPlato.CantidadesPlatoPorGrupo.ContainsKey(x.Key) ? modificadoresPlato.CantidadesPlatoPorGrupo[x.Key] : cantidad - totalGrupos
                             ,0);
                         if (texto == "") texto = n + " " + plato.Name;
                         else texto = n + " " + plato.Name + ": " + texto;
@@ -881,6 +881,7 @@ namespace GALVONIA.VO.App.SolFrontend
                         {
                             cant = cant + 1;
                             SetCantidadItem(tipoPlato, item, cant, lstItem);
+                            if (GetCantidadItem(tipoPlato, item) != cant) LimitarStock.borraArticulo((long)item.GetIdArticuloLANTAVIA(), 1);
                             cambiarPestañaSiHaLlegadoAlLimite(tipoPlato);
                         }
                         else
@@ -896,6 +897,7 @@ namespace GALVONIA.VO.App.SolFrontend
                     ModificadoresPlato modif = GetModificadoresPlato(tipoPlato, item, cant + 1);
                     cant = cant + 1;
                     SetCantidadItem(tipoPlato, item, cant, lstItem);
+                    if (GetCantidadItem(tipoPlato, item) != cant) LimitarStock.borraArticulo((long)item.GetIdArticuloLANTAVIA(), 1);
                     cambiarPestañaSiHaLlegadoAlLimite(tipoPlato);
                 }
             }
