@@ -97,6 +97,8 @@ namespace GALVONIA.VO.App.SolFrontend {
             this.Hide();
         }
         private void OrderSide(IItem item) {
+            if (_order == null)
+                return;
             ActionResult<ISideOrder> sor = item.Actions.CreateSideOrder(_clerk) ;
             if (sor.State == ActionResult.ActionState.Ok)
                 _order.Actions.AddOrder(sor.Data);
