@@ -21,6 +21,7 @@ namespace GALVONIA.VO.App {
 
             if (param == null) throw new System.Exception("No se ha inicializado el objeto param");
             if (resultado == null) resultado = new DiccionarioNET();
+            res = true;
 
             switch (accion) {
                 case "Inicializa":
