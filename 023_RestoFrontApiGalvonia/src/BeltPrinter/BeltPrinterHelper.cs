@@ -123,6 +123,7 @@ namespace Resto.Front.Api.Galvonia.BeltPrinter
 
 				if (string.IsNullOrEmpty(text))
 				{
+					DoNextPrintout();
 					return;
 				}
 
