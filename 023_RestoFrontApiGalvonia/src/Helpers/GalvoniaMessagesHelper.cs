@@ -12,7 +12,7 @@ namespace Resto.Front.Api.Galvonia.Helpers
     {
         public static string TrimStringSize(this string input, int maxSize = GalvoniaConsts.MaxMessageSize)
         {
-            return input.Length <= maxSize ? input : input.Remove(maxSize - 1);
+            return input.Length <= maxSize ? input : input.Remove(maxSize);
         }
 
         public static string SplitStringWithTrimmingSize(this string input, int length, int maxRow, string newLine)
