@@ -63,7 +63,7 @@ namespace Resto.Front.Api.Galvonia.Helpers.Nomenclature
             Image img = device.Resources.Images[92]; //Стол
             foreach (KeyValuePair<IRestaurantSection, List<ITable>> section in nomenclatureSets.Tables)
             {
-                var newRec = new RecordSet(currentId++, defTables, "SectionTables_{0}");
+                var newRec = new RecordSet(currentId++, defTables, string.Format("SectionTables_{0}", section.Key.Id));
                 foreach (ITable item in section.Value)
                 {
                     var rec = new Record(defTables);
