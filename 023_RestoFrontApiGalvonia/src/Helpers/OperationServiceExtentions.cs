@@ -15,7 +15,7 @@ namespace Resto.Front.Api.Galvonia.Helpers
     {
         public static IEnumerable<IOrderProductItem> GetCookedProducts(this IOrder order)
         {
-            return order.Items.Cast<IOrderProductItem>().Where(x => x.Status == OrderItemStatus.CookingCompleted);
+            return order.Items.OfType<IOrderProductItem>().Where(x => x.Status == OrderItemStatus.CookingCompleted);
         }
 
         public static List<IOrder> GetOpenOrdersWithWaiters(this IOperationService operationService)
@@ -25,22 +25,22 @@ namespace Resto.Front.Api.Galvonia.Helpers
 
         public static List<IOrderProductItem> GetNotPrintedProducts(this IOrder order)
         {
-            return order.Items.Cast<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.Added).ToList();
+            return order.Items.OfType<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.Added).ToList();
         }
 
         public static IEnumerable<IOrderProductItem> GetCookingProducts(this IOrder order)
         {
-            return order.Items.Cast<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.CookingStarted || i.Status == OrderItemStatus.CookingCompleted);
+            return order.Items.OfType<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.CookingStarted || i.Status == OrderItemStatus.CookingCompleted);
         }
 
         public static List<IOrderProductItem> GetPrintedNotCookingProducts(this IOrder order)
         {
-            return order.Items.Cast<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.PrintedNotCooking).ToList();
+            return order.Items.OfType<IOrderProductItem>().Where(i => i.Status == OrderItemStatus.PrintedNotCooking).ToList();
         }
 
         public static List<IOrderProductItem> GetNotDeletedProducts(this IOrder order)
         {
-            return order.Items.Cast<IOrderProductItem>().Where(i => !i.Deleted).ToList();
+            return order.Items.OfType<IOrderProductItem>().Where(i => !i.Deleted).ToList();
         }
 
         public static Resto.Front.Api.Data.Organization.Sections.IRestaurantSection GetOrdersSection(this IOperationService operationService, IOrder order)
