@@ -233,7 +233,7 @@ namespace Resto.Front.Api.Galvonia.Helpers
                 bt.Checked = false;
             }
 
-            foreach (ListItem item in lstData.Group.SelectMany(g => g.ChildGroup).Where(IsItemMarked))
+            foreach (ListItem item in lstData.Group.Concat(lstData.Group.SelectMany(g => g.ChildGroup)).Where(IsItemMarked))
             {
                 ret = true;
                 MarkListItem(item, false);
