@@ -232,42 +232,69 @@ namespace SmsTool
 
         protected void SendSms()
         {
-            this.Size = this.MaximumSize;
+            string testo = null;
+            string errore = null;
 
-            this.ButtonInvia.Enabled = false;
+            this.Invoke(new MethodInvoker(delegate
+            {
+                this.Size = this.MaximumSize;
 
-            this.ProgressAvanzamento.Visible = this.LabelAvanzamento.Visible = true;
-            this.ProgressAvanzamento.Minimum = 0;
-            this.ProgressAvanzamento.Maximum = this._Destinatari.Length;
-            this.ProgressAvanzamento.Value = 0;
-            this.ProgressAvanzamento.Refresh();
-            this.LabelAvanzamento.Text = "Sms 0 di " + this._Destinatari.Length;
+                this.ButtonInvia.Enabled = false;
+
+                this.ProgressAvanzamento.Visible = this.LabelAvanzamento.Visible = true;
+                this.ProgressAvanzamento.Minimum = 0;
+                this.ProgressAvanzamento.Maximum = this._Destinatari.Length;
+                this.ProgressAvanzamento.Value = 0;
+                this.ProgressAvanzamento.Refresh();
+                this.LabelAvanzamento.Text = "Sms 0 di " + this._Destinatari.Length;
+
+                testo = this.TextMessage.Text;
+            }));
 
             try
             {
                 FormSms.ShowSendMessageStatus += new FormSms.DelShowSendMessageStatus(this.FormSms_ShowSendMessageStatus);
 
-                FormSms.SendSms(this.TextMessage.Text, this._Destinatari);
-
-                FormSms.ShowSendMessageStatus -= new FormSms.DelShowSendMessageStatus(this.FormSms_ShowSendMessageStatus);
+                FormSms.SendSms(testo, this._Destinatari);
             }
-            catch
+            catch (ThreadAbortException)
             {}
+            catch (Exception ex)
+            {
+                errore = ex.Message;
+            }
             finally
             {
-                this.ButtonInvia.Enabled = true;
-                this.ProgressAvanzamento.Visible = this.LabelAvanzamento.Visible = false;
-                this.Size = this.MinimumSize;
-                this.Close();
+                FormSms.ShowSendMessageStatus -= new FormSms.DelShowSendMessageStatus(this.FormSms_ShowSendMessageStatus);
+
+                try
+                {
+                    this.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        this.ButtonInvia.Enabled = true;
+                        this.ProgressAvanzamento.Visible = this.LabelAvanzamento.Visible = false;
+                        this.Size = this.MinimumSize;
+                        if (errore != null)
+                        {
+                            MessageBox.Show(this, "Errore durante l'invio dei messaggi:\r\n" + errore, Program.Param.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        this.Close();
+                    }));
+                }
+                catch (InvalidOperationException)
+                {}
             }
         }
 
         private void FormSms_ShowSendMessageStatus(int current, int total, string telephone)
         {
-            this.ProgressAvanzamento.Value = current;
-            this.LabelAvanzamento.Text = "Invio SMS " + current + " di " + total + ", destinatario: " + telephone;
-            this.ProgressAvanzamento.Refresh();
-            this.LabelAvanzamento.Refresh();
+            this.BeginInvoke(new MethodInvoker(delegate
+            {
+                this.ProgressAvanzamento.Value = current;
+                this.LabelAvanzamento.Text = "Invio SMS " + current + " di " + total + ", destinatario: " + telephone;
+                this.ProgressAvanzamento.Refresh();
+                this.LabelAvanzamento.Refresh();
+            }));
         }
 
         private void StopThread()
