@@ -319,6 +319,7 @@ namespace SmsTool
         {
             FormConfig frm = new FormConfig();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         internal void Save()
@@ -362,6 +363,7 @@ namespace SmsTool
             FormTest frm = new FormTest();
             frm.ShowDialog();
             frm.Close();
+            frm.Dispose();
             frm = null;
         }
 
@@ -370,6 +372,7 @@ namespace SmsTool
             FormSendMessage frm = new FormSendMessage();
             frm.ShowDialog();
             frm.Close();
+            frm.Dispose();
             frm = null;
         }
 
