@@ -206,9 +206,12 @@ namespace XmlDataExchangeManager
 								if (error != "")
                                     _logs.Add(error);
 
-								// After a parse failure has been logged, null is still appended
-								// here.
-								Add(availability);
+								// After a parse failure has been logged, nothing is appended; the
+								// file still goes to processed.
+								if (error == "" && availability != null)
+								{
+									Add(availability);
+								}
 
 								System.IO.File.Move(fileNameSource, fileNameSource.Replace(Constants.EXT_READING, Constants.EXT_PROCESSED));
 							}
