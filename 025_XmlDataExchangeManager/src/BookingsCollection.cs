@@ -191,11 +191,9 @@ namespace XmlDataExchangeManager
 								if (!System.IO.Directory.Exists(directoryName + "\\" + Constants.DIR_PROCESSED))
 									System.IO.Directory.CreateDirectory(directoryName + "\\" + Constants.DIR_PROCESSED);
 
-								// If a .reading file of this name already exists, the move is
-								// skipped and that existing copy is parsed instead; the incoming
-								// file stays where it is.
-								if (!System.IO.File.Exists(fileNameSource))
-									System.IO.File.Move(fileName, fileNameSource);
+								// File.Move throws if the .reading name already exists; the file
+								// then stays in place and the error is logged.
+								System.IO.File.Move(fileName, fileNameSource);
 
 								Serializer serializer = new Serializer();
 								string xml = "";
@@ -208,14 +206,14 @@ namespace XmlDataExchangeManager
 								string error = "";
 								XmlDataExchangeSchemaBooking booking = (XmlDataExchangeSchemaBooking)serializer.GetDeserializedValue(xml, typeof(XmlDataExchangeSchemaBooking), out error);
 
-								// A parse failure is logged, and null is still appended below, so
-								// GetBookingsArray can contain null entries.
+								// A parse failure is logged and nothing is appended for that file.
 								if (error != "")
                                     _logs.Add(error);
 
 								// Imported bookings are appended to whatever the list already
 								// held; only the logs were cleared.
-								Add(booking);
+								if (error == "")
+									Add(booking);
 
 								// Example: PROCESSED\x.xml.reading becomes
 								// PROCESSED\x.xml.processed; if that name already exists, the file
