@@ -204,9 +204,10 @@ namespace XmlDataExchangeManager
                                 if (error != "")
                                     _logs.Add(error);
 
-                                // Records are appended to existing ones; after a parse failure,
-                                // null is appended.
-                                Add(booking);
+                                // Records are appended to existing ones; nothing after a parse
+                                // failure.
+                                if (error == "")
+                                    Add(booking);
 
                                 // Example: PROCESSED\x.xml.reading becomes
                                 // PROCESSED\x.xml.processed.
