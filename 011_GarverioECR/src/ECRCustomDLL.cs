@@ -221,6 +221,8 @@ namespace Garverio.ECR
             catch (Exception ex)
             {
                 _lastErrorCode = -1;
+                if (_tcpClient != null) _tcpClient.Close();
+                if (_socket != null) _socket.Close();
                 _tcpClient = null; _socket = null; // apertura fallita: Close non ha connessioni da chiudere
                 throw new ECRException("Errore durante l'apertura della socket (" + _ip + ", " + Convert.ToString(_port) + "): " + ex.Message, _lastErrorCode);
             }
@@ -248,9 +250,16 @@ namespace Garverio.ECR
                     case ECRCustomDLLConnectionType.SOCKET:
                         if (_socket != null)
                         {
-                            _socket.Shutdown(SocketShutdown.Both);
-                            _socket.Close();
-                            _socket = null;
+                            try
+                            {
+                                if (_socket.Connected)
+                                    _socket.Shutdown(SocketShutdown.Both);
+                            }
+                            finally
+                            {
+                                _socket.Close();
+                                _socket = null;
+                            }
                         }
                         break;
                 }
@@ -284,7 +293,8 @@ namespace Garverio.ECR
                             Thread.Sleep(10);
                             if (sw.ElapsedMilliseconds > _tcpClient.ReceiveTimeout)
                             {
-                                break;
+                                _lastErrorCode = -1;
+                                throw new ECRException("Timeout durante la lettura della risposta", _lastErrorCode);
                             }
                         }
                         ns.Read(_lastResponse, 0, _lastResponse.Length);
