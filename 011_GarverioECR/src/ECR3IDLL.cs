@@ -168,7 +168,7 @@ namespace Garverio.ECR
             }
             if (retVal > 0)
             {
-                return Encoding.Default.GetString(buffer).Substring(0, retVal);
+                return Encoding.Default.GetString(buffer, 0, retVal);
             } else
             {
                 return "No response (RET CODE: "+retVal+")";
@@ -178,7 +178,7 @@ namespace Garverio.ECR
 
         public string GetVersion()
         {
-            StringBuilder builder = new StringBuilder();
+            StringBuilder builder = new StringBuilder(Constants.DEF_BUFFER_SIZE);
             int retVal = Ecrcom3IdllImport.ecr_get_ver(builder);
             if (retVal < 0)
             {
