@@ -46,9 +46,6 @@ namespace ECRHost {
               DoOnLog("Printer --> EcrHost (DUMP): " + ecrHost2);
             }
           }
-          foreach (KeyValuePair<string, string> kvp in remCommand) {
-            _commandQueue.Remove(kvp);
-          }
         }
         catch (ECRException ex) {
           LastError = ex.ErrorCode;
@@ -61,6 +58,9 @@ namespace ECRHost {
           DoOnError(ex.Message);
         }
         finally {
+          foreach (KeyValuePair<string, string> kvp in remCommand) {
+            _commandQueue.Remove(kvp);
+          }
           _ecr3IDll.Close();
         }
       }
