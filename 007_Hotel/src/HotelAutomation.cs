@@ -1,8 +1,8 @@
 /*
- * Parti dell'assembly di interop che mancavano ai frammenti: l'interfaccia della coclass
- * HotelAutomation (ProgId "Hotel.HotelAutomation"), l'interfaccia degli eventi che tlbimp
- * genera per IHotelAutomationEvents e, per l'EventProvider di Interop.Hotel.cs, gli accessori
- * degli eventi e il Finalize che i suoi metodi add_/remove_ e Dispose presuppongono.
+ * L'interfaccia della coclass HotelAutomation (ProgId "Hotel.HotelAutomation"), l'interfaccia
+ * degli eventi che tlbimp genera per IHotelAutomationEvents e, per l'EventProvider di
+ * Interop.Hotel.cs, gli accessori degli eventi e il Finalize che i suoi metodi add_/remove_ e
+ * Dispose presuppongono.
  */
 namespace Hotel
 {
