@@ -101,6 +101,34 @@ namespace ECRHost.Tests
         }
 
         [Test]
+        public void Micrelec_OpenAgainOnceTheRegisterIsUpSendsTheSaleLine()
+        {
+            int port = FreePort();
+            ECRMicrelecServer server = new ECRMicrelecServer("127.0.0.1", 0, true, "127.0.0.1", port);
+            using (MicrelecRegister register = new MicrelecRegister())
+            {
+                try
+                {
+                    Assert.Throws<ECRException>(() => server.Open());
+                    register.Start(port);
+                    server.Open();
+                    using (PosClient pos = new PosClient(server.Port))
+                        pos.Send("7/1/1/1 x test linea 1     3,50/");
+
+                    server.SendCommandQueue("127.0.0.1", "", 0);
+
+                    Assert.AreEqual(0, server.LastError);
+                    Assert.AreEqual("7/0/", server.LastReply);
+                }
+                finally
+                {
+                    server.Close();
+                    server.Stop();
+                }
+            }
+        }
+
+        [Test]
         public void EpsonFiscalPrint_WrongPasswordIsRefused()
         {
             using (EpsonFpMateRegister register = new EpsonFpMateRegister("epson", "s3greta"))
@@ -117,6 +145,32 @@ namespace ECRHost.Tests
 
                     StringAssert.Contains("401", server.LastReply);
                     Assert.IsEmpty(register.Received);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            }
+        }
+
+        [Test]
+        public void EpsonFiscalPrint_AccentedItemDescriptionReachesThePrinterIntact()
+        {
+            using (EpsonFpMateRegister register = new EpsonFpMateRegister("epson", "s3greta"))
+            {
+                register.Start(0);
+                ECRBaseServer server = new ECREpsonFiscalPrintServer("127.0.0.1", 0, true, "127.0.0.1:" + register.Port,
+                                                                     Constants.DEF_EPSONFP_ECRPORT, "epson", "s3greta");
+                try
+                {
+                    using (PosClient pos = new PosClient(server.Port))
+                        pos.Send("<printerFiscalReceipt><beginFiscalReceipt /><printRecItem description=\"Caffè Perù\" quantity=\"1\" unitPrice=\"1.20\" />" +
+                                 "<endFiscalReceipt /></printerFiscalReceipt>");
+
+                    server.SendCommandQueue("127.0.0.1", "", 0);
+
+                    Assert.AreEqual(1, register.Received.Count);
+                    StringAssert.Contains("description=\"Caffè Perù\"", register.Received[0]);
                 }
                 finally
                 {
