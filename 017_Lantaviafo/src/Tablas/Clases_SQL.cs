@@ -303,7 +303,6 @@ namespace Lantavia.fo.Tablas
         private string _DescripcionCocina;
         private int? _GrupoCocina;
         [PrimaryKey(PrimaryKeyType.Native)]
-        [Property]
         public int idTipoPlato
         {
             get { return _idTipoPlato; }

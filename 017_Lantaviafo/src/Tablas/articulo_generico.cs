@@ -210,7 +210,6 @@ namespace Lantavia.fo.Tablas
             }
         }
 
-        [Property]
         [PrimaryKey(PrimaryKeyType.Native)]
         public int idArticuloGenerico { get { return _idArticuloGenerico; } set { _idArticuloGenerico = value; } }
 

@@ -205,19 +205,19 @@ namespace Lantavia.fo.Tablas
 			get { return _idTipoPlato; }
 			set { _idTipoPlato = value; }
 		}
-		[Property]
+		[Property(Insert = false, Update = false)]
 		public int idTPVComanda
 		{
 			get { return _idTPVComanda; }
 			set { _idTPVComanda = value; }
 		}
-		[Property]
+		[Property(Insert = false, Update = false)]
 		public int idComanda
 		{
 			get { return _idComanda; }
 			set { _idComanda = value; }
 		}
-		[Property]
+		[Property(Insert = false, Update = false)]
 		public int idRegistro
 		{
 			get { return _idRegistro; }

@@ -30,7 +30,6 @@ namespace Lantavia.fo.Tablas
             }
             return AccesoDatos.Query<formaspago>(sql2, "", false);
         }
-        [PropertyAttribute()]
         [PrimaryKeyAttribute(Castle.ActiveRecord.PrimaryKeyType.Native)]
         public int idFormaPago
         {

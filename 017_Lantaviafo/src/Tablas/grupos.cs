@@ -147,7 +147,6 @@ namespace Lantavia.fo.Tablas
 
         #region Properties
         [PrimaryKey(PrimaryKeyType.Native)]
-        [Property]
         public int idGrupo
         {
             get { return _idGrupo; }

@@ -23,7 +23,7 @@ namespace Lantavia.fo.Tablas
         private int? _TipoMesas;
         private string _observaciones_pie_ticket;
 
-	[Property()]
+	[Property(Insert = false, Update = false)]
         public int idSala { get { return _idSala; } set { _idSala = value; } }
 	[Property()]
         public string Descripcion { get { return _Descripcion; } set { _Descripcion = value; } }
