@@ -160,6 +160,7 @@ namespace Lantavia.fo
         /// </summary>
         public bool hayInstanciasActivas()
         {
+            lock (VB6.SocketsVB6)
             foreach (SocketsVB6 SocketVB6 in VB6.SocketsVB6)
             {
                 if (!SocketVB6._zombie)

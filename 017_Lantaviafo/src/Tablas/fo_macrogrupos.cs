@@ -30,11 +30,10 @@ namespace Lantavia.fo.Tablas
         /// <returns>Elementos de grupo que se sacan en fo_macrogrupos_grupos</returns>
         public IList<grupos> getGrupos()
         {
-            if (_cache_ElementosGrupo.ContainsKey(ID.idMacrogrupo))
-            {
-                return _cache_ElementosGrupo[ID.idMacrogrupo];
-            }
-            else
+            IList<grupos> enCache;
+            lock (_cache_ElementosGrupo)
+                if (_cache_ElementosGrupo.TryGetValue(ID.idMacrogrupo, out enCache))
+                    return enCache;
             {
                 string consulta = @"select grupos.* 
                         From fo_macrogrupos_grupos mg
@@ -55,6 +54,7 @@ namespace Lantavia.fo.Tablas
 
                 List<grupos> lista = AccesoDatos.Query<Lantavia.fo.Tablas.grupos>(consulta);
 
+                lock (_cache_ElementosGrupo)
                 if (!_cache_ElementosGrupo.ContainsKey(ID.idMacrogrupo))
                 {
                     _cache_ElementosGrupo[ID.idMacrogrupo] = lista;
