@@ -77,6 +77,7 @@ namespace GALVONIA.Tests
         [SetUp]
         public void Open()
         {
+            _received.Clear();
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             _port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -99,7 +100,7 @@ namespace GALVONIA.Tests
             _framer.Dispose();
         }
 
-        private TcpClient Connect()
+        private TcpClient Connect(byte compressed = 0)
         {
             var client = new TcpClient();
             for (int i = 0; ; i++)
@@ -116,8 +117,8 @@ namespace GALVONIA.Tests
                 }
             }
             client.ReceiveTimeout = 5000;
-            // CON with the serial, uncompressed session
-            client.GetStream().Write(new byte[] { 2, 2, 0, 0, Serial & 0xFF, Serial >> 8 }, 0, 6);
+            // CON with the serial, uncompressed session unless asked for a compressed one
+            client.GetStream().Write(new byte[] { 2, 2, 0, compressed, Serial & 0xFF, Serial >> 8 }, 0, 6);
             for (int i = 0; i < 100 && ClientData() == null; i++) Thread.Sleep(50);
             return client;
         }
@@ -164,6 +165,27 @@ namespace GALVONIA.Tests
                 byte[] header = ReadExactly(stream, 4);
                 CollectionAssert.AreEqual(new byte[] { 6, 1, 0, 1 }, header);
                 CollectionAssert.AreEqual(new byte[] { Serial & 0xFF, Serial >> 8, 3, (byte)Type0_Instruction.HERMES_DATA_INSTR, 0x10, 0x01 }, ReadExactly(stream, 6));
+            }
+        }
+
+        [Test]
+        public void CompressedTelegramLongerThan1024BytesArrivesWholeAndTheNextUnchanged()
+        {
+            using (TcpClient client = Connect(1))
+            {
+                NetworkStream stream = client.GetStream();
+                Assert.AreEqual(7, ReadExactly(stream, 4)[1], "compressed session not started");
+                var terminalSide = new BrotliCompressor();
+                string[] texts = { string.Concat(Enumerable.Repeat("SET_TEXT lblTable Tisch 12 ", 75)), "CREATE_FORM frmLogin" };
+                for (int seq = 0; seq < texts.Length; seq++)
+                {
+                    byte[] data = Encoding.ASCII.GetBytes(texts[seq]);
+                    byte[] packed = terminalSide.Compress(new byte[] { Serial & 0xFF, Serial >> 8, (byte)seq, (byte)Type0_Instruction.HERMES_DATA_INSTR }.Concat(data).ToArray());
+                    // COMPRESSEDACK header (opcode 8) and the Brotli payload
+                    stream.Write(new byte[] { (byte)packed.Length, 8, (byte)seq, 0 }.Concat(packed).ToArray(), 0, packed.Length + 4);
+                    Assert.IsTrue(_receivedSignal.WaitOne(5000), "telegram not forwarded");
+                    CollectionAssert.AreEqual(data, _received.Last().Data.RawData);
+                }
             }
         }
 

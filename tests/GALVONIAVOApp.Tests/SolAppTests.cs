@@ -93,8 +93,8 @@ namespace GALVONIA.VO.App.Tests
             Assert.IsTrue(_t.WaitFor(condicion, ms), que + "\n" + _t.Dump() + string.Join("\n", _t.UnknownCommands));
         }
 
-        /// <summary>A new terminal powers on; the app asks to sync (not on the dock), Yes downloads and shows the login.</summary>
-        Terminal Encender()
+        /// <summary>A new terminal powers on; the app asks to sync (not on the dock).</summary>
+        void EncenderHastaLaPregunta()
         {
             _t = new Terminal(++_snr);
             for (int i = 0; ; i++)
@@ -103,6 +103,12 @@ namespace GALVONIA.VO.App.Tests
                 catch (SocketException) { if (i > 50) throw; System.Threading.Thread.Sleep(100); }
             }
             Esperar(t => t.MessageBoxVisible, "no sync question");
+        }
+
+        /// <summary>A new terminal powers on; the app asks to sync (not on the dock), Yes downloads and shows the login.</summary>
+        Terminal Encender()
+        {
+            EncenderHastaLaPregunta();
             _t.AnswerMessageBox(4 /* Yes */);
             Esperar(t => Visible("frmLogin"), "no login");
             return _t;
@@ -160,6 +166,16 @@ namespace GALVONIA.VO.App.Tests
             CollectionAssert.AreEqual(File.ReadAllBytes(Path.Combine(TestContext.CurrentContext.TestDirectory, "Resources", "Sol", "forms", "frmOrders.layout")),
                 _t.Files["res/forms/frmOrders.layout"]);
             Assert.IsTrue(_t.Files.Keys.Any(k => k.StartsWith("data/")), "record sets downloaded");
+        }
+
+        [Test]
+        public void PowerOn_NoSincronizarEnviaElAvisoDeQueDebeHacerseEnLaBase()
+        {
+            EncenderHastaLaPregunta();
+            _t.AnswerMessageBox(8 /* No */);
+            // the box is sent; the SDK destroys the answered box (address 0) after its callback, so it is not left visible
+            Esperar(t => t.MessageBoxText == "La sincronización del dispositivo debe realizarse en la base.", "no message that the sync is done on the dock");
+            Assert.IsFalse(Visible("frmLogin"));
         }
 
         [Test]

@@ -157,6 +157,17 @@ namespace GALVONIA.VO.BusinessLayer.Tests
         }
 
         [Test]
+        public void ModificadoresPlato_AlBajarLaCantidadQuitaSoloLoQueSobraDeCadaGrupo()
+        {
+            var m = new ModificadoresPlato(1, 1, 1, 100, 300, 1m);
+            m.CantidadesPlatoPorGrupo[0] = 0.5m;
+            m.CantidadesPlatoPorGrupo[1] = 1m;
+            m.CantidadPlato = 1m;
+            Assert.AreEqual(0m, m.CantidadesPlatoPorGrupo[0]);
+            Assert.AreEqual(1m, m.CantidadesPlatoPorGrupo[1]);
+        }
+
+        [Test]
         public void ModifyYRemoveOrder_CambianYBorranLaLinea()
         {
             var bon = AbrirBon(4);

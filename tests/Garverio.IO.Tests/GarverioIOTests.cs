@@ -75,7 +75,7 @@ namespace Garverio.IO.Tests
         [Test]
         public void SimpleEncrypterRoundTrips()
         {
-            foreach (string text in new[] { "password", "abcde", "Pa$$w0rd 123" })
+            foreach (string text in new[] { "password", "abcde", "Pa$$w0rd 123", "Una password molto lunga 12345!" })
             {
                 string shl = SimpleEncrypter.EncryptShl(text);
                 Assert.AreNotEqual(text, shl);

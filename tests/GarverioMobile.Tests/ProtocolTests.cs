@@ -174,6 +174,14 @@ namespace GarverioMobile.Tests
         }
 
         [Test]
+        public void Parser_EmptyRecipientsReplyGivesAnEmptyList()
+        {
+            RecipientsList recipients = new RecipientsList();
+            new RecipientsParser(BaseRequest.BuildFrame(CommunicationSender.GeriHotelHost, CommunicationType.ReqRecipients, 12, "")).ReadRecipients(ref recipients);
+            Assert.AreEqual(0, recipients.Count);
+        }
+
+        [Test]
         public void ComCore_FrameWithBadCrcGivesReceiveError()
         {
             TcpListener fakeHost = new TcpListener(IPAddress.Loopback, 0);

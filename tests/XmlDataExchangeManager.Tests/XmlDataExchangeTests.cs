@@ -122,5 +122,19 @@ namespace XmlDataExchangeManager.Tests
             Assert.IsTrue(bookings.HasErrors);
             Assert.AreEqual(0, bookings.GetBookingsArray.Length);
         }
+
+        [Test]
+        public void ImportOfAnInvalidBookingIsLoggedAndSkipped()
+        {
+            string folder = Path.Combine(_root, "BOOKINGS", "ROM1");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "bad.xml"), "<nope/>");
+
+            var bookings = new BookingsCollection();
+            bookings.Import(_root, "ROM1");
+            Assert.IsTrue(bookings.HasErrors);
+            Assert.AreEqual(0, bookings.GetBookingsArray.Length, "no null entry for the bad file");
+            Assert.IsTrue(File.Exists(Path.Combine(folder, "PROCESSED", "bad.xml.processed")));
+        }
     }
 }

@@ -327,6 +327,31 @@ namespace GALVONIA.Runtime.Serialization.Tests
 		}
 		#endregion
 		
+		#region round trips
+		[Test, Category("Enum Tests")]
+		public void TestEnumPropertyRoundTrip(){
+			Init();
+			_objSerializer.Serialize(_testFile, new SimpleObject(1, DayOfWeek.Friday));
+
+			object o = _objSerializer.DeSerialize(_testFile);
+			Assert.AreEqual(DayOfWeek.Friday, ((SimpleObject)o).ObjectVal);
+		}
+
+		[Test, Category("SimpleObject in ArraysList Tests")]
+		public void TestEmptyArrayListInArrayListRoundTrip(){
+			Init();
+			ArrayList al = new ArrayList();
+			al.Add(new ArrayList());
+			al.Add(1);
+			al.Add(2);
+
+			_objSerializer.Serialize(_testFile, al);
+			ArrayList ol = (ArrayList)_objSerializer.DeSerialize(_testFile);
+			Assert.AreEqual(3, ol.Count);
+			Assert.AreEqual(2, ol[2]);
+		}
+		#endregion
+		
 		#region arrays
 		[Test,  Category("Array Tests")]
 		public void TestArraySerialize(){
