@@ -28,9 +28,9 @@ namespace Lantavia.fo.Tablas
 
 			if( lineasCobrarAgrupadasCantidad == null )
 			{
-				IList<Tablas.linticket> pddo = GetLineasTicket( true );
+				IList<Tablas.linticket> lineasPendientes = GetLineasTicket( true );
 				lineasCobrarAgrupadasCantidad = new Dictionary<Tablas.linticket, decimal>();
-				foreach( Tablas.linticket linea in pddo )
+				foreach( Tablas.linticket linea in lineasPendientes )
 					lineasCobrarAgrupadasCantidad.Add( linea, linea.Cantidad.GetValueOrDefault() - linea.pagado.GetValueOrDefault() );
 			}
 
@@ -429,9 +429,9 @@ namespace Lantavia.fo.Tablas
 				return true;
 
 			// comprobamos si está ocupada la orden (sólo activo válido en local)
-			dynamic qqo = AccesoDatos.QueryDynamic( @"select count(*) as n From cabticket Where idMesa = " + idMesaNueva + @" and 
+			dynamic ocupacion = AccesoDatos.QueryDynamic( @"select count(*) as n From cabticket Where idMesa = " + idMesaNueva + @" and 
 					(cerrado = 0 or cerrado=2) " );
-			if( qqo.ok == true && qqo.n > 0 )
+			if( ocupacion.ok == true && ocupacion.n > 0 )
 			{
 				mensaje = "La mesa " + idMesaNueva + " está ocupada";
 				return false;

@@ -1398,9 +1398,9 @@ namespace GALVONIA.VO.App.SolFrontend
                     if (Lantavia.fo.LANTAVIASingleton.Instance.Parametros.getValorInt("PermitirTicketsA0", "SOFTWARE\\LANTAVIA\\FrontOffice") == 0)
                     {
                         // no imprimir tickets a0
-                        string qritmd;
-                        qritmd = "select count(*) as num_lineas from linticket where idTPV=" + bon.Ticket.ID.idTPV + " and idTicket=" + bon.Ticket.ID.idTicket + " and borrado=0";
-                        if (Lantavia.fo.AccesoDatos.QueryScalar<int>(qritmd, 0, "") == 0)
+                        string sqlNumLineas;
+                        sqlNumLineas = "select count(*) as num_lineas from linticket where idTPV=" + bon.Ticket.ID.idTPV + " and idTicket=" + bon.Ticket.ID.idTicket + " and borrado=0";
+                        if (Lantavia.fo.AccesoDatos.QueryScalar<int>(sqlNumLineas, 0, "") == 0)
                         {
                             throw new Exception("Este ticket no tiene líneas, no puedes imprimirlo.");
                         }
@@ -1487,9 +1487,9 @@ namespace GALVONIA.VO.App.SolFrontend
                         if (Lantavia.fo.LANTAVIASingleton.Instance.Parametros.getValorInt("PermitirTicketsA0", "SOFTWARE\\LANTAVIA\\FrontOffice") == 0)
                         {
                             // no imprimir tickets a0
-                            string qritmd;
-                            qritmd = "select count(*) as num_lineas from linticket where idTPV="+ bon.Ticket.ID.idTPV +" and idTicket="+ bon.Ticket.ID.idTicket +" and borrado=0";
-                            if (Lantavia.fo.AccesoDatos.QueryScalar<int>(qritmd, 0, "") == 0)
+                            string sqlNumLineas;
+                            sqlNumLineas = "select count(*) as num_lineas from linticket where idTPV="+ bon.Ticket.ID.idTPV +" and idTicket="+ bon.Ticket.ID.idTicket +" and borrado=0";
+                            if (Lantavia.fo.AccesoDatos.QueryScalar<int>(sqlNumLineas, 0, "") == 0)
                             {
                                 throw new Exception("Este ticket no tiene líneas, no puedes cobrarlo.");
                             }
