@@ -371,12 +371,20 @@ namespace GALVONIA.WelraNor.Devices.Rubicon.Protobuf
     }
 
     /// <summary>
-    /// Declares no fields, so every value the device sends in this message is kept only in the
-    /// extension object and is not reachable through typed properties here.
+    /// Settings holds the device's current network settings, under the same tag as in
+    /// SetNetworkSettingsRequest; it stays null when the device sends none.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"GetNetworkSettingsResponse")]
     internal class GetNetworkSettingsResponse : global::ProtoBuf.IExtensible
     {
+        private NetworkSettings _settings = null;
+            [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"settings", DataFormat = global::ProtoBuf.DataFormat.Default)]
+            [global::System.ComponentModel.DefaultValue(null)]
+            public NetworkSettings Settings
+            {
+                get { return _settings; }
+                set { _settings = value; }
+            }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
