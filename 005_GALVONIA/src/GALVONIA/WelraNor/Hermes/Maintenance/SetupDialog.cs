@@ -18,7 +18,7 @@ namespace GALVONIA.WelraNor.Hermes.Maintenance
 		NormalSetupTouchTest = 271,
 		NormalSetupTouchInfo = 272,
 		NormalSetupTiltSensorTest = 273,
-		NormalSetupBeltPrinterTest = 264,
+		NormalSetupBeltPrinterTest = 274,
 		NormalSetupOrdercardTest = 275, 
 		NormalSetupMSRTest = 276, 
 		NormalSetupMessages = 277, 
