@@ -122,6 +122,7 @@ namespace GALVONIA.WelraNor.ProtocolLayer
 			{
 				logger.Debug("ProtocolFramer20Rubicon: Starting Thread {0}", Thread.CurrentThread.Name);
 				tcpListener = new TcpListener(IPAddress.IPv6Any, this.mPort);
+				tcpListener.Server.DualMode = true; // IPv4 devices connect as well
 				tcpListener.Start();
 				mIsTcpServerRunning = true;
 
