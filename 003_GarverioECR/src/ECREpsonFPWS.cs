@@ -132,7 +132,7 @@ namespace Garverio.ECR
             }
             catch (Exception e)
             {
-                return e.Message;
+                throw new ECRException(e.Message, -1); // a failed send is an error, not the printer's answer
             }
         }
 

@@ -98,7 +98,7 @@ namespace Garverio.ECR
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                throw new ECRException(ex.Message, -1); // a failed send is an error, not the printer's answer
             }
         }
     }

@@ -144,6 +144,7 @@ namespace ECRHost.Tests
                     server.SendCommandQueue("127.0.0.1", "", 0);
 
                     StringAssert.Contains("401", server.LastReply);
+                    Assert.AreEqual(-1, server.LastError, "the refusal is an error, not the printer's answer");
                     Assert.IsEmpty(register.Received);
                 }
                 finally
