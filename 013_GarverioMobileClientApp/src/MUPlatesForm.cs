@@ -479,9 +479,6 @@ namespace Garverio.Mobile.ClientApp
 		#region Gestori eventi fissi
 		private void btnConfirm_Click(object sender, System.EventArgs e)
 		{
-			// Normalizes the weight first: unparsable text becomes 0 in "F" form, and the
-			// TextChanged event refreshes the total.
-			txtUM.Text = Convertions.StringToDoubleDef(txtUM.Text,0).ToString("F");
 			// The -1 default marks text that failed to parse.
 			if(Convertions.StringToIntDef(txtAmount.Text,-1) == -1 ||
 				Convertions.StringToDoubleDef(txtUM.Text,-1) == -1)
@@ -489,6 +486,8 @@ namespace Garverio.Mobile.ClientApp
 				MessageBox.Show("Quantità o Peso unitario non specificati correttamente");
 				return;
 			}
+			// Normalizes the checked weight to "F" form; the TextChanged event refreshes the total.
+			txtUM.Text = Convertions.StringToDoubleDef(txtUM.Text,0).ToString("F");
 
 			_userAction = InputDialogUserAction.Confirm;
 			this.Close();
