@@ -1599,6 +1599,7 @@ namespace Garverio.Mobile.ClientApp
                         MessageBox.Show( "Nessuna prenotazione selezionata." );
                         break;
                 }
+                EnableObjects( true ); // no request is raised, so nothing else gives the list back
             }
         }
 
