@@ -221,6 +221,8 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
                     throw new Exception("SYSTEM IN INCONSISTENT STATE!");
 
                 GetDeviceData(device)[RSET_NAME] = recordSets;
+                try
+                {
 
                 StringTableBuilder st_helper = (StringTableBuilder)deviceData[STRTABLE_HELPER];
 
@@ -369,7 +371,8 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
                             itemMacroGroupSet.Add(recMacroGroup);
                         }
                     }
-                    literal_grupos = itemMacroGroupSet.First().Cells[0].Value.ToString();
+                    if (itemMacroGroupSet.Count > 0) // every macrogroup may be without groups
+                        literal_grupos = itemMacroGroupSet.First().Cells[0].Value.ToString();
                     Lantavia.fo.LANTAVIASingleton.Instance.Log(" ----->>> Macrogrupos cargados: " + (recordSets[RSET_ITEM_MACROGROUPS]).Count);
                 }
 
@@ -383,6 +386,13 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
 
                 deviceData[RSET_NAME] = recordSets;
                 GetDeviceData(device)[RSET_NAME] = recordSets;
+                }
+                catch
+                {
+                    // a build that stops part-way is not kept as the device's record sets
+                    deviceData.Remove(RSET_NAME);
+                    throw;
+                }
                 
                 sw.Stop();
                 Lantavia.fo.LANTAVIASingleton.Instance.Log(sw.Elapsed.ToString() + " - Registros generados para snr: " + device.SerialNumber.ToString() );
