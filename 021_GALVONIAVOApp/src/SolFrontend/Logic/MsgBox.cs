@@ -44,8 +44,8 @@ namespace GALVONIA.VO.App.SolFrontend.Logic
 			
 			MessageBoxClosedCallback closeCallback = delegate(MessageBoxCloseReason reason, object obj)
 			{
+				setMsgboxVisible(device, false); // first, so the callback may show the next box
 				closedCallback(reason, obj);
-				setMsgboxVisible(device, false);
 			};
 			setMsgboxVisible(device, true);
             MessageBox.Show(device, Helpers.LimitaTexto(text.Replace("..", ""), 190), buttons, state, closeCallback);
