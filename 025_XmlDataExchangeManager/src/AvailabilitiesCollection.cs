@@ -231,15 +231,15 @@ namespace XmlDataExchangeManager
 
 		/// <summary>
 		/// Genera il nuovo nome di file in base al siglaHotel viene costruito un nome tipo:
-		/// siglaHotel_yyyyMMddmmssfffff.xml
+		/// siglaHotel_yyyyMMddHHmmssfffff.xml
 		/// </summary>
 		/// <param name="siglaHotel"></param>
 		/// <returns></returns>
 		private string getNewFileName(string siglaHotel)
 		{
-			// Gives 17 digits: the date as yyyyMMdd, then minutes, seconds and five fractional
-			// digits. Hotel ROM1 gives ROM1_ plus those digits plus .xml.
-			string fileName = siglaHotel + "_" + string.Format("{0:yyyyMMddmmssfffff}", DateTime.Now);
+			// Gives 19 digits: the date as yyyyMMdd, then hour, minutes, seconds and five fractional
+			// digits, so names sort in time order. Hotel ROM1 gives ROM1_ plus those digits plus .xml.
+			string fileName = siglaHotel + "_" + string.Format("{0:yyyyMMddHHmmssfffff}", DateTime.Now);
 
 			return fileName + ".xml";
 		}

@@ -239,16 +239,16 @@ namespace XmlDataExchangeManager
 
         /// <summary>
         /// Genera il nuovo nome di file in base al portalName e al siglaHotel viene costruito un nome tipo:
-        /// portalName_siglaHotel_yyyyMMddmmssfffff.xml
+        /// portalName_siglaHotel_yyyyMMddHHmmssfffff.xml
         /// </summary>
         /// <param name="siglaHotel"></param>
         /// <returns></returns>
         private string getNewFileName(string siglaHotel, string portalName)
         {
-            // The format gives 8 date digits, then minutes, seconds and five fractional digits, 17
-            // digits in all. Example: portal WEB and hotel ROM1 give WEB_ROM1_ followed by those
+            // The format gives 8 date digits, then hour, minutes, seconds and five fractional digits,
+            // 19 digits in all, so names sort in time order. Example: portal WEB and hotel ROM1 give WEB_ROM1_ followed by those
             // digits.
-            string fileName = portalName + "_" + siglaHotel + "_" + string.Format("{0:yyyyMMddmmssfffff}", DateTime.Now);
+            string fileName = portalName + "_" + siglaHotel + "_" + string.Format("{0:yyyyMMddHHmmssfffff}", DateTime.Now);
 
             return fileName + ".xml";
         }

@@ -229,15 +229,15 @@ namespace XmlDataExchangeManager
 
         /// <summary>
         /// Genera il nuovo nome di file in base al siglaHotel viene costruito un nome tipo:
-        /// siglaHotel_yyyyMMddmmssfffff.xml
+        /// siglaHotel_yyyyMMddHHmmssfffff.xml
         /// </summary>
         /// <param name="siglaHotel"></param>
         /// <returns></returns>
         private string getNewFileName(string siglaHotel)
         {
-            // Gives 17 digits: yyyyMMdd, then minutes, seconds and five fractional digits,
-            // appended to the hotel code and an underscore.
-            string fileName = siglaHotel + "_" + string.Format("{0:yyyyMMddmmssfffff}", DateTime.Now);
+            // Gives 19 digits: yyyyMMdd, then hour, minutes, seconds and five fractional digits,
+            // appended to the hotel code and an underscore; names sort in time order.
+            string fileName = siglaHotel + "_" + string.Format("{0:yyyyMMddHHmmssfffff}", DateTime.Now);
 
             return fileName + ".xml";
         }

@@ -49,6 +49,9 @@ namespace XmlDataExchangeManager.Tests
             Assert.IsFalse(bookings.HasErrors, string.Join(";", bookings.Logs));
             Assert.AreEqual(0, bookings.GetBookingsArray.Length, "exported bookings leave the list");
             Assert.AreEqual(2, Directory.GetFiles(Path.Combine(_root, "BOOKINGS", "ROM1"), "WEB_ROM1_*.xml").Length);
+            foreach (string file in Directory.GetFiles(Path.Combine(_root, "BOOKINGS", "ROM1"), "WEB_ROM1_*.xml"))
+                Assert.That(DateTime.ParseExact(Path.GetFileName(file).Substring(9, 14), "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture),
+                    Is.EqualTo(DateTime.Now).Within(TimeSpan.FromMinutes(1)), "names hold the hour, so they sort in time order");
 
             var imported = new BookingsCollection();
             imported.Import(_root, "ROM1");
