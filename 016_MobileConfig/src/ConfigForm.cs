@@ -36,6 +36,7 @@ namespace MobileConfig
         /// not this field.
         /// </summary>
         private ChipCard _CardRdTest = null;
+        private TransponderIn4UCard _TIn4UTest = null;
         
         /// <summary>
         /// Owns the two ImageButtons, which are constructed with this container, and is disposed in
@@ -608,9 +609,13 @@ namespace MobileConfig
                 {
                     case CardReaderType.TransponderIn4u:
                         // The spinner value becomes the port name, for example 3 becomes "COM3";
-                        // the result arrives through transponderIn4U_OnDataReceived.
+                        // the result arrives through transponderIn4U_OnDataReceived. The port stays
+                        // open for it until the next press or the form closes.
+                        if (_TIn4UTest != null)
+                            _TIn4UTest.Close();
                         TIn4U = new TransponderIn4UCard("COM" + Convert.ToInt32(cmbCOMPort.Value));
                         TIn4U.OnDataReceived += new TransponderIn4UCard.DataReceived(transponderIn4U_OnDataReceived);
+                        _TIn4UTest = TIn4U;
                         TIn4U.Open();
                         break;
                         
@@ -677,8 +682,8 @@ namespace MobileConfig
         }
 
         /// <summary>
-        /// Base processing runs first, then the reader is unsubscribed and freed; release errors
-        /// are ignored and the field is cleared in finally either way.
+        /// Base processing runs first, then the reader is unsubscribed and freed and the transponder
+        /// test port closed; release errors are ignored and the field is cleared in finally either way.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
@@ -690,6 +695,8 @@ namespace MobileConfig
                     _CardRdTest.OnNewRead -= new ChipCard.DelChipCardNewRead(ChipCard_OnNewRead);
                     _CardRdTest.Free();
                 }
+                if (_TIn4UTest != null)
+                    _TIn4UTest.Close();
             }
             catch { }
             finally
