@@ -255,6 +255,9 @@ namespace Garverio.Mobile.Net
                     OnSignalLevelChanged(this, signalPercent, newSignalPercent);
 
                 signalPercent = newSignalPercent;
+                // A failed check clears the IP; it is read again, as Prepare does, once the signal is back.
+                if ((currentIP == "") && (newSignalPercent > 0))
+                    currentIP = (wifi_adapter != null) ? wifi_adapter.CurrentIpAddress.ToString() : getCurrentLANIP();
             } 
             catch (Exception ) 
             {
