@@ -361,8 +361,16 @@ namespace Lantavia.fo
             try
             {
                 socket.Send(System.Text.Encoding.UTF8.GetBytes(sendRawData));
-                int nRecibidos = socket.Receive(bytesReceived);
-                recvRawData = System.Text.Encoding.UTF8.GetString(bytesReceived, 0, nRecibidos);
+                // The reply carries no length: a JSON object longer than the buffer, or split in
+                // several segments, is read on until it is whole.
+                MemoryStream recibido = new MemoryStream();
+                int nRecibidos;
+                do
+                {
+                    nRecibidos = socket.Receive(bytesReceived);
+                    recibido.Write(bytesReceived, 0, nRecibidos);
+                    recvRawData = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
+                } while (nRecibidos > 0 && recvRawData.TrimStart().StartsWith("{") && !RespuestaCompleta(recvRawData));
             }
             catch (Exception ex)
             {
@@ -387,6 +395,19 @@ namespace Lantavia.fo
 
 
             return recvRawData;
+        }
+
+        private static bool RespuestaCompleta(string recvRawData)
+        {
+            try
+            {
+                Newtonsoft.Json.Linq.JToken.Parse(recvRawData);
+                return true;
+            }
+            catch (Newtonsoft.Json.JsonReaderException)
+            {
+                return false;
+            }
         }
 
 

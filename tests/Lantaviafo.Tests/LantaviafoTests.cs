@@ -55,6 +55,33 @@ namespace Lantavia.fo.Tests
         }
 
         [Test]
+        public void VB6_LaRespuestaMayorQueElBufferYEnDosTrozosSeLeeEntera()
+        {
+            var escucha = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            escucha.Start();
+            var texto = new string('x', 8000);
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var cliente = escucha.AcceptTcpClient())
+                {
+                    var s = cliente.GetStream();
+                    s.Read(new byte[65536], 0, 65536);
+                    var respuesta = System.Text.Encoding.UTF8.GetBytes("{\"ok\":true,\"Texto\":\"" + texto + "\"}");
+                    s.Write(respuesta, 0, 100);
+                    System.Threading.Thread.Sleep(300);
+                    s.Write(respuesta, 100, respuesta.Length - 100);
+                    System.Threading.Thread.Sleep(500);
+                }
+            });
+            try
+            {
+                var vb6 = new SocketsVB6(((System.Net.IPEndPoint)escucha.LocalEndpoint).Port);
+                Assert.AreEqual(texto, vb6.EnviaPeticion("ImprimirCocina", new System.Collections.Hashtable())["Texto"]);
+            }
+            finally { escucha.Stop(); }
+        }
+
+        [Test]
         public void ComCentral_AvisaSoloCuandoCambiaLaConexion()
         {
             var avisos = new List<bool>();
