@@ -215,6 +215,39 @@ namespace GeriMobile.Tests
         }
 
         [Test]
+        public void MUPlate_EmptyUnitWeightIsRefused()
+        {
+            ConnectAndLoad();
+            string shown = null;
+            using (MUPlatesForm form = new MUPlatesForm(AppCore.GMDataSet.GetPlateById(302)))
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                // answers the modal message box from inside its loop, as the user's OK
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms)
+                        if (box.GetType().Name == "MessageBoxForm" && box.Visible && shown == null)
+                        {
+                            shown = Field<string>(box, "msgbox_text");
+                            foreach (Control c in box.Controls)
+                                if (c is Button && c.Text == "OK")
+                                    ((Button)c).PerformClick();
+                            return;
+                        }
+                };
+                timer.Start();
+                form.Show();
+                Field<TextBox>(form, "txtUM").Text = "";
+
+                Call(form, "btnConfirm_Click", null, EventArgs.Empty);
+
+                Assert.AreEqual("Quantità o Peso unitario non specificati correttamente", shown);
+                Assert.IsTrue(form.Visible, "the dialog stays open"); // UserAction defaults to Confirm, so it cannot tell
+            }
+        }
+
+        [Test]
         public void Map_ShowsBusyAndFreeTables_FreeTableClearsIt()
         {
             ConnectAndLoad();

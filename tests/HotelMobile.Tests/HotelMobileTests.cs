@@ -197,6 +197,19 @@ namespace HotelMobile.Tests
         }
 
         [Test]
+        public void OpenWithNothingSelected_GivesTheListBackAfterTheMessage()
+        {
+            LogIn();
+            foreach (ListViewItem item in Reservations.Items)
+                item.Selected = false;
+
+            Ui.Click(Map, "btnOpenObject_Click");
+
+            CollectionAssert.Contains(_ui.MessageBoxes, "Nessuna prenotazione selezionata.");
+            Assert.IsTrue(Reservations.Enabled, "the reservations list given back");
+        }
+
+        [Test]
         public void ChargeRefusedByTheHost_StaysLockedInTheQueue()
         {
             LogIn();
