@@ -50,7 +50,7 @@ namespace GALVONIA.Runtime.Serialization
 		public object DeSerialize(string path)
 		{
 			_logger.Debug("ObjectSerializer.DeSerialize - path=" + path);
-			return this.DeSerialize(path, DefaultInstanceBuilder, null);
+			return this.DeSerialize(path, DefaultInstanceBuilder, DefaultPrimKeyInstanceBuilder);
 		}
 
 		public object DeSerialize(string path, InstanceBuilderDelegate instanceBuilder, PrimKeyInstanceBuilderDelegate primKeyBuilder)
@@ -514,6 +514,16 @@ namespace GALVONIA.Runtime.Serialization
 					break;
 			}
 			return dictToFill;
+		}
+
+		/// <summary>
+		/// Builds the object that a primaryKeyRef names, holding only its primary key.
+		/// </summary>
+		public object DefaultPrimKeyInstanceBuilder(Type t, object key, StringDictionary attributes)
+		{
+			object obj = DefaultInstanceBuilder(t, attributes);
+			this.GetPrimaryKeyProp(t).SetValue(obj, key, null);
+			return obj;
 		}
 
 		public static object DefaultInstanceBuilder(Type t, StringDictionary attributes)

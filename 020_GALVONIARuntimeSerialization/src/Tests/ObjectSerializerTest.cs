@@ -337,6 +337,21 @@ namespace GALVONIA.Runtime.Serialization.Tests
 			Assert.AreEqual(DayOfWeek.Friday, ((SimpleObject)o).ObjectVal);
 		}
 
+		public class KeyedObject { [PrimaryKey] public int Id { get; set; } }
+		public class KeyRefObject { [PrimKeyRef] public KeyedObject Ref { get; set; } }
+
+		[Test, Category("SimpleObject Tests")]
+		public void TestPrimaryKeyRefRoundTrip(){
+			Init();
+			KeyRefObject obj = new KeyRefObject();
+			obj.Ref = new KeyedObject();
+			obj.Ref.Id = 7;
+			_objSerializer.Serialize(_testFile, obj);
+
+			object o = _objSerializer.DeSerialize(_testFile);
+			Assert.AreEqual(7, ((KeyRefObject)o).Ref.Id);
+		}
+
 		[Test, Category("SimpleObject in ArraysList Tests")]
 		public void TestEmptyArrayListInArrayListRoundTrip(){
 			Init();
