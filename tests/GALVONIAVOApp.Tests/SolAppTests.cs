@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using FrontOfficeVB6;
 using Lantavia.fo;
 using NUnit.Framework;
@@ -176,6 +177,28 @@ namespace GALVONIA.VO.App.Tests
             // the box is sent; the SDK destroys the answered box (address 0) after its callback, so it is not left visible
             Esperar(t => t.MessageBoxText == "La sincronización del dispositivo debe realizarse en la base.", "no message that the sync is done on the dock");
             Assert.IsFalse(Visible("frmLogin"));
+        }
+
+        [Test]
+        public void PowerOn_ConMacrogruposSinGruposConstruyeLosRegistrosYMuestraElLogin()
+        {
+            // the record sets are built once for all terminals, and whether there are macrogroups is asked once: both are built and asked again
+            var precargados = typeof(SOLApp).Assembly.GetType("GALVONIA.VO.App.SolFrontend.PowerOn").GetField("_recordsets_precargados", BindingFlags.NonPublic | BindingFlags.Static);
+            var verificar = typeof(Lantavia.fo.Tablas.fo_macrogrupos).GetField("verificar_si_hay_macrogrupos", BindingFlags.NonPublic | BindingFlags.Static);
+            Action deNuevo = () => { precargados.SetValue(null, new System.Collections.Generic.Dictionary<string, GALVONIA.WelraNor.Hermes.Data.RecordSet>()); verificar.SetValue(null, true); };
+            var clave = new { e = LANTAVIASingleton.Instance.Empresa, r = LANTAVIASingleton.Instance.Restaurante, s = AccesoDatos.ToInt(LANTAVIASingleton.Instance.Parametros.idSkin), m = 9021 };
+            AccesoDatos.QueryScalar<int>("insert into fo_macrogrupos (idempresa, idrestaurante, idmacrogrupo, descripcion, orden) values (@e, @r, @m, 'Sin grupos', 1); insert into maefrontoffice_skin_macrogrupos values (@e, @r, @s, @m)", 0, "", clave);
+            try
+            {
+                deNuevo();
+                Encender();
+                Assert.IsTrue(((System.Collections.IDictionary)precargados.GetValue(null)).Contains("Macrogroups"), "record sets built with the macrogroups");
+            }
+            finally
+            {
+                AccesoDatos.QueryScalar<int>("delete from maefrontoffice_skin_macrogrupos where idempresa=@e and idrestaurante=@r and idskin=@s and idmacrogrupo=@m; delete from fo_macrogrupos where idempresa=@e and idrestaurante=@r and idmacrogrupo=@m", 0, "", clave);
+                deNuevo();
+            }
         }
 
         [Test]
