@@ -137,7 +137,12 @@ namespace GALVONIA.Runtime.Serialization
 					writer.WriteStartElement("primitive");
 					this.WriteTypeInfoAttributes(writer, objectType);
 
-					writer.WriteAttributeString("value", objToSerialize.ToString());
+					if(objToSerialize is DateTime)
+						writer.WriteAttributeString("value", ((DateTime)objToSerialize).ToString("o", CultureInfo.InvariantCulture));
+					else if(objToSerialize is double || objToSerialize is float)
+						writer.WriteAttributeString("value", ((IFormattable)objToSerialize).ToString("R", CultureInfo.InvariantCulture));
+					else
+						writer.WriteAttributeString("value", Convert.ToString(objToSerialize, CultureInfo.InvariantCulture));
 					writer.WriteEndElement();
 				}
 				else if(objToSerialize is IEnumerable)
@@ -181,7 +186,7 @@ namespace GALVONIA.Runtime.Serialization
 									if(primKeyObj != null)
 									{
 										writer.WriteStartElement("primaryKeyRef");
-										writer.WriteAttributeString("value", primKeyObj.ToString());
+										writer.WriteAttributeString("value", Convert.ToString(primKeyObj, CultureInfo.InvariantCulture));
 										this.WriteTypeInfoAttributes(writer, propValue.GetType());
 										writer.WriteEndElement();
 									}
@@ -393,11 +398,11 @@ namespace GALVONIA.Runtime.Serialization
 						if(typeof(string) == dataType)
 							return dataValue;
 						else if(typeof(DateTime) == dataType)
-							return DateTime.Parse(dataValue);
+							return DateTime.Parse(dataValue, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
 						else if(dataType.IsEnum)
 							return Enum.Parse(dataType, dataValue);
 						else
-							return Convert.ChangeType(dataValue, dataType, DateTimeFormatInfo.CurrentInfo);
+							return Convert.ChangeType(dataValue, dataType, CultureInfo.InvariantCulture);
 				   }
 				   else
 				   {
@@ -438,7 +443,7 @@ namespace GALVONIA.Runtime.Serialization
 						  else if(name == "primaryKeyRef")
 						  {
 								PropertyInfo primKeyProp = this.GetPrimaryKeyProp(dataType);
-								object dataObj = primKeyBuilder(dataType, Convert.ChangeType(dataValue, primKeyProp.PropertyType, null), attribDict);
+								object dataObj = primKeyBuilder(dataType, Convert.ChangeType(dataValue, primKeyProp.PropertyType, CultureInfo.InvariantCulture), attribDict);
 								_logger.Debug("ObjectSerializer.DeSerializeElementData <-return-objectToFill2=" + dataObj.ToString());
 								return dataObj;
 						  }

@@ -365,6 +365,26 @@ namespace GALVONIA.Runtime.Serialization.Tests
 			Assert.AreEqual(3, ol.Count);
 			Assert.AreEqual(2, ol[2]);
 		}
+
+		[Test, Category("SimpleObject in ArraysList Tests")]
+		public void TestDateTimeAndDoubleRoundTripAcrossCultures(){
+			Init();
+			ArrayList al = new ArrayList();
+			al.Add(new DateTime(2026, 12, 18, 21, 58, 16, 123));
+			al.Add(0.1 + 0.2);
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			try{
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				_objSerializer.Serialize(_testFile, al);
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+				ArrayList ol = (ArrayList)_objSerializer.DeSerialize(_testFile);
+				Assert.AreEqual(al[0], ol[0]);
+				Assert.AreEqual(al[1], ol[1]);
+			}
+			finally{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
 		#endregion
 		
 		#region arrays
