@@ -174,8 +174,7 @@ namespace GALVONIA.VO.App.Tests
         {
             EncenderHastaLaPregunta();
             _t.AnswerMessageBox(8 /* No */);
-            // the box is sent; the SDK destroys the answered box (address 0) after its callback, so it is not left visible
-            Esperar(t => t.MessageBoxText == "La sincronización del dispositivo debe realizarse en la base.", "no message that the sync is done on the dock");
+            Esperar(t => t.MessageBoxVisible && t.MessageBoxText == "La sincronización del dispositivo debe realizarse en la base.", "no message that the sync is done on the dock");
             Assert.IsFalse(Visible("frmLogin"));
         }
 

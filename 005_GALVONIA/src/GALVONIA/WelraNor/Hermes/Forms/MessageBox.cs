@@ -177,11 +177,11 @@ namespace GALVONIA.WelraNor.Hermes.Forms
             {
                 DataPackageView view = data.CommandData;
 
+                Destroy();
                 if (_closedCallback != null)
                 {
                     _closedCallback((MessageBoxCloseReason)(byte)(view[2] << 8 | view[1]), Tag);
                 }
-                Destroy();
             }
         }
 
